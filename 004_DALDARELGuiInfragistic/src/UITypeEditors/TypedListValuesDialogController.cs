@@ -1,0 +1,145 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using DALDAREL.Core.Base.Import;
+using DALDAREL.Gui.Base.GenericPropertyBag;
+
+namespace DALDAREL.Gui.Infragistic.UITypeEditors
+{
+    public class TypedListValuesDialogController : UITypeEditor
+    {
+        #region Public API...
+
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            List<Type> typeList = new List<Type>();
+            DialogResult dr = DialogResult.None;
+            TypedListValuesDialog dialog = new TypedListValuesDialog();
+
+            try
+            {
+                IWindowsFormsEditorService edSvc =
+                    provider.GetService(typeof(IWindowsFormsEditorService))
+                        as IWindowsFormsEditorService;
+
+                if (edSvc == null)
+                {
+                    MessageBox.Show("IWindowsFormsEditorService not available");
+                    return value;
+                }
+
+                // Throws InvalidCastException unless the descriptor is a PropertySpecDescriptor;
+                // the catch below shows it and returns value unchanged.
+                Type attributeType = ((PropertyBag.PropertySpecDescriptor) (context.PropertyDescriptor)).RealType;
+
+                // Every constructed List<T> shares the GUID of the generic definition, so this
+                // matches List of any element type.
+                if (attributeType.IsGenericType &&
+                    attributeType.GUID == typeof(List<Object>).GUID)
+                {
+                    attributeType = attributeType.GetGenericArguments()[0];
+                    dialog.IsMultiValue = true;
+                }
+                else
+                {
+                    dialog.IsMultiValue = false;
+                }
+
+                typeList = GetTypesOf(attributeType);
+
+                // The requested type itself is offered only when it can be instantiated.
+                if (!attributeType.IsAbstract && !attributeType.IsInterface)
+                {
+                    typeList.Add(attributeType);
+                }
+
+                dialog.TypeList = typeList;
+
+                // Order matters: TypeList and IsMultiValue must already be set when Value is
+                // assigned.
+                dialog.Value = value;
+                dr = edSvc.ShowDialog(dialog);
+
+                // Only OK returns the dialog's copy; any other result keeps the original value.
+                if (dr == DialogResult.OK)
+                {
+                    value = dialog.Value;
+                }
+                else if (dr == DialogResult.Cancel)
+                {
+                    dialog.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString(), "Error");
+            }
+            return value;
+        }
+
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            // Modal only when editing a real instance; otherwise defer to the base style.
+            if (context != null && context.Instance != null)
+            {
+                return UITypeEditorEditStyle.Modal;
+            }
+            return base.GetEditStyle(context);
+        }
+
+        #endregion
+
+        #region Private API ...
+
+        private List<Type> GetTypesOf(Type requestedType)
+        {
+            //Populate a list of the sub-classes or classes that realize the base class of interface that we are using...
+            var currentPath = System.IO.Path.GetDirectoryName(typeof(DALDAREL.Gui.Base.Controllers.BaseController).Assembly.Location);
+            Hashtable alreadyloadedassemblys = new Hashtable();
+            List<System.Type> typelist = new List<System.Type>();
+
+            var dlls = Directory.GetFiles(currentPath, "*.dll");
+            foreach (string filename in dlls)
+            {
+                if (!alreadyloadedassemblys.ContainsKey(filename))
+                {
+                    // A DLL that is not a loadable .NET assembly throws here and aborts the whole
+                    // edit through EditValue's catch.
+                    Assembly a = Assembly.LoadFile(filename);
+                    GetSystemTypes(a, requestedType, typelist);
+                    alreadyloadedassemblys.Add(filename, a);
+                }
+            }
+            return typelist;
+
+        }
+
+        private void GetSystemTypes(Assembly assembly, Type requestedType, List<Type> typeList)
+        {
+            // GetTypes throws ReflectionTypeLoadException if any type in the assembly cannot be
+            // loaded.
+            foreach (Type t in assembly.GetTypes())
+            {
+                if (!t.IsAbstract && !t.IsInterface)
+                {
+                    if (t.IsSubclassOf(requestedType))
+                    {
+                        typeList.Add(t);
+                    }
+                    else if (t.GetInterface(requestedType.FullName) != null)
+                    {
+                        typeList.Add(t);
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace DALDAREL.NH.Base
+{
+	public interface ISynchExtension
+	{
+		ISynchSettings GetSynchSettings(INHibernateService nhService);
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DALDAREL.NH.Base
+{
+	public interface IVersionInfoExtension
+	{
+		Type GetVersionInfoType();
+	}
+}

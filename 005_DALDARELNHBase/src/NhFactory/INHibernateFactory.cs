@@ -1,0 +1,7 @@
+namespace DALDAREL.NH.Base.NhFactory
+{
+    public interface INHibernateFactory
+    {
+        INHibernateService GetService();
+    }
+}

@@ -1,0 +1,11 @@
+namespace DALDAREL.NH.Base.Query
+{
+	public enum AssociationJoinTypeEnum
+	{
+		InnerJoin,
+		LeftOuterJoin,
+		RightOuterJoin,
+		FullJoin,
+		None
+	}
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace DALDAREL.NH.Base.Query
+{
+    /// <summary>
+    /// This interface is used to combine Expressions in one query
+    /// </summary>
+    public interface ISubQueryContainer<DT> : ISubQueryElement
+        where DT : class
+    {
+        /// <summary>
+        /// Add a Query Element 
+        /// </summary>
+        /// <param name="queryElement">QueryElement</param>
+        /// <returns>Generic Element</returns>
+        DT Add(IQueryElement queryElement);
+    }
+
+    /// <summary>
+    /// This interface is used to Object which contain one SubQuery Element
+    /// </summary>
+    public interface ISubQueryElement : IQueryElement
+    {
+        /// <summary>
+        /// Gets the SubQueryElement
+        /// </summary>
+        List<IQueryElement> SubQueryElements { get; }
+    }
+}

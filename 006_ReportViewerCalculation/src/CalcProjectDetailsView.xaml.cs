@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Report_Viewer.Calculation
+{
+    public partial class CalcProjectDetailsView : UserControl
+    {
+        public CalcProjectDetailsView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Opens the shared "cmButton" context menu anchored at the clicked button. The resource
+        /// must exist and be a ContextMenu, or the placement line fails.
+        /// </summary>
+        private void ButtonBase_OnClick(object sender, RoutedEventArgs e)
+        {
+            var contextMenu = FindResource("cmButton") as ContextMenu;
+            contextMenu.PlacementTarget = sender as Button;
+            contextMenu.IsOpen = true;
+        }
+    }
+}

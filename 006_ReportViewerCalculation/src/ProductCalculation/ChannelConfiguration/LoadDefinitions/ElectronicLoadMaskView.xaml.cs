@@ -1,0 +1,19 @@
+using DALRITRO.Core.WPF.Views;
+
+
+namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.LoadDefinitions
+{
+    /// <summary>
+    /// Interaktionslogik für ElectronicLoadMaskView.xaml
+    /// </summary>
+    public partial class ElectronicLoadMaskView : RightUserControlBase
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML; all behaviour lives in the bound view model.
+        /// </summary>
+        public ElectronicLoadMaskView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,390 @@
+using System.Collections.Generic;
+using System.Linq;
+using DALDAREL.Gui.WPF.Dialogs;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.Services;
+using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
+
+namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topologies
+{
+    /// <summary>
+    /// Editor state for a boost battery-charging layout. It keeps the same rules as the buck editor
+    /// and adds a second diode, D2.
+    /// </summary>
+    public class AsyncBoostBatterieCurrentEditorViewModel : DefaultTopologyEditorViewModel
+    {
+        private PhysicalQuantity cinC;
+        private PhysicalQuantity cinEsr;
+        private PhysicalQuantity coutC;
+        private PhysicalQuantity coutEsr;
+
+        private PhysicalQuantity d1Crt;
+        private PhysicalQuantity d1R;
+        private PhysicalQuantity d1Vf;
+        private PhysicalQuantity d2Crt;
+        private PhysicalQuantity d2R;
+        private PhysicalQuantity d2Vf;
+
+        private PhysicalQuantity lEsr;
+
+        private PhysicalQuantity lL;
+
+        private PhysicalQuantity rshuntR;
+        private PhysicalQuantity rswcs;
+        private ProductInfo t1;
+        private int selectedT1ChannelNumber;
+        private PhysicalQuantity rthjaT1;
+        private PhysicalQuantity fsw;
+        private ProductDataDTO selectedT1;
+        private List<int> t1Channels;
+        private string id;
+        private bool readOnly;
+
+        private AsyncBoostBatterieCurrentTopologyDTO topologyDTO;
+
+        public AsyncBoostBatterieCurrentEditorViewModel(IDialogUtility dialogUtility, ICalculationQueryService queryService,
+            AsyncBoostBatterieCurrentTopologyDTO topologyDTO, TopologyTypeDTO topologyType, List<ProductDataDTO> productCategoryInfos)
+            : base(dialogUtility, queryService, topologyDTO, topologyType, productCategoryInfos)
+        {
+            // Loads the passed layout at construction, so bindings have values before the view
+            // reads them.
+            SetData(topologyDTO);
+        }
+
+        public void SetReadOnly()
+        {
+            // Reloads from the layout last passed to SetData, which drops unsaved edits before the
+            // view is locked.
+            SetData(topologyDTO);
+            ReadOnly = true;
+        }
+
+        public void SetEditable()
+        {
+            // Only unlocks the view; it does not restore values.
+            ReadOnly = false;
+        }
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set
+            {
+                readOnly = value;
+                OnPropertyChanged("ReadOnly");
+            }
+        }
+
+        public double D1Vf
+        {
+            get { return d1Vf.Value; }
+            set
+            {
+                // Replaces only the number and keeps the unit from the loaded layout; every value
+                // setter below follows this rule.
+                d1Vf = new PhysicalQuantity(value, d1Vf.Unit);
+                OnPropertyChanged("D1Vf");
+            }
+        }
+
+
+        public double D1R
+        {
+            get { return d1R.Value; }
+            set
+            {
+                d1R = new PhysicalQuantity(value, d1R.Unit);
+                OnPropertyChanged("D1R");
+            }
+        }
+
+        public double D1Crt
+        {
+            get { return d1Crt.Value; }
+            set
+            {
+                d1Crt = new PhysicalQuantity(value, d1Crt.Unit);
+                OnPropertyChanged("D1Crt");
+            }
+        }
+
+        public double D2Vf
+        {
+            get { return d2Vf.Value; }
+            set
+            {
+                d2Vf = new PhysicalQuantity(value, d2Vf.Unit);
+                OnPropertyChanged("D2Vf");
+            }
+        }
+
+        public double D2R
+        {
+            get { return d2R.Value; }
+            set
+            {
+                d2R = new PhysicalQuantity(value, d2R.Unit);
+                OnPropertyChanged("D2R");
+            }
+        }
+
+        public double D2Crt
+        {
+            get { return d2Crt.Value; }
+            set
+            {
+                d2Crt = new PhysicalQuantity(value, d2Crt.Unit);
+                OnPropertyChanged("D2Crt");
+            }
+        }
+
+        public double RshuntR
+        {
+            get { return rshuntR.Value; }
+            set
+            {
+                rshuntR = new PhysicalQuantity(value, rshuntR.Unit);
+                OnPropertyChanged("RshuntR");
+            }
+        }
+
+        public double RthjaT1
+        {
+            get { return rthjaT1.Value; }
+            set
+            {
+                rthjaT1 = new PhysicalQuantity(value, rthjaT1.Unit);
+                OnPropertyChanged("RthjaT1");
+            }
+        }
+
+        public double Fsw
+        {
+            get { return fsw.Value; }
+            set
+            {
+                fsw = new PhysicalQuantity(value, fsw.Unit);
+                OnPropertyChanged("Fsw");
+            }
+        }
+
+        /// <summary>
+        /// Copies all values, including both diodes, and keeps the layout as the reload source for
+        /// SetReadOnly. SelectedT1 goes through its property so the channel list is rebuilt.
+        /// </summary>
+        public void SetData(AsyncBoostBatterieCurrentTopologyDTO topologyDTO)
+        {
+            this.topologyDTO = topologyDTO;
+            id = topologyDTO.Id;
+            lL = topologyDTO.LL;
+            lEsr = topologyDTO.LEsr;
+            cinC = topologyDTO.CinC;
+            cinEsr = topologyDTO.CinEsr;
+            coutC = topologyDTO.CoutC;
+            coutEsr = topologyDTO.CoutEsr;
+            t1 = topologyDTO.T1;
+            rthjaT1 = topologyDTO.RthjaT1;
+            fsw = topologyDTO.Fsw;
+            rswcs = topologyDTO.Rswcs;
+            d1Vf = topologyDTO.D1Vf;
+            d1R = topologyDTO.D1R;
+            d1Crt = topologyDTO.D1Crt;
+            d2Vf = topologyDTO.D2Vf;
+            d2R = topologyDTO.D2R;
+            d2Crt = topologyDTO.D2Crt;
+            rshuntR = topologyDTO.RshuntR;
+            // With no matching sub-product, SelectedT1 becomes null, the old channel list stays,
+            // and t1 keeps the stored product.
+            SelectedT1 = (SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1)));
+            // Set after SelectedT1 so the stored channel is kept; its change is raised by
+            // UpdateGui.
+            selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
+
+
+            // The fields above are set directly without events, so all bound values, D2 included,
+            // are announced here.
+            UpdateGui();
+        }
+
+        /// <summary>
+        /// Any new bound property must be added here too, or the view will not refresh after
+        /// SetData.
+        /// </summary>
+        private void UpdateGui()
+        {
+            OnPropertyChanged("LL");
+            OnPropertyChanged("LEsr");
+            OnPropertyChanged("CinC");
+            OnPropertyChanged("CinEsr");
+            OnPropertyChanged("CoutC");
+            OnPropertyChanged("CoutEsr");
+            OnPropertyChanged("SelectedT1");
+            OnPropertyChanged("SelectedT1ChannelNumber");
+            OnPropertyChanged("RthjaT1");
+            OnPropertyChanged("Fsw");
+            OnPropertyChanged("Rswcs");
+            OnPropertyChanged("D1Vf");
+            OnPropertyChanged("D1R");
+            OnPropertyChanged("D1Crt");
+            OnPropertyChanged("D2Vf");
+            OnPropertyChanged("D2R");
+            OnPropertyChanged("D2Crt");
+            OnPropertyChanged("RshuntR");
+        }
+
+        /// <summary>
+        /// Returns a new layout from the current fields; both diodes' values are copied back.
+        /// </summary>
+        public AsyncBoostBatterieCurrentTopologyDTO GetTopology()
+        {
+            return new AsyncBoostBatterieCurrentTopologyDTO
+            {
+                Id = id,
+                LL = lL,
+                LEsr = lEsr,
+                CinC = cinC,
+                CinEsr = cinEsr,
+                CoutC = coutC,
+                CoutEsr = coutEsr,
+                T1 = t1,
+                T1ChannelNumber = selectedT1ChannelNumber,
+                RshuntR = rshuntR,
+                RthjaT1 = rthjaT1,
+                Fsw = fsw,
+                Rswcs = rswcs,
+                D1Vf = d1Vf,
+                D1R = d1R,
+                D1Crt = d1Crt,
+                D2Vf = d2Vf,
+                D2R = d2R,
+                D2Crt = d2Crt
+            };
+        }
+
+
+
+        #region properties
+
+        public double LL
+        {
+            get { return lL.Value; }
+            set
+            {
+                lL = new PhysicalQuantity(value, lL.Unit);
+                OnPropertyChanged("LL");
+            }
+        }
+
+        public double LEsr
+        {
+            get { return lEsr.Value; }
+            set
+            {
+                lEsr = new PhysicalQuantity(value, lEsr.Unit);
+                OnPropertyChanged("LEsr");
+            }
+        }
+
+        public double CinC
+        {
+            get { return cinC.Value; }
+            set
+            {
+                cinC = new PhysicalQuantity(value, cinC.Unit);
+                OnPropertyChanged("CinC");
+            }
+        }
+
+        public double CinEsr
+        {
+            get { return cinEsr.Value; }
+            set
+            {
+                cinEsr = new PhysicalQuantity(value, cinEsr.Unit);
+                OnPropertyChanged("CinEsr");
+            }
+        }
+
+        public double CoutC
+        {
+            get { return coutC.Value; }
+            set
+            {
+                coutC = new PhysicalQuantity(value, coutC.Unit);
+                OnPropertyChanged("CoutC");
+            }
+        }
+
+        public double CoutEsr
+        {
+            get { return coutEsr.Value; }
+            set
+            {
+                coutEsr = new PhysicalQuantity(value, coutEsr.Unit);
+                OnPropertyChanged("CoutEsr");
+            }
+        }
+
+        public ProductDataDTO SelectedT1
+        {
+            get { return selectedT1; }
+            set
+            {
+                selectedT1 = value;
+                if (value != null)
+                {
+                    // The channel list runs from 1 to the product's channel count. A previously
+                    // chosen channel number is not reset, even if it falls outside the new list.
+                    T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    t1 = selectedT1.ProductInfo;
+                }
+                OnPropertyChanged("SelectedT1");
+            }
+        }
+
+        /// <summary>
+        /// An empty list is returned for a count of zero or less; e.g. 2 gives 1, 2.
+        /// </summary>
+        private List<int> GetChannelsOfProduct(int channelCount)
+        {
+            var channels = new List<int>();
+            for (var channel = 1; channel <= channelCount; channel++)
+            {
+                channels.Add(channel);
+            }
+            return channels;
+        }
+
+        public List<int> T1Channels
+        {
+            get { return t1Channels; }
+            set
+            {
+                t1Channels = value;
+                OnPropertyChanged("T1Channels");
+            }
+        }
+
+        public int SelectedT1ChannelNumber
+        {
+            get { return selectedT1ChannelNumber; }
+            set
+            {
+                selectedT1ChannelNumber = value;
+                OnPropertyChanged("SelectedT1ChannelNumber");
+            }
+        }
+
+        public double Rswcs
+        {
+            get { return rswcs.Value; }
+            set
+            {
+                rswcs = new PhysicalQuantity(value, rswcs.Unit);
+                OnPropertyChanged("Rswcs");
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,350 @@
+using System.Collections.Generic;
+using System.Linq;
+using DALDAREL.Gui.WPF.Dialogs;
+using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.Services;
+
+namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topologies
+{
+    /// <summary>
+    /// Editor view model for a two-transistor gate-driver channel setup; holds T1 and T2 with their
+    /// channels, thermal resistances and parallel counts, plus gate, sensor and shunt values, and
+    /// hands them back through GetTopology.
+    /// </summary>
+    public class CfgGateDriverBackToBackCommonDrainEditorViewModel : DefaultTopologyEditorViewModel
+    {
+        #region private backing fields.
+
+        private ProductInfo _t1;
+        private int _selectedT1ChannelNumber;
+        private PhysicalQuantity _rthjaT1;
+
+        private ProductDataDTO _selectedT1;
+        private List<int> _t1Channels;
+
+        private ProductDataDTO _selectedT2;
+        private List<int> _t2Channels;
+
+        private ProductInfo _t2;
+        private int _selectedT2ChannelNumber;
+        private PhysicalQuantity _rthjaT2;
+
+        private int _mosfetInParallel1;
+        private int _mosfetInParallel2;
+
+        private PhysicalQuantity _rGate;
+        private PhysicalQuantity _rntc;
+        private PhysicalQuantity _bntc;
+        private PhysicalQuantity _rshuntR;
+
+        private string _id;
+
+        #endregion
+
+        public CfgGateDriverBackToBackCommonDrainEditorViewModel(IDialogUtility dialogUtility, ICalculationQueryService queryService,
+            CfgGateDriverBackToBackCommonDrainTopologyDTO topologyDTO, TopologyTypeDTO topologyType, List<ProductDataDTO> productCategoryInfos)
+            : base(dialogUtility, queryService, topologyDTO, topologyType, productCategoryInfos)
+        {
+            // Fills every backing field from the DTO and keeps that DTO, so SetReadOnly can later
+            // reload from it.
+            SetData(topologyDTO);
+        }
+
+        private CfgGateDriverBackToBackCommonDrainTopologyDTO _topologyDTO;
+        /// <summary>
+        /// Discards unsaved edits by reloading the last DTO given to SetData, then locks the view;
+        /// the reload comes first, so bindings refresh before ReadOnly turns true.
+        /// </summary>
+        public void SetReadOnly()
+        {
+            SetData(_topologyDTO);
+            ReadOnly = true;
+        }
+
+        /// <summary>
+        /// Only clears the lock; the current values stay as they are.
+        /// </summary>
+        public void SetEditable()
+        {
+            ReadOnly = false;
+        }
+
+        #region additional properties.
+        private bool _readOnly;
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set
+            {
+                _readOnly = value;
+                OnPropertyChanged(nameof(ReadOnly));
+            }
+        }
+
+        #endregion
+
+        #region exposed properties
+        /// <summary>
+        /// The setter keeps the unit already stored and replaces only the number, so a value of 2.5
+        /// stays in whatever unit the DTO supplied.
+        /// </summary>
+        public double RthjaT1
+        {
+            get { return _rthjaT1.Value; }
+            set
+            {
+                _rthjaT1 = new PhysicalQuantity(value, _rthjaT1.Unit);
+                OnPropertyChanged(nameof(RthjaT1));
+            }
+        }
+
+        public int MosfetInParallel1
+        {
+            get { return _mosfetInParallel1; }
+            set
+            {
+                _mosfetInParallel1 = value;
+                OnPropertyChanged(nameof(MosfetInParallel1));
+            }
+        }
+
+        public int MosfetInParallel2
+        {
+            get { return _mosfetInParallel2; }
+            set
+            {
+                _mosfetInParallel2 = value;
+                OnPropertyChanged(nameof(MosfetInParallel2));
+            }
+        }
+
+        /// <summary>
+        /// The getter returns the PhysicalQuantity field where a double is declared, which relies
+        /// on a conversion from PhysicalQuantity to double; the setter keeps the stored unit.
+        /// </summary>
+        public double RGate
+        {
+            get { return _rGate; }
+            set
+            {
+                _rGate = new PhysicalQuantity(value, _rGate.Unit);
+                OnPropertyChanged(nameof(RGate));
+            }
+        }
+
+        public double RNtc
+        {
+            get { return _rntc; }
+            set
+            {
+                _rntc = new PhysicalQuantity(value, _rntc.Unit);
+                OnPropertyChanged(nameof(RNtc));
+            }
+        }
+
+        public double BNtc
+        {
+            get { return _bntc; }
+            set
+            {
+                _bntc = new PhysicalQuantity(value, _bntc.Unit);
+                OnPropertyChanged(nameof(BNtc));
+            }
+        }
+
+        public double RshuntR
+        {
+            get { return _rshuntR; }
+            set
+            {
+                _rshuntR = new PhysicalQuantity(value, _rshuntR.Unit);
+                OnPropertyChanged(nameof(RshuntR));
+            }
+        }
+        #endregion
+
+
+
+        /// <summary>
+        /// Raw fields are assigned before SelectedT1 and SelectedT2, because those setters
+        /// overwrite _t1 and _t2 with the matched product's ProductInfo. If no sub-product matches,
+        /// the selection becomes null and _t1 or _t2 keep the DTO values.
+        /// </summary>
+        public void SetData(CfgGateDriverBackToBackCommonDrainTopologyDTO topologyDTO)
+        {
+            _topologyDTO = topologyDTO;
+            _t1 = topologyDTO.T1;
+            _rthjaT1 = topologyDTO.RthjaT1;
+            _mosfetInParallel1 = topologyDTO.MosfetInParallelT1;
+
+            _t2 = topologyDTO.T2;
+            _rthjaT2 = topologyDTO.RthjaT2;
+            _mosfetInParallel2 = topologyDTO.MosfetInParallelT2;
+
+            _rGate = topologyDTO.RGate;
+            _rntc = topologyDTO.RNtc;
+            _bntc = topologyDTO.BNtc;
+            _rshuntR = topologyDTO.RshuntR;
+
+            SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
+            SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
+
+            // The channel numbers are set after the selections, since selecting a product rebuilds
+            // the channel lists; they are written to the fields directly, so no change is raised
+            // until UpdateGui.
+            _selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
+            _selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
+
+            // Most fields above were set without notification, so every bound property is raised
+            // here at once.
+            UpdateGui();
+        }
+
+        private void UpdateGui()
+        {
+            OnPropertyChanged(nameof(SelectedT1));
+            OnPropertyChanged(nameof(SelectedT1ChannelNumber));
+            OnPropertyChanged(nameof(RthjaT1));
+            OnPropertyChanged(nameof(MosfetInParallel1));
+            OnPropertyChanged(nameof(SelectedT2));
+            OnPropertyChanged(nameof(SelectedT2ChannelNumber));
+            OnPropertyChanged(nameof(RthjaT2));
+            OnPropertyChanged(nameof(MosfetInParallel2));
+            OnPropertyChanged(nameof(RGate));
+            OnPropertyChanged(nameof(RNtc));
+            OnPropertyChanged(nameof(BNtc));
+            OnPropertyChanged(nameof(RshuntR));
+        }
+
+
+        /// <summary>
+        /// Builds a new GateDriverBackToBackCommonSourceTopologyDTO from the current field values;
+        /// Id is taken from the DTO last passed to SetData.
+        /// </summary>
+        public GateDriverBackToBackCommonSourceTopologyDTO GetTopology()
+        {
+            var dto = new GateDriverBackToBackCommonSourceTopologyDTO
+            {
+                Id = _topologyDTO.Id,
+                BNtc = _bntc,
+                MosfetInParallelT1 = _mosfetInParallel1,
+                MosfetInParallelT2 = _mosfetInParallel2,
+                RGate = _rGate,
+                RNtc = _rntc,
+                RshuntR = _rshuntR,
+                RthjaT1 = _rthjaT1,
+                T1 = _t1,
+                T1ChannelNumber = _selectedT1ChannelNumber,
+                RthjaT2 = _rthjaT2,
+                T2 = _t2,
+                T2ChannelNumber = _selectedT2ChannelNumber
+            };
+
+            return dto;
+        }
+
+        public ProductDataDTO SelectedT1
+        {
+            get { return _selectedT1; }
+            set
+            {
+                // A null selection is still stored and announced, but _t1 and T1Channels keep
+                // their previous values.
+                _selectedT1 = value;
+
+                // To avoid NullReferenceExceptions
+                if (value != null)
+                {
+                    T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    _t1 = _selectedT1.ProductInfo;
+                }
+
+                OnPropertyChanged(nameof(SelectedT1));
+            }
+        }
+
+        public ProductDataDTO SelectedT2
+        {
+            get { return _selectedT2; }
+            set
+            {
+                _selectedT2 = value;
+
+                // To avoid NullReferenceExceptions
+                if (value != null)
+                {
+                    T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    _t2 = _selectedT2.ProductInfo;
+                }
+
+                OnPropertyChanged(nameof(SelectedT2));
+            }
+        }
+
+        public int SelectedT2ChannelNumber
+        {
+            get { return _selectedT2ChannelNumber; }
+            set
+            {
+                _selectedT2ChannelNumber = value;
+                OnPropertyChanged(nameof(SelectedT2ChannelNumber));
+            }
+        }
+
+        public double RthjaT2
+        {
+            get { return _rthjaT2; }
+            set
+            {
+                _rthjaT2 = new PhysicalQuantity(value, _rthjaT2.Unit);
+                OnPropertyChanged(nameof(RthjaT2));
+            }
+        }
+
+        /// <summary>
+        /// Returns the 1-based channel numbers; for example, 3 gives [1, 2, 3], and 0 or a negative
+        /// count gives an empty list.
+        /// </summary>
+        private List<int> GetChannelsOfProduct(int channelCount)
+        {
+            var channels = new List<int>();
+            for (int i = 1; i <= channelCount; i++)
+            {
+                channels.Add(i);
+            }
+            return channels;
+        }
+
+        public List<int> T1Channels
+        {
+            get { return _t1Channels; }
+            set
+            {
+                _t1Channels = value;
+                OnPropertyChanged(nameof(T1Channels));
+            }
+        }
+
+        public List<int> T2Channels
+        {
+            get { return _t2Channels; }
+            set
+            {
+                _t2Channels = value;
+                OnPropertyChanged(nameof(T2Channels));
+            }
+        }
+
+        public int SelectedT1ChannelNumber
+        {
+            get { return _selectedT1ChannelNumber; }
+            set
+            {
+                _selectedT1ChannelNumber = value;
+                OnPropertyChanged(nameof(SelectedT1ChannelNumber));
+            }
+        }
+    }
+}

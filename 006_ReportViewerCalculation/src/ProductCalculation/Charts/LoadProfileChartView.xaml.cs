@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+using Report_Viewer;
+
+namespace Report_Viewer.Calculation.ProductCalculation.Charts
+{
+    public partial class LoadProfileChartView : UserControl
+    {
+        public LoadProfileChartView()
+        {
+            InitializeComponent();
+        }
+    }
+}

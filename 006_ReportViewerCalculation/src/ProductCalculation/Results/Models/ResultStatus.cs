@@ -1,0 +1,10 @@
+namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
+{
+    public enum ResultStatus
+    {
+        None,
+        Ok,
+        Warn,
+        Error
+    }
+}

@@ -1,0 +1,10 @@
+namespace Report_Viewer.Calculation
+{
+    public enum ResultStatus
+    {
+        None,
+        Ok,
+        Warn,
+        Error
+    }
+}

@@ -1,0 +1,49 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+
+namespace ReportViewerRTOs.RTOs.Results.Models
+{
+    /// <summary>
+    /// Result shown as a list of text lines.
+    /// </summary>
+    [Serializable]
+    [ProtoContract]
+    public class BlockDiagramResultRTO : AbstractResultRTO
+    {
+        [ProtoMember(1)]
+        public List<string> Description { get; set; } = new List<string>();
+
+        private BlockDiagramResultRTO()
+        {
+        }
+
+        public BlockDiagramResultRTO(string name) : base(name)
+        {
+        }
+
+        /// <summary>
+        /// Hides the base member; a caller holding the base type reads the base value, not this
+        /// one.
+        /// </summary>
+        public new bool HasSearchParameter => false;
+
+        /// <summary>
+        /// Lines are joined with newline and the final newline is trimmed, e.g. ["a","b"] gives
+        /// "Name =  a\nb".
+        /// </summary>
+        public override string ToString()
+        {
+            string test = string.Empty;
+            foreach (var item in Description)
+            {
+                test += item + "\n";
+            }
+            if (test.Length > 0)
+            {
+                test = test.Remove(test.Length - 1);
+            }
+            return Name + " =  " + test;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using DALRITRO.BRIRARA.EasyAPE.Common.Localization;
+using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
+using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
+
+namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
+{
+    /// <summary>
+    /// Adds no component values beyond the base topology.
+    /// </summary>
+    [Serializable]
+    public class HighSideTopologyDTO : TopologyDTO
+    {
+        public HighSideTopologyDTO()
+            : base(Topology.HighSide)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
+using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
+
+
+namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
+{
+    /// <summary>
+    /// Serializable so the four switches and the shunt persist with the design.
+    /// </summary>
+    [Serializable]
+    public class SyncHBridgeCurrentTopologyDTO : TopologyDTO
+    {
+        /// <summary>
+        /// Tags this design as the current-mode H-bridge.
+        /// </summary>
+        public SyncHBridgeCurrentTopologyDTO() : base(Topology.SyncHBridgeCurrent)
+        {
+        }
+        public PhysicalQuantity LL { get; set; } = new PhysicalQuantity(0, "µH");
+
+        public PhysicalQuantity LEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
+
+        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µH");
+
+        public PhysicalQuantity CinEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
+
+        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µH");
+
+        public PhysicalQuantity CoutEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
+
+        public PhysicalQuantity RthjaT1 { get; set; } = new PhysicalQuantity(0, "K/W");
+
+        public PhysicalQuantity Fsw { get; set; } = new PhysicalQuantity(0, "kHz");
+
+        public PhysicalQuantity Rswcs { get; set; } = new PhysicalQuantity(0, "mOhm");
+
+        public PhysicalQuantity RthjaT2 { get; set; } = new PhysicalQuantity(0, "K/W");
+
+        public PhysicalQuantity RthjaT3 { get; set; } = new PhysicalQuantity(0, "K/W");
+
+        public PhysicalQuantity RthjaT4 { get; set; } = new PhysicalQuantity(0, "K/W");
+
+        /// <summary>
+        /// The shunt field is what this class adds over SyncHBridgeVoltageTopologyDTO.
+        /// </summary>
+        public PhysicalQuantity RshuntR { get; set; } = new PhysicalQuantity(0, "mOhm");
+
+
+        /// <summary>
+        /// Each of T1 to T4 is null until selected, and its channel number defaults to 0.
+        /// </summary>
+        public ProductInfo T1 { get; set; }
+
+        public int T1ChannelNumber { get; set; }
+
+        public ProductInfo T2 { get; set; }
+
+        public int T2ChannelNumber { get; set; }
+
+        public ProductInfo T3 { get; set; }
+
+        public int T3ChannelNumber { get; set; }
+
+        public ProductInfo T4 { get; set; }
+
+        public int T4ChannelNumber { get; set; }
+    }
+}
