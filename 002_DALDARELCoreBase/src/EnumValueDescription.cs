@@ -11,7 +11,7 @@ namespace DALDAREL.Core.Base
 		/// <summary>
 		/// This overload marks the value as a system exception by default.
 		/// </summary>
-		public EnumValueDescription(string description, string[] replacementTags)
+		public EnumValueDescription(string description, params string[] replacementTags)
 		{
 			Description = description;
 			ReplacementTags = replacementTags;

@@ -53,7 +53,7 @@ namespace DALDAREL.Core.Base
                 {
                     return string.Empty;
                 }
-                return string.Join(Environment.NewLine, properties.Select(x => x.Key + ": " + x.Value));
+                return string.Join(System.Environment.NewLine, properties.Select(x => x.Key + ": " + x.Value));
             }
         }
         

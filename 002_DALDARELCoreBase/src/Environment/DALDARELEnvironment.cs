@@ -3,7 +3,6 @@ using System.Reflection;
 using DALDAREL.Core.Base.ServiceApi;
 using DALDAREL.Core.Base.Services.CommandExecution;
 using DALDAREL.Core.Base.Services.Configuration;
-using DALDAREL.Core.Base.Services.LoggingService;
 using log4net;
 
 namespace DALDAREL.Core.Base.Environment

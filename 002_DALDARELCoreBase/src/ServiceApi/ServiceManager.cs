@@ -12,7 +12,6 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using DALDAREL.Core.Base.Configuration;
 
-using DALDAREL.Core.Base.Environment.DALDARELEnvironment;
 using DALDAREL.Core.Base.Services;
 using DALDAREL.Core.Base.Services.CommandExecution;
 using DALDAREL.Core.Base.Services.Configuration;
@@ -25,7 +24,6 @@ using DALDAREL.Core.Base.Utilities;
 using DALDAREL.Core.Base.Environment;
 using DALDAREL.Core.Base.Reporting;
 using log4net;
-using DALDAREL.Core.Base.Services.Lizenzierung.Challenge.Rollen;
 using DALDAREL.Core.Base.Security;
 
 namespace DALDAREL.Core.Base.ServiceApi
@@ -384,7 +382,7 @@ namespace DALDAREL.Core.Base.ServiceApi
             List<ConfigTreeNode> nodelist = new List<ConfigTreeNode>();
             if (node != null)
             {
-                foreach (var item in node.SortedChildNodes)
+                foreach (ConfigTreeNode item in node.SortedChildNodes)
                     nodelist.Add(item);
             }
 

@@ -33,6 +33,10 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
         }
 
 
+        protected IServiceWrapper GetWrapper() {
+            return GetWrapper(false);
+        }
+
         protected IServiceWrapper GetWrapper(bool checkValid) {
             if (_service != null) {
                 try   {
@@ -126,7 +130,7 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
         }
 
 
-        protected object ExecuteMethod(string method, Argument[] args) {
+        protected object ExecuteMethod(string method, params Argument[] args) {
             object result = null;
             bool disposeRetry = false;
             do {

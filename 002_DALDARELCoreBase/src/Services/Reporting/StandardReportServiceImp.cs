@@ -56,7 +56,7 @@ namespace DALDAREL.Core.Base.Services.Reporting
 				// sinks. Calling this twice registers them twice.
 				var node = ctSerivce.Tree.GetNode(configTreePath);
 
-				foreach (var childNode in node.SortedChildNodes)
+				foreach (DALDAREL.Core.Base.Configuration.ConfigTreeNode childNode in node.SortedChildNodes)
 				{
 					var childNodeConfig = childNode.Config as ReportSinkConfig;
 					if (childNodeConfig == null)

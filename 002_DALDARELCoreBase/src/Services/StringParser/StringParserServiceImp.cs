@@ -5,7 +5,6 @@ namespace DALDAREL.Core.Base.Services.StringParser
     using System;
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
-    using DALDAREL.Core.Base.Services.Log;
 
     /// <summary>
     /// This class implements the interface of <see cref="IStringParserService"/>

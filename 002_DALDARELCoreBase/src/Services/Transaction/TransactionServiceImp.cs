@@ -5,7 +5,6 @@ namespace DALDAREL.Core.Base.Services.Transaction
     using System;
     using System.Collections.Generic;
     using DALDAREL.Core.Base.Services;
-    using DALDAREL.Core.Base.Services.Log;
     using System.Threading;
 
     /// <summary>

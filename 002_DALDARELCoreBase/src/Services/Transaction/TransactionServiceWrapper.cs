@@ -4,7 +4,6 @@ namespace DALDAREL.Core.Base.Services.Transaction
 {
     using System.Collections.Generic;
     using DALDAREL.Core.Base.ServiceApi.Facade;
-    using DALDAREL.Core.Base.Services.Log;
 
     /// <summary>
     /// Wrapper class for <see cref="TransactionServiceImp"/>
