@@ -262,7 +262,12 @@ namespace DALDAREL.Core.Base.ServiceApi
 
                 if (IsServiceManagerRegistered(serviceManagerReference)) return;
 
-                ServiceManager remoteServiceManager = RemotingServices.Unmarshal(serviceManagerReference) as ServiceManager;
+                // Every manager is marshaled as "ServiceManger", so unmarshaling the reference gives the
+                // local one; the peer is reached by its channel URL instead.
+                string channelURI = GetChannelURI(serviceManagerReference);
+                ServiceManager remoteServiceManager = (string.IsNullOrEmpty(channelURI)
+                    ? RemotingServices.Unmarshal(serviceManagerReference)
+                    : RemotingServices.Connect(typeof(ServiceManager), channelURI + "/ServiceManger")) as ServiceManager;
                 if (remoteServiceManager == null)
                 {
                     throw new ServiceApiException(ServiceApiException.ExceptionType.ObjectRefWrongType);

@@ -95,18 +95,12 @@ namespace DALDAREL.Core.Base.ServiceApi
         }
 
         /// <summary>
-        /// This is a static field, shared by all threads and calls in the process, not kept per
-        /// call context.
+        /// Returns null when no context or no transaction is set.
         /// </summary>
-        private static string ActualTransactionId = null;
         public static string GetTransactionOfCurrentContext()
         {
-            // Reports a missing transaction with the UserInfoNotFound exception type.
-            if (String.IsNullOrEmpty(ActualTransactionId))
-            {
-                throw new ServiceApiException(ServiceApiException.ExceptionType.UserInfoNotFound);
-            }
-            return ActualTransactionId;
+            var userContext = CallContext.GetData(KEY_CALLCONTEXT_USER) as UserContext;
+            return userContext == null ? null : userContext.CurrentTransaction;
         }
 
         /// <summary>
@@ -135,13 +129,8 @@ namespace DALDAREL.Core.Base.ServiceApi
             userContext.CompanyName = companyName;
         }
 
-        /// <summary>
-        /// The static transaction is set before the check, so it changes even when the check then
-        /// throws.
-        /// </summary>
         public static void SetTransactionOfCurrentContext(string transactionId)
         {
-            ActualTransactionId = transactionId;
             CheckCallContext();
             UserContext userContext = CallContext.GetData(KEY_CALLCONTEXT_USER) as UserContext;
             
@@ -149,8 +138,7 @@ namespace DALDAREL.Core.Base.ServiceApi
         }
 
         /// <summary>
-        /// Removes the slot for the current call context; the static transaction id is left as it
-        /// is.
+        /// Removes the slot for the current call context.
         /// </summary>
         public static void Clear()
         {

@@ -24,8 +24,7 @@ namespace DALDAREL.Core.Base.Utilities
             // is the fallback.
             Assembly assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
             string codeBase = assembly.CodeBase;
-            codeBase = Path.GetDirectoryName(codeBase);
-            codeBase = codeBase.Remove(0, 6);
+            codeBase = Path.GetDirectoryName(new System.Uri(codeBase).LocalPath);
             // An empty path returns the assembly folder; a relative path is resolved against it.
             return !string.IsNullOrEmpty(path) ? Path.GetFullPath(Path.Combine(codeBase, path)) : codeBase;
         }

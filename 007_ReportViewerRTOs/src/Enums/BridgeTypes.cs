@@ -10,7 +10,9 @@ namespace ReportViewerRTOs.Enums
     public enum BridgeTypes
     {
         [EnumMember]     DALDAREL,
-        [EnumMember]     HSS
+        [EnumMember]     HSS,
+        [EnumMember]     Bipolar,
+        [EnumMember]     Monopolar
     }
 
 }

@@ -12,6 +12,10 @@ namespace ReportViewerRTOs.Enums
         [EnumMember]  Channel,
         [EnumMember]  HalfBridge,
         [EnumMember]  FullBridge,
-        [EnumMember]  CascadedBridge
+        [EnumMember]  CascadedBridge,
+        [EnumMember]  Parallel,
+        [EnumMember]  ParallelPrimaryBridge,
+        [EnumMember]  ParallelPrimaryDisplacement,
+        [EnumMember]  SubordinateBySecondary
     }
 }

@@ -33,6 +33,7 @@ namespace ReportViewerRTOs.Enums
         [EnumMember]  NotWired,
         [EnumMember]  Wired,
         [EnumMember]  WiredInconsistend,
-        [EnumMember]  WiredDeleted
+        [EnumMember]  WiredDeleted,
+        [EnumMember]  Uncompleted
     }
 }

@@ -87,7 +87,18 @@ namespace ReportViewerRTOs.Enums
         /// <summary>toBeRemoved EA-917</summary>
         [EnumMember]  [Obsolete("to be removed. EA-917")]  SyncCukVoltage,
         /// <summary>toBeRemoved EA-917</summary>
-        [EnumMember]  [Obsolete("to be removed. EA-917")]  SyncCukCurrent
+        [EnumMember]  [Obsolete("to be removed. EA-917")]  SyncCukCurrent,
+        [EnumMember]  SyncDownBoostVoltage,
+        [EnumMember]  CDC1,
+        [EnumMember]  CDC2,
+        [EnumMember]  CDC3,
+        [EnumMember]  CDC4,
+        [EnumMember]  CDC5,
+        [EnumMember]  CDC6,
+        [EnumMember]  CDVirtual,
+        [EnumMember]  CCVirtual,
+        [EnumMember]  CVVirtual,
+        [EnumMember]  CCC
 
 
     }

@@ -1,5 +1,4 @@
 using ProtoBuf;
-using ReportViewerRTOs.Constants;
 using ReportViewerRTOs.Enums;
 using ReportViewerRTOs.Structs;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
@@ -49,7 +48,7 @@ namespace ReportViewerRTOs.RTOs
         /// of a loadlist item that has at least an assigned channel.
         /// </summary>
         [ProtoMember(5)]
-        public LoadListItemWiringState WiringState { get; set; }
+        public ReportViewerRTOs.Enums.LoadListItemWiringState WiringState { get; set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether the wiring of this loadlist item is inconsistent with an assciated channel.
@@ -73,13 +72,13 @@ namespace ReportViewerRTOs.RTOs
         /// Gets or sets the <see cref="LoadType"/> of this loadlist item.
         /// </summary>
         [ProtoMember(9)]
-        public LoadType LoadType { get; set; }
+        public ReportViewerRTOs.Enums.LoadType LoadType { get; set; }
 
         /// <summary>
         /// Gets or sets the <see cref="Topology"/> of this loadlist item.
         /// </summary>
         [ProtoMember(10)]
-        public Topology Topology { get; set; }
+        public ReportViewerRTOs.Enums.Topology Topology { get; set; }
         /// <summary>
         /// Gets or sets the <see cref="PhysicalQuantityRTO"/> of this loadlist item containing the unit <see cref="Units.Ampere"/>.
         /// </summary>

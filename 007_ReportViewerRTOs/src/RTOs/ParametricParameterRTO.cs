@@ -4,7 +4,7 @@ using ReportViewerRTOs.Enums;
 using ReportViewerRTOs.Structs;
 using DALRITRO.BRIRARA.EasyAPE.Domain;
 using ApeParameterValue = DALRITRO.BRIRARA.EasyAPE.Data.ParameterValue;
-using DomainParameterValueUsageEnum = DALRITRO.BRIRARA.EasyAPE.Domain.ParameterValueUsageEnum;
+using DomainParameterValueUsageEnum = DALRITRO.BRIRARA.EasyAPE.Common.Enums.ParameterValueUsage;
 
 namespace ReportViewerRTOs.RTOs
 {

@@ -32,12 +32,12 @@ namespace ReportViewerRTOs.RTOs
         }
 
         /// <summary>
-        /// Maps true to Product and false to Residual, so any other level cannot be expressed
+        /// Maps true to Product and false to Channel, so any other level cannot be expressed
         /// through this constructor.
         /// </summary>
         [Obsolete("TODO HL: Remove. Replace with use of ResultGroupLevel.")]
         public ResultGroupRTO(string name, bool isProductResult) :
-            this(name, isProductResult ? ResultGroupLevel.Product : ResultGroupLevel.Residual) { }
+            this(name, isProductResult ? ResultGroupLevel.Product : ResultGroupLevel.Channel) { }
 
 
         [Obsolete("TODO HL: Remove. Replace with use of ResultGroupLevel.")]

@@ -25,7 +25,7 @@ namespace ReportViewerRTOs.Services
             }
             catch (Exception ex)
             {
-                ReportUtility.Report(new EnvironmentException(EnvironmentException.ExceptionType.FileSystemError, ex));
+                ReportUtility.Report(new EnvironmentException(EnvironmentException.ExceptionType.GeneralError, ex));
                 throw;
             }
         }

@@ -8,6 +8,10 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.Enums {
         [EnumMember]
         DALDAREL,
         [EnumMember]
-        HSS
+        HSS,
+        [EnumMember]
+        Bipolar,
+        [EnumMember]
+        Monopolar
     }
 }

@@ -14,6 +14,14 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.Enums {
         [EnumMember]
         FullBridge,
         [EnumMember]
-        CascadedBridge
+        CascadedBridge,
+        [EnumMember]
+        Parallel,
+        [EnumMember]
+        ParallelPrimaryBridge,
+        [EnumMember]
+        ParallelPrimaryDisplacement,
+        [EnumMember]
+        SubordinateBySecondary
     }
 }

@@ -15,6 +15,8 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.Enums {
         [EnumMember]
         WiredInconsistend,
         [EnumMember]
-        WiredDeleted
+        WiredDeleted,
+        [EnumMember]
+        Uncompleted
     }
 }

@@ -4,6 +4,8 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.Enums {
     /// </summary>
     public enum ParameterLinkTypeEnum {
         Optional = 0,
-        Required = 1
+        Required = 1,
+        Calculated = 2,
+        NonCalculated = 3
     }
 }

@@ -81,5 +81,16 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.Enums {
         
         #endregion obsolete EA1.0
         #endregion Obsolete
+        [EnumMember] SyncDownBoostVoltage,
+        [EnumMember] CDC1,
+        [EnumMember] CDC2,
+        [EnumMember] CDC3,
+        [EnumMember] CDC4,
+        [EnumMember] CDC5,
+        [EnumMember] CDC6,
+        [EnumMember] CDVirtual,
+        [EnumMember] CCVirtual,
+        [EnumMember] CVVirtual,
+        [EnumMember] CCC,
     }
 }

@@ -12,7 +12,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.ExtensionMethods
         /// </summary>
         public static List<LoadType> GetLoadTypesAsList()
         {
-            return Enum.GetValues(typeof(LoadType)).Cast<LoadType>().Where(x => x != LoadType.Undefined).ToList();
+            return Enum.GetValues(typeof(LoadType)).Cast<LoadType>().Where(x => x != LoadType.None).ToList();
         }
     }
 }

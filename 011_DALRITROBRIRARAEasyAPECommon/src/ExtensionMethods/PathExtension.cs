@@ -28,7 +28,7 @@ public static class PathExtension
     /// The process id is part of the path so that parallel instances extract into separate folders,
     /// e.g. ...\extract\4711\TTM-Files\&lt;project id&gt;.
     /// </summary>
-    public static string GetPathToTtmFiles(string calcProjectId)
+    public static string GetPathToTtmFiles(this string calcProjectId)
     {
         var path = PathToAppData;
         path = Path.Combine(path, "extract");
@@ -38,7 +38,7 @@ public static class PathExtension
         return path;
     }
 
-    public static string GetPathToFiles(string calcProjectId)
+    public static string GetPathToFiles(this string calcProjectId)
     {
         var path = PathToAppData;
         path = Path.Combine(path, "extract");

@@ -18,7 +18,7 @@ namespace DALDAREL.Core.Base.Services.Blob
         /// Defines that the service should be executed on the local tree
         /// </remarks>
         public BlobService()
-            : base(new ServiceIdentification(typeof(BlobServiceWrapper).FullName))
+            : base(new ServiceIdentification(typeof(BlobServiceWrapper).FullName, null))
         {
         }
 
@@ -52,8 +52,7 @@ namespace DALDAREL.Core.Base.Services.Blob
 
         public BlobID UploadAll(byte[] data, string userSuffix)
         {
-            // Only the data argument is forwarded here.
-            return (BlobID)ExecuteMethod("UploadAll", new Argument(typeof(byte[]), data));
+            return (BlobID)ExecuteMethod("UploadAll", new Argument(typeof(byte[]), data), new Argument(typeof(string), userSuffix));
         }
 
         public BlobID EndUpload(BlobID tempBlobId, bool uploadCanceled)

@@ -96,7 +96,7 @@ namespace DALDAREL.Core.Base.Services.Emails
 				throw new EmailServiceException(EmailServiceException.ExceptionType.MissingSMTPPort);
 
 			SmtpClient smtpClient = new SmtpClient(smtpServer, smtpPort);
-			if (encryption == SMTPServerEncryptionEnum.SSL)
+			if (encryption == SMTPServerEncryptionEnum.SSL || encryption == SMTPServerEncryptionEnum.TSL)
 				smtpClient.EnableSsl = true;
 			else if (encryption == SMTPServerEncryptionEnum.None)
 				smtpClient.EnableSsl = false;

@@ -86,10 +86,12 @@ namespace DALDAREL.Core.Base.Services.Resources
                 }
             }
 
-            // The invariant files fill _invariantResources, which lookups read only when the
-            // culture is invariant.
+            // Without culture entries the lookups read the invariant files.
             if (!result)
+            {
                 LoadLanguageResources("");
+                _resources = _invariantResources;
+            }
         }
 
         public bool Contains(string resourceId)

@@ -13,10 +13,10 @@ namespace DALDAREL.Core.Base.Services.Transaction
         private readonly TransactionServiceEventShim _remoteEvents = new TransactionServiceEventShim();
 
         /// <summary>
-        /// Without an explicit identification the facade targets the service registered under the
-        /// wrapper's full type name.
+        /// Without an explicit identification the facade targets the service registered with the
+        /// wrapper's type.
         /// </summary>
-        public TransactionService() : base(new ServiceIdentification(typeof(TransactionServiceWrapper).FullName)) { }
+        public TransactionService() : base(new ServiceIdentification(typeof(TransactionServiceWrapper).FullName, null)) { }
 
         public TransactionService(ServiceIdentification serviceId) : base(serviceId) { }
 

@@ -22,7 +22,7 @@ namespace ReportViewerRTOs.RTOs.LoadDefinitions
         /// </summary>
         public const string InitialPwmState = "Disable";
 
-        public LoadDefinitionMotorRTO() : base(LoadType.Motor)
+        public LoadDefinitionMotorRTO() : base(ReportViewerRTOs.Enums.LoadType.Motor)
         {
         }
 

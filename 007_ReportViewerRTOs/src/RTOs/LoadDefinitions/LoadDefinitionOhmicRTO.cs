@@ -21,7 +21,7 @@ namespace ReportViewerRTOs.RTOs.LoadDefinitions
         /// </summary>
         public const string InitialPwmState = "Disable";
 
-        public LoadDefinitionOhmicRTO() : base(LoadType.Ohmic)
+        public LoadDefinitionOhmicRTO() : base(ReportViewerRTOs.Enums.LoadType.Ohmic)
         {
         }
 

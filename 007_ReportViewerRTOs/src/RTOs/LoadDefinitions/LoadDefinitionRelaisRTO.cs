@@ -14,7 +14,7 @@ namespace ReportViewerRTOs.RTOs.LoadDefinitions
     [ProtoContract]
     public class LoadDefinitionRelaisRTO : LoadDefinitionRTO
     {
-        public LoadDefinitionRelaisRTO() : base(LoadType.Relais)
+        public LoadDefinitionRelaisRTO() : base(ReportViewerRTOs.Enums.LoadType.Relais)
         {
         }
 

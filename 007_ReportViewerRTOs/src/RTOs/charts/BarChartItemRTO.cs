@@ -24,8 +24,8 @@ namespace ReportViewerRTOs.RTOs.charts
             // Byte order is A, R, G, B; the setter reads the same order back, so both sides must
             // change together.
             get { return new byte[] { Color.A, Color.R, Color.G, Color.B }; }
-            // Expects at least four bytes; a shorter array throws IndexOutOfRangeException.
-            set { Color = new Color() { A = value[0], R = value[1], G = value[2], B = value[3] }; }
+            // protobuf-net appends the stored bytes to the getter's four, so the colour is in bytes 4 to 7.
+            set { Color = new Color() { A = value[4], R = value[5], G = value[6], B = value[7] }; }
         }
     }
 }

@@ -32,14 +32,14 @@ namespace ReportViewerRTOs.RTOs.Results.Models
         public string Name { get; set; }
 
         /// <summary>
-        /// Colour travels as A, R, G, B bytes, e.g. opaque red is {255,255,0,0}; fewer than four
-        /// bytes throws.
+        /// Colour travels as A, R, G, B bytes, e.g. opaque red is {255,255,0,0}; read back from
+        /// bytes 4 to 7, after the getter's four.
         /// </summary>
         [ProtoMember(2)]
         private byte[] FontColorSerialized
         {
             get { return new byte[] { Color.A, Color.R, Color.G, Color.B }; }
-            set { Color = new Color() { A = value[0], R = value[1], G = value[2], B = value[3] }; }
+            set { Color = new Color() { A = value[4], R = value[5], G = value[6], B = value[7] }; }
         }
 
         public Color Color { get; set; }

@@ -40,7 +40,7 @@ namespace ReportViewerRTOs.RTOs.Results.Models
         private byte[] FontColorSerialized
         {
             get { return new byte[] { Color.A, Color.R, Color.G, Color.B }; }
-            set { Color = new Color() { A = value[0], R = value[1], G = value[2], B = value[3] }; }
+            set { Color = new Color() { A = value[4], R = value[5], G = value[6], B = value[7] }; }
         }
 
         [ProtoMember(4)]
