@@ -16,7 +16,7 @@ namespace DALDAREL.NH.Base
         private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public NHibernateService()
-            : base(new ServiceIdentification(typeof(NHibernateServiceWrapper).FullName))
+            : base(new ServiceIdentification(typeof(NHibernateServiceWrapper).FullName, null))
         {
         }
 

@@ -324,7 +324,7 @@ namespace DALDAREL.NH.Base
 
       ((AbstractBusinessObject) parentObject).SetChanged();
 
-      ChangeType changeType = added ? ChangeType.Added : ChangeType.Removed;
+      ChangeType changeType = added ? ChangeType.AssociationAdded : ChangeType.AssociationRemoved;
       ((AbstractPersistentObject) parentObject.PersistentObject).AddChange(new Change(changeType, associationName, targetId));
 
       LocalTransactionContext.Instance.AddTransactionObject(parentObject);

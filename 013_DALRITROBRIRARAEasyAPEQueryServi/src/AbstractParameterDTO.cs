@@ -155,12 +155,12 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         /// Returns the Status of the parameter's min value.
         /// </summary>
         /// <param name="parameterName">Given parameter name</param>
-        /// <returns>ParametricParameter Status, Undefined if the parameter is missing</returns>
+        /// <returns>ParametricParameter Status, None if the parameter is missing</returns>
         public ParametricStatus MinStatus(string parameterName)
         {
-            // Status lookups never throw for an unknown name; they return Undefined instead.
+            // Status lookups never throw for an unknown name; they return None instead.
             if (!minParametric.ContainsKey(parameterName)) {
-                return ParametricStatus.Undefined;
+                return ParametricStatus.None;
             }
             return minParametric[parameterName].Status;
         }
@@ -169,11 +169,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         /// Returns the Status of the parameter's typ value.
         /// </summary>
         /// <param name="parameterName">Given parameter name</param>
-        /// <returns>ParametricParameter Status, Undefined if the parameter is missing</returns>
+        /// <returns>ParametricParameter Status, None if the parameter is missing</returns>
         public ParametricStatus TypStatus(string parameterName)
         {
             if (!typParametric.ContainsKey(parameterName)) {
-                return ParametricStatus.Undefined;
+                return ParametricStatus.None;
             }
             return typParametric[parameterName].Status;
         }
@@ -182,11 +182,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         /// Returns the Status of the parameter's max value.
         /// </summary>
         /// <param name="parameterName">Given parameter name</param>
-        /// <returns>ParametricParameter Status, Undefined if the parameter is missing</returns>
+        /// <returns>ParametricParameter Status, None if the parameter is missing</returns>
         public ParametricStatus MaxStatus(string parameterName)
         {
             if (!maxParametric.ContainsKey(parameterName)) {
-                return ParametricStatus.Undefined;
+                return ParametricStatus.None;
             }
             return maxParametric[parameterName].Status;
         }

@@ -50,7 +50,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             // A ProductInfo with empty fields replaces the assigned product instead of null, so
             // readers need no null check.
             LoadListItem.AssignedProduct = new ProductInfo(String.Empty, String.Empty);
-            LoadListItem.WiringState = LoadListItemWiringState.Unknown;
+            LoadListItem.WiringState = LoadListItemWiringState.NotWired;
         }
     }
 }

@@ -11,10 +11,10 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         public string Name { get; set; }
         public int Version { get; set; }
         /// <summary>
-        /// Final gives "Name (V3 Signing)" for version 3, Draft gives "Name (Draft)", any other
+        /// Signing gives "Name (V3 Signing)" for version 3, Draft gives "Name (Draft)", any other
         /// state the bare name.
         /// </summary>
-        public string NameVersion => ReleaseState == ReleaseState.Final
+        public string NameVersion => ReleaseState == ReleaseState.Signing
             ? Name + " (V" + Version + " Signing)"
             : ReleaseState == ReleaseState.Draft
                 ? Name + " (Draft)"

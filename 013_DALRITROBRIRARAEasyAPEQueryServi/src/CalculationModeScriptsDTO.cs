@@ -28,7 +28,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             // Zero matches and duplicates are both treated as invalid stored data and throw,
             // rather than choosing one.
             if (channelLevelSearchScripts.Count != 1) {
-                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.PersistentDataInvalid, $"There should be exactly one matching channel level search script with Topology {topology} in Calculation Mode {Id}! (Count: {channelLevelSearchScripts.Count})");
+                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.GeneralError, $"There should be exactly one matching channel level search script with Topology {topology} in Calculation Mode {Id}! (Count: {channelLevelSearchScripts.Count})");
             }
             return channelLevelSearchScripts.First();
         }
@@ -45,7 +45,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             }
             var channelLevelCalcScripts = Scripts.Where(x => !x.IsProjectLevelScript && !x.IsProductLevelScript && x.IsCalculationScript && x.Topology == topology).ToList();
             if (channelLevelCalcScripts.Count != 1) {
-                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.PersistentDataInvalid, $"There should be exactly one matching channel level calculation script with Topology {topology} in Calculation Mode {Id}! (Count: {channelLevelCalcScripts.Count})");
+                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.GeneralError, $"There should be exactly one matching channel level calculation script with Topology {topology} in Calculation Mode {Id}! (Count: {channelLevelCalcScripts.Count})");
             }
             return channelLevelCalcScripts.First();
         }
@@ -59,7 +59,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             // Topology is not checked here, so product level scripts apply to every topology.
             var productLevelCalcScripts = Scripts.Where(x => !x.IsProjectLevelScript && x.IsProductLevelScript && x.IsCalculationScript).ToList();
             if (productLevelCalcScripts.Count != 1) {
-                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.PersistentDataInvalid, $"There should be exactly one matching product level calculation script in Calculation Mode {Id}! (Count: {productLevelCalcScripts.Count})");
+                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.GeneralError, $"There should be exactly one matching product level calculation script in Calculation Mode {Id}! (Count: {productLevelCalcScripts.Count})");
             }
             return productLevelCalcScripts.First();
         }
@@ -72,7 +72,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         {
             var productLevelSearchScripts = Scripts.Where(x => !x.IsProjectLevelScript && x.IsProductLevelScript && !x.IsCalculationScript).ToList();
             if (productLevelSearchScripts.Count != 1) {
-                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.PersistentDataInvalid, $"There should be exactly one matching product level search script in Calculation Mode {Id}! (Count: {productLevelSearchScripts.Count})");
+                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.GeneralError, $"There should be exactly one matching product level search script in Calculation Mode {Id}! (Count: {productLevelSearchScripts.Count})");
             }
             return productLevelSearchScripts.First();
         }
@@ -87,7 +87,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             // product level counts; two such scripts throw.
             var projectLevelCalcScripts = Scripts.Where(x => x.IsProjectLevelScript && !x.IsProductLevelScript).ToList();
             if (projectLevelCalcScripts.Count != 1) {
-                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.PersistentDataInvalid, $"There should be exactly one matching project level calculation script in Calculation Mode {Id}! (Count: {projectLevelCalcScripts.Count})");
+                throw new UnexpectedDataException(UnexpectedDataException.ExceptionType.GeneralError, $"There should be exactly one matching project level calculation script in Calculation Mode {Id}! (Count: {projectLevelCalcScripts.Count})");
             }
             return projectLevelCalcScripts.First();
         }

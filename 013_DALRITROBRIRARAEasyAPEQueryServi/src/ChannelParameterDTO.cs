@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Iesi.Collections.Generic;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 using DALRITRO.BRIRARA.EasyAPE.Common.Exceptions;
 
@@ -16,7 +15,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         /// <summary>
         /// Set semantics: adding a topology that is already present has no effect.
         /// </summary>
-        public Iesi.Collections.Generic.ISet<Topology> SupportedTopologies { get; set; } = new HashedSet<Topology>();
+        public ISet<Topology> SupportedTopologies { get; set; } = new HashSet<Topology>();
 
         private readonly string productName;
         private readonly int channelNumber;
@@ -33,7 +32,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         /// </summary>
         protected override CalculationException ExceptionForMissingParametricParameter(string parameterName)
         {
-            return new CalculationException(CalculationException.ExceptionType.ChannelParameterNotFound,new Dictionary<string, string>(){{"productName",productName},{"channelNumber",channelNumber.ToString()},{"parameterName",parameterName }});
+            return new CalculationException(CalculationException.ExceptionType.ChannelHasNoParameter,new Dictionary<string, string>(){{"productName",productName},{"channelNumber",channelNumber.ToString()},{"parameterName",parameterName }});
         }
     }
 

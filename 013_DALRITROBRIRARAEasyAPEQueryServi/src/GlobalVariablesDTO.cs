@@ -66,13 +66,13 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         }
 
         /// <summary>
-        /// Keys must stay unique; a second value with the same Key is refused with CAL_0008 instead
+        /// Keys must stay unique; a second value with the same Key is refused with GlobalVariableAlreadyExists instead
         /// of being added.
         /// </summary>
         public void AddValue(GlobalVariableValueDTO globalVariableValue)
         {
             if (GlobalVariableValues.Any(x => x.Key == globalVariableValue.Key))
-                throw new CalculationException(CalculationException.ExceptionType.CAL_0008_VariableAlreadyExists, new Dictionary<string, string> {{"key", globalVariableValue.Key}});
+                throw new CalculationException(CalculationException.ExceptionType.GlobalVariableAlreadyExists, new Dictionary<string, string> {{"key", globalVariableValue.Key}});
 
             GlobalVariableValues.Add(globalVariableValue);
         }
@@ -86,7 +86,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             var globalVariableValueDTO = GlobalVariableValues.SingleOrDefault(x => x.Key == key);
             if (globalVariableValueDTO == null)
             {
-                throw new CalculationException(CalculationException.ExceptionType.CAL_0007_VariableNotFound, new Dictionary<string, string> {{"key", key}});
+                throw new CalculationException(CalculationException.ExceptionType.GlobalVariableDoesNotExist, new Dictionary<string, string> {{"key", key}});
             }
             return globalVariableValueDTO;
         }

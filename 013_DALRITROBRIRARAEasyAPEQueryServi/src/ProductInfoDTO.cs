@@ -14,7 +14,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         public int ChannelCount { get; set; }
 
         /// <summary>
-        /// Name alone when Released, "Name (Draft)" for Draft, "Name (Sign V 3)" for Signed at
+        /// Name alone when Released, "Name (Draft)" for Draft, "Name (Sign V 3)" for Signing at
         /// version 3, and "Name V 3" for any other state.
         /// </summary>
         public string DisplayDetails
@@ -29,7 +29,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
                 {
                     return Name + " (Draft)";
                 }
-                if (ReleaseState == ReleaseState.Signed)
+                if (ReleaseState == ReleaseState.Signing)
                 {
                     return Name + " (Sign V " + Version + ")";
                 }

@@ -77,14 +77,14 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         {
             if (!channelTypeParameters.ContainsKey(channelNumber))
             {
-                throw new CalculationException(CalculationException.ExceptionType.MissingChannelParameters,
+                throw new CalculationException(CalculationException.ExceptionType.ChannelNumberDoesNotExist,
                     new Dictionary<string, string> { { "number", channelNumber.ToString() } });
             }
             channelTypeParameters[channelNumber] = channelTypeParameter;
         }
 
 
-        public void SetSupportedTopologies(int channelNumber, Iesi.Collections.Generic.ISet<Topology> supportedTopologies)
+        public void SetSupportedTopologies(int channelNumber, ISet<Topology> supportedTopologies)
         {
             GetChannelParameter(channelNumber).SupportedTopologies = supportedTopologies;
         }
@@ -93,7 +93,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         {
             if (!channelTypeParameters.ContainsKey(channelNumber))
             {
-                throw new CalculationException(CalculationException.ExceptionType.MissingChannelParameters,
+                throw new CalculationException(CalculationException.ExceptionType.ChannelNumberDoesNotExist,
                     new Dictionary<string, string> {{"number", channelNumber.ToString()}});
             }
             return channelTypeParameters[channelNumber];
@@ -128,7 +128,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         {
             if (!channelParameters.ContainsKey(channelNumber))
             {
-                throw new CalculationException(CalculationException.ExceptionType.MissingChannelParameters,
+                throw new CalculationException(CalculationException.ExceptionType.ChannelNumberDoesNotExist,
                     new Dictionary<string, string> { { "number", channelNumber.ToString() } });
             }
             return channelParameters[channelNumber];
@@ -152,7 +152,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         /// </summary>
         protected override CalculationException ExceptionForMissingParametricParameter(string parameterName)
         {
-            return new CalculationException(CalculationException.ExceptionType.MissingParametricParameter,
+            return new CalculationException(CalculationException.ExceptionType.ProductHasNoParameter,
                                             new Dictionary<string, string> { { "productName", Name }, { "parameterName", parameterName } });
         }
 

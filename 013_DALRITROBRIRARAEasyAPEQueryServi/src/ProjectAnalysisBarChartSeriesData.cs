@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
 {
+#if false // twin of BestPerformerIdentification.cs in reverse order; that file (the order of BestPerformerIdentificationRTO) is built
     /// <summary>
     /// Decides whether the lowest or the highest Value in a series marks the best performer.
     /// </summary>
@@ -12,6 +13,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         Lowest, //uses BarData.value
         Highest //uses BarData.value
     }
+#endif
 
     [Serializable]
     public class ProjectAnalysisBarChartSeriesData

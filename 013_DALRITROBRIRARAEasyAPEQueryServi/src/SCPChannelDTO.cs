@@ -112,10 +112,10 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         {
             get
             {
-                // SeriesBridge, SeriesParallel and ParallelBridge count as bridges. Every other
+                // HalfBridge, CascadedBridge and FullBridge count as bridges. Every other
                 // wiring type does not.
-                if (this.ChannelWiringType == ChannelWiringType.SeriesBridge || this.ChannelWiringType == ChannelWiringType.SeriesParallel ||
-                    this.ChannelWiringType == ChannelWiringType.ParallelBridge)
+                if (this.ChannelWiringType == ChannelWiringType.HalfBridge || this.ChannelWiringType == ChannelWiringType.CascadedBridge ||
+                    this.ChannelWiringType == ChannelWiringType.FullBridge)
                 {
                     return true;
                 }
@@ -184,7 +184,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
 
         /// <summary>
         /// Example: StartDelay 10, last curve point at 100 ms, Pause 50 and Repetition 2 give
-        /// 10+100+(100+50)*2 = 410 in Thermal mode. With ExtendTime 20 the Transient result is 130.
+        /// 10+100+(100+50)*2 = 410 in Repeat mode. With ExtendTime 20 the Extend result is 130.
         /// With no CalculationDTO it is 110.
         /// </summary>
         private double CalculateDuration()
@@ -203,11 +203,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
 
             duration += milliSeconds;
 
-            if (this.CalculationDTO?.SimulationMode == SimulationMode.Thermal)
+            if (this.CalculationDTO?.SimulationMode == SimulationMode.Repeat)
             {
                 duration += (milliSeconds + this.Pause) * this.Repetition;
             }
-            else if (this.CalculationDTO?.SimulationMode == SimulationMode.Transient)
+            else if (this.CalculationDTO?.SimulationMode == SimulationMode.Extend)
             {
                 duration += this.ExtendTime;
             }

@@ -13,7 +13,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         public AcceptanceState AcceptanceState { get; set; }
 
         /// <summary>
-        /// Pack URI of the WPF resource icon. Any state other than Approved or Rejected, including
+        /// Pack URI of the WPF resource icon. Any state other than Accepted or Declined, including
         /// a newly added one, shows the help icon.
         /// </summary>
         public String ImageURL
@@ -22,9 +22,9 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             {
                 switch (AcceptanceState)
                 {
-                    case AcceptanceState.Approved:
+                    case AcceptanceState.Accepted:
                         return "/DALRITRO.BRIRARA.EasyAPE;component/Resources/Enable Convex32.png";
-                    case AcceptanceState.Rejected:
+                    case AcceptanceState.Declined:
                         return "/DALRITRO.BRIRARA.EasyAPE;component/Resources/Disable32.png";                      
                     default:
                         return "/DALRITRO.BRIRARA.EasyAPE;component/Resources/Help32.png";

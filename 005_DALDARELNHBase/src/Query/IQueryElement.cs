@@ -3,6 +3,13 @@ using System.Collections.Generic;
 namespace DALDAREL.NH.Base.Query
 {
     /// <summary>
+    /// Marker of the elements a QueryDefinition is built from.
+    /// </summary>
+    public interface IQueryElement
+    {
+    }
+
+    /// <summary>
     /// This interface is used to combine Expressions in one query
     /// </summary>
     public interface ISubQueryContainer<DT> : ISubQueryElement

@@ -629,6 +629,23 @@ namespace DALDAREL.NH.Base.TransactionContext
     }
 
     /// <summary>
+    /// Ids of the open transactions above the given one, its parent first; business objects use it
+    /// to hand their rollback values on to the parent.
+    /// </summary>
+    internal List<String> GetAncestorTransactionIds(String transactionId)
+    {
+      lock (thisLock)
+      {
+        var ids = new List<String>();
+        InternalTransaction transaction;
+        if (transactionId != null && _transactions.TryGetValue(transactionId, out transaction))
+          for (transaction = transaction.ParentTransaction; transaction != null; transaction = transaction.ParentTransaction)
+            ids.Add(transaction.TransactionId);
+        return ids;
+      }
+    }
+
+    /// <summary>
     /// True when the number of objects linked to a root equals the number of distinct objects held
     /// across all chains.
     /// </summary>

@@ -9,7 +9,7 @@ namespace DALRITRO.Core.Data
     /// NHibernate can proxy them for lazy loading.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.BaseObject")]
+    [BusinessType("DALRITRO.Core.Domain.BaseObject")]
     public class BaseObject : AbstractPersistentObject
     {
 

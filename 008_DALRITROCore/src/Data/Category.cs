@@ -9,7 +9,7 @@ namespace DALRITRO.Core.Data
     /// objects.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.Category")]
+    [BusinessType("DALRITRO.Core.Domain.Category")]
     public class Category : NamedObject
     {
 

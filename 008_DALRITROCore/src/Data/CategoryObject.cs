@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// Link entry between one category and any categorized object, whatever that object's type.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.CategoryObject")]
+    [BusinessType("DALRITRO.Core.Domain.CategoryObject")]
     public class CategoryObject : AbstractPersistentObject
     {
         /// <summary>

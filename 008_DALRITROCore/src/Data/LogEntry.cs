@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// One recorded change to an object, with the revision, time, user and value it had.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.LogEntry")]
+    [BusinessType("DALRITRO.Core.Domain.LogEntry")]
     public class LogEntry : BaseObject
     {
         /// <summary>

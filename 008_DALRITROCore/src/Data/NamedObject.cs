@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// Adds a display name and a free-text description to BaseObject.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.NamedObject")]
+    [BusinessType("DALRITRO.Core.Domain.NamedObject")]
     public class NamedObject : BaseObject
     {
         public virtual string Description { get; set; }

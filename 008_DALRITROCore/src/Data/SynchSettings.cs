@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// Holds the revision counters that compare local changes against the last sync.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.SynchSettings")]
+    [BusinessType("DALRITRO.Core.Domain.SynchSettings")]
     public class SynchSettings : BaseObject, ISynchSettings
     {
         public virtual int CurrentSystemRevision { get; set; }

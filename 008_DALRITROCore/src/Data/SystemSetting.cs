@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// A setting found by category and key, with its value stored as text.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.SystemSetting")]
+    [BusinessType("DALRITRO.Core.Domain.SystemSetting")]
     public class SystemSetting : NamedObject
     {
         public virtual string SettingCategory { get; set; }

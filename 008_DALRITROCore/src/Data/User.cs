@@ -9,7 +9,7 @@ namespace DALRITRO.Core.Data
     /// Application user with login data, group membership and salted password hash fields.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.User")]
+    [BusinessType("DALRITRO.Core.Domain.User")]
     public class User : NamedObject
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// A saved entry for one user, with the target and its view state stored as text.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.UserFavorite")]
+    [BusinessType("DALRITRO.Core.Domain.UserFavorite")]
     public class UserFavorite : NamedObject
     {
         /// <summary>

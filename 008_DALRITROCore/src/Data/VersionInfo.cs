@@ -7,7 +7,7 @@ namespace DALRITRO.Core.Data
     /// A named version string stored in the database.
     /// </summary>
     [Serializable]
-    [BusinessType("SC.Core.Domain.VersionInfo")]
+    [BusinessType("DALRITRO.Core.Domain.VersionInfo")]
     public class VersionInfo : NamedObject
     {
         public virtual string VersionString { get; set; }

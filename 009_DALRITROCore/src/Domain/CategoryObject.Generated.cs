@@ -1,6 +1,5 @@
 using System;
 using DALDAREL.NH.Base;
-using DALDAREL.NH.Base.Dao;
 namespace DALRITRO.Core.Domain 
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DALDAREL.Core.Base.Services.Emails;
 using DALDAREL.NH.Base;
-using DALDAREL.NH.Base.Dao;
 namespace DALRITRO.Core.Domain 
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
-using DALRITRO.BRIRARA.EasyAPE.Common.Localization;
 using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 
 namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies

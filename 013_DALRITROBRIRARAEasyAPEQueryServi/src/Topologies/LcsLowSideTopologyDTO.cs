@@ -1,5 +1,4 @@
 using System;
-using DALRITRO.BRIRARA.EasyAPE.Common.Localization;
 using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 

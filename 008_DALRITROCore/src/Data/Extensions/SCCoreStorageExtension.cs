@@ -2,7 +2,6 @@ using System;
 using DALDAREL.Core.Base.ServiceApi;
 using DALDAREL.NH.Base;
 using NHibernate;
-using DALRITRO.Core.Extensions;
 
 namespace DALRITRO.Core.Data.Extensions
 {
@@ -23,7 +22,7 @@ namespace DALRITRO.Core.Data.Extensions
 			// In import mode no log entry is written at all.
 			if (!isImportMode)
 			{
-				s.Save(CreateLogEntry(createdObject, new Change(ChangeType.Create, createdObject.GetType().FullName, ""), currentSystemRevision, currentSaveTime));
+				s.Save(CreateLogEntry(createdObject, new Change(ChangeType.ObjectCreated, createdObject.GetType().FullName, ""), currentSystemRevision, currentSaveTime));
 			}
 		}
 
@@ -59,6 +58,7 @@ namespace DALRITRO.Core.Data.Extensions
 				ChangeType = change.ChangeType,
 				Value = change.ChangeValue,
 				ChangeRevision = currentRevisionNumber,
+				ChangeTime = currentSaveTime,
 				Revision = currentRevisionNumber,
 				CreatedAt = currentSaveTime,
 				ModifiedAt = currentSaveTime

@@ -37,7 +37,8 @@ namespace DALRITRO.Core.Data.Mapping
 			ReferencesAny(x => x.Object)
 				.EntityIdentifierColumn("CategoriesedByObject_id")
 				.EntityTypeColumn("CategoriesedByObject_type")
-				.IdentityType<System.String>();
+				.IdentityType<System.String>()
+				.MetaType<string>();
 
 			// n:1
 			References(x => x.Category)

@@ -45,7 +45,8 @@ namespace DALRITRO.Core.Data.Mapping
 			ReferencesAny(x => x.ChangedObject)
 				.EntityIdentifierColumn("ChangedObject_id")
 				.EntityTypeColumn("ChangedObject_type")
-				.IdentityType<System.String>();
+				.IdentityType<System.String>()
+				.MetaType<string>();
 
 			// n:1
 			References(x => x.User)

@@ -1,6 +1,5 @@
 using System;
 using DALDAREL.NH.Base;
-using DALDAREL.NH.Base.Dao;
 using DALRITRO.Core.Domain;
 namespace DALRITRO.Core.Rights.Domain 
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DALDAREL.NH.Base;
-using DALDAREL.NH.Base.Dao;
 using DALRITRO.Core.Domain;
 namespace DALRITRO.Core.Rights.Domain 
 {

@@ -1,7 +1,4 @@
 using FluentNHibernate.Mapping;
-using DALDAREL.NH.Base.FluentNHibernate;
-using DALDAREL.NH.Mapping;
-using DALRITRO.Core.Mapping;
 
 namespace DALRITRO.Core.Rights.Data.Mapping
 {

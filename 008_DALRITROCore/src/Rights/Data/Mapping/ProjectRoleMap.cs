@@ -1,8 +1,5 @@
 using FluentNHibernate.Mapping;
-using DALDAREL.NH.Base.FluentNHibernate;
-using DALDAREL.NH.Mapping;
 using DALRITRO.Core.Data.Mapping;
-using DALRITRO.Core.Mapping;
 
 namespace DALRITRO.Core.Rights.Data.Mapping
 {
@@ -34,7 +31,8 @@ namespace DALRITRO.Core.Rights.Data.Mapping
 			ReferencesAny(x => x.Project)
 							.EntityTypeColumn("HasAssignedProjectObject_type")
 							.EntityIdentifierColumn("HasAssignedProjectObject_id")
-							.IdentityType<string>();
+							.IdentityType<string>()
+							.MetaType<string>();
 							
 			References(x => x.Role).Column("HasAssignedRole_fk");
 			// Link table keys the project role by __NoNameTargetEnd___fk and the user by Users_fk.

@@ -1,8 +1,5 @@
 using FluentNHibernate.Mapping;
-using DALDAREL.NH.Base.FluentNHibernate;
-using DALDAREL.NH.Mapping;
 using DALRITRO.Core.Data.Mapping;
-using DALRITRO.Core.Mapping;
 
 namespace DALRITRO.Core.Rights.Data.Mapping
 {
@@ -41,8 +38,8 @@ namespace DALRITRO.Core.Rights.Data.Mapping
 			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk") .BatchSize(50);
 			// Uses Rights_fk and OwningGroups_fk in _SWC_A_HasRight; the UserGroup side must use
 			// the same table and columns.
-			HasManyToMany(x => x.OwningGroups).Table("_SWC_A_HasRight").ParentKeyColumn("Rights_fk").ChildKeyColumn("OwningGroups_fk") .BatchSize(50);
-			HasManyToMany(x => x.OwningRoles).Table("_SWC_A_HasRoleRights").ParentKeyColumn("Rights_fk").ChildKeyColumn("OwningRoles_fk") .BatchSize(50);
+			HasManyToMany(x => x.OwningGroups).Table("_SWC_A_HasRight").ParentKeyColumn("Rights_fk").ChildKeyColumn("OwningGroups_fk").Inverse() .BatchSize(50);
+			HasManyToMany(x => x.OwningRoles).Table("_SWC_A_HasRoleRights").ParentKeyColumn("Rights_fk").ChildKeyColumn("OwningRoles_fk").Inverse() .BatchSize(50);
 		}
 	}
 }

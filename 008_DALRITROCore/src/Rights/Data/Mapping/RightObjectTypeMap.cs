@@ -1,8 +1,5 @@
 using FluentNHibernate.Mapping;
-using DALDAREL.NH.Base.FluentNHibernate;
-using DALDAREL.NH.Mapping;
 using DALRITRO.Core.Data.Mapping;
-using DALRITRO.Core.Mapping;
 
 namespace DALRITRO.Core.Rights.Data.Mapping
 {
