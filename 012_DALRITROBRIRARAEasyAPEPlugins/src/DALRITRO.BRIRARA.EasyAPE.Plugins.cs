@@ -176,9 +176,12 @@ namespace DALRITRO.BRIRARA.EasyAPE.Plugins
         /// <param name="plugin">The <see cref="IFileHandlerPlugin"/> that should be added. It must be an instance of the class that implements <see cref="IFileHandlerPlugin"/>.</param>
         public void AddPlugin(IFileHandlerPlugin plugin)
         {
-            // Added plugins are not checked for null or duplicates and their resources are not
-            // merged.
+            // Added plugins are not checked for null or duplicates; their resources are merged as
+            // for loaded plugins.
             this._fileHandlerPlugins.Add(plugin);
+            ResourceDictionary resourceDictionary = plugin.GetResourceDictionary();
+            if (resourceDictionary != null)
+                Application.Current.Resources.MergedDictionaries.Add(resourceDictionary);
         }
 
         /// <summary>
