@@ -90,6 +90,8 @@ namespace Report_Viewer.Calculation
 
         public string ProjectName { get; private set; }
 
+        public IEventAggregator EventAggregator => _eventAggregator;
+
         private void Unsubscribe()
         {
             ProductCalculationViewModel.UnsubscribeEvents();

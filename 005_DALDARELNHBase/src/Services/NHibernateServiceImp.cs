@@ -259,7 +259,8 @@ namespace DALDAREL.NH.Services
                     case AssociationExpression association:
                         string alias = association.Alias ?? association.PropertyName.Replace('.', '_');
                         criteria.CreateAlias(prefix + association.PropertyName, alias, GetJoinType(association.JoinType));
-                        AddQueryElements(criteria, junction, association.SubQueryElements, alias + ".");
+                        // with an alias given, the names inside are written with that alias ("R.Id")
+                        AddQueryElements(criteria, junction, association.SubQueryElements, association.Alias == null ? alias + "." : "");
                         break;
                     case AndExpression and:
                         junction.Add(AddSubJunction(criteria, Restrictions.Conjunction(), and.SubQueryElements, prefix));

@@ -25,7 +25,7 @@ namespace Report_Viewer.Calculation.BlockDiagram
             foreach (var calculation in calculations)
             {
                 if (calculation.WiringType == ChannelWiringType.HalfBridge ||
-                    calculation.WiringType == ChannelWiringType.Module)
+                    calculation.WiringType == ChannelWiringType.Channel)
                 {
                     channels.Add(new BlockDiagramItemViewModel(calculation));
                 }

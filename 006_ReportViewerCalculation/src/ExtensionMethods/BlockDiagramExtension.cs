@@ -21,17 +21,17 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         {
             switch (topology)
             {
-                case Topology.Unknown:
+                case Topology.None:
                     return string.Empty;
                 case Topology.HighSide:
                     return "HighSide.png";
                 case Topology.LowSide:
                     return "LowSide.png";
-                case Topology.Half:
+                case Topology.HalfBridge:
                     return "Half_Bridge.png";
-                case Topology.Full:
+                case Topology.FullBridge:
                     return "Full_Bridge.png";
-                case Topology.ThreePhase:
+                case Topology.ThreePhaseBridge:
                     return "3Phase_Bridge.png";
                 case Topology.AsyncBoostCurrent:
                     return "Async_Boost_Current.png";
@@ -45,7 +45,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                     return "Sync_Buck_Voltage.png";
                 case Topology.SyncSepicVoltage:
                     return "Sync_Sepic_Voltage.png";
-                case Topology.SyncFullBridgeVoltage:
+                case Topology.SyncHBridgeVoltage:
                     return "Sync_H-Bridge_Voltage.png";
                 // SyncDownBoostVoltage shares the buck voltage diagram; there is no separate
                 // down-boost image.
@@ -53,39 +53,39 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                     return "Sync_Buck_Voltage.png";
                 case Topology.AsyncSepicVoltage:
                     return "Async_Sepic_Voltage.png";
-                case Topology.SyncDownBoostCurrent:
+                case Topology.SyncBuckCurrent:
                     return "Sync_Buck_Current.png";
-                case Topology.SyncBoostBatteryCurrent:
+                case Topology.SyncBoostBatterieCurrent:
                     return "Sync_Boost_Batterie_Current.png";
                 case Topology.SyncSepicCurrent:
                     return "Sync_Sepic_Current.png";
-                case Topology.SyncFlyBackCurrent:
+                case Topology.SyncFlybackCurrent:
                     return "Sync_FlyBack_Current.png";
-                case Topology.SyncFullBridgeCurrent:
+                case Topology.SyncHBridgeCurrent:
                     return "Sync_H-Bridge_Current.png";
                 // Both down-boost current topologies reuse the buck current images.
-                case Topology.AsyncDownBoostCurrent:
+                case Topology.AsyncBuckCurrent:
                     return "Async_Buck_Current.png";
-                case Topology.AsyncBoostBatteryCurrent:
+                case Topology.AsyncBoostBatterieCurrent:
                     return "Async_Boost_Batterie_Current.png";
                 case Topology.AsyncSepicCurrent:
                     return "Async_Sepic_Current.png";
-                case Topology.AsyncFlyBackCurrent:
+                case Topology.AsyncFlybackCurrent:
                     return "Async_FlyBack_Current.png";
-                case Topology.Auxliary:
+                case Topology.Auxiliary:
                     return "Auxiliary.png";
-                case Topology.CommunicationPeripheral:
+                case Topology.CommunicationAndPeripherals:
                     return "Communication_Peripherals.png";
-                case Topology.AsyncBuckBatteryCurrent:
+                case Topology.AsyncBatterieBuckCurrent:
                     return "Async_Batterie_Buck_Current.png";
-                case Topology.LCS_HighSide:
+                case Topology.LcsHighSide:
                     return "LCS_HighSide.png";
-                case Topology.LCS_LowSide:
+                case Topology.LcsLowSide:
                     return "LCS_LowSide.png";
-                case Topology.VR_InternTransistor:
+                case Topology.VoltageRegulator:
                     return "Voltage_Regulator.png";
 
-                case Topology.VR_ExternTransistor:
+                case Topology.VoltageRegulatorExternalTransistor:
                     return "Voltage_Regulator_External_Transistor.png";
                 case Topology.LcsExternalTransistor:
                     return "LCS_External_Transistor.png";

@@ -17,12 +17,13 @@ namespace Report_Viewer.Calculation.ExtensionMethods
 		/// </summary>
 		static CalculationMapExtension()
 		{
-			Mapper.AddProfile<EasyAPECalculationProfile>();
+			// The profile is added by the one Mapper.Initialize in RtoDtoMapExtension.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RtoDtoMapExtension).TypeHandle);
 			// Any exception from the validity check is discarded. An incomplete profile therefore
 			// does not stop type initialisation, and problems show up only when a mapping runs.
 			try
 			{
-				Mapper.AssertConfigurationIsValid<EasyAPECalculationProfile>();
+				Mapper.Configuration.AssertConfigurationIsValid<EasyAPECalculationProfile>();
 			}
 			catch (System.Exception)
 			{
@@ -130,7 +131,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
 			/// ChannelTypeParameter and ParallelPrimary are ignored, so mapping into an existing
 			/// target leaves their values as they were.
 			/// </summary>
-			protected override void Configure()
+			public EasyAPECalculationProfile()
 			{
 				CreateMap<ChannelDefinitionDTO, ChannelDefinition>()
 					.ForMember(dest => dest.ChannelTypeParameter, opt => opt.Ignore())

@@ -19,15 +19,15 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                 return DependencyProperty.UnsetValue;
             switch ((LoadListItemWiringState)value)
             {
-                case LoadListItemWiringState.NoTemplateSet:
+                case LoadListItemWiringState.None:
                     return DependencyProperty.UnsetValue;
                 case LoadListItemWiringState.NotWired:
                     return @"/Report-Viewer;component/Resources/NotWired.png";
                 case LoadListItemWiringState.Wired:
                     return @"/Report-Viewer;component/Resources/Wired.png";
-                case LoadListItemWiringState.WiredInconsistent:
+                case LoadListItemWiringState.WiredInconsistend:
                     return @"/Report-Viewer;component/Resources/WiredInconsistend.png";
-                case LoadListItemWiringState.Obsolete:
+                case LoadListItemWiringState.WiredDeleted:
                     return @"/Report-Viewer;component/Resources/WiredObsolete.png";
                 default:
                     // An enum value added later with no case here throws while binding.

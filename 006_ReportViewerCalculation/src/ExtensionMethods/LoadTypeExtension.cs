@@ -23,7 +23,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
             // file breaks only at load time.
             switch (loadType)
             {
-                case LoadType.Driver:
+                case LoadType.None:
                     return @"/Report-Viewer;component/Resources/Lightning2.jpg";
                 case LoadType.Bulb:
                     return @"/Report-Viewer;component/Resources/LoadDefinition_Bulb.png";
@@ -65,11 +65,11 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         {
             switch (channelWiringType)
             {
-                case ChannelWiringType.Halfbridge:
+                case ChannelWiringType.HalfBridge:
                     return @"/Report-Viewer;component/Resources/Window16.png";
-                case ChannelWiringType.Fullbridges:
+                case ChannelWiringType.FullBridge:
                     return @"/Report-Viewer;component/Resources/WindowDialog16.png";
-                case ChannelWiringType.Cascaded:
+                case ChannelWiringType.CascadedBridge:
                     return @"/Report-Viewer;component/Resources/WindowCascade16.png";
                 case ChannelWiringType.Channel:
                     return @"/Report-Viewer;component/Resources/channel_symbol.png";
@@ -132,7 +132,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
             // Driver has no "LoadType:" prefix, unlike every other entry.
             switch (loadType)
             {
-                case LoadType.Driver:
+                case LoadType.None:
                     return "Driver";
                 case LoadType.Bulb:
                     return "LoadType: Bulb";
@@ -168,11 +168,11 @@ namespace Report_Viewer.Calculation.ExtensionMethods
             {
                 case ChannelWiringType.Channel:
                     return "Channel";
-                case ChannelWiringType.Halfbridge:
+                case ChannelWiringType.HalfBridge:
                     return "Half Bridge";
-                case ChannelWiringType.Fullbridges:
+                case ChannelWiringType.FullBridge:
                     return "Full Bridge";
-                case ChannelWiringType.Cascaded:
+                case ChannelWiringType.CascadedBridge:
                     return "Cascaded Bridge";
                 default:
                     throw new ArgumentException("Unknown Enum Type: " + channelWiringType);
@@ -264,7 +264,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
 
             switch (loadDefinition.LoadType)
             {
-                case LoadType.Driver:
+                case LoadType.None:
                     return functionImages;
 
                 case LoadType.Ohmic:

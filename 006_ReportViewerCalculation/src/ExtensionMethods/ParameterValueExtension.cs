@@ -14,21 +14,21 @@ namespace Report_Viewer.Calculation.ExtensionMethods
             string textResult = string.Empty;
             switch (valueUsage)
             {
-                case ParameterValueUsage.Float:
+                case ParameterValueUsage.Value:
                     textResult = value.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ParameterValueUsage.Double:
+                case ParameterValueUsage.TBD:
                     textResult = "TBD";
                     break;
-                case ParameterValueUsage.Percentage:
+                case ParameterValueUsage.Percent:
                     // The number is formatted with the current culture, so the decimal separator
                     // can differ from the Float case.
                     textResult = value + "%";
                     break;
-                case ParameterValueUsage.NotAvailable:
+                case ParameterValueUsage.NA:
                     textResult = "N.A.";
                     break;
-                case ParameterValueUsage.None:
+                case ParameterValueUsage.Empty:
                     textResult = "";
                     break;
             }
@@ -36,24 +36,26 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         }
 
         /// <summary>
-        /// Parses text back into a value and usage. The final line always sets usage from the text
-        /// alone, so the None assignments above are overwritten.
+        /// Parses text back into a value and usage; text that does not parse gives 0 and Empty.
         /// </summary>
         public static void SetParameterValue(this string value, out double parameterValue, out ParameterValueUsage usage)
         {
             // The parse uses the current culture, unlike the invariant output of GetValue for
             // Float.
-            if (!double.TryParse(value, out parameterValue) && GetParameterUsageEnum(value) == ParameterValueUsage.Float)
+            if (!double.TryParse(value, out parameterValue) && GetParameterUsageEnum(value) == ParameterValueUsage.Value)
             {
                 parameterValue = 0d;
-                usage = ParameterValueUsage.None;
+                usage = ParameterValueUsage.Empty;
             }
-            else if (GetParameterUsageEnum(value) == ParameterValueUsage.Percentage && !double.TryParse(value.Replace("%", ""), out parameterValue))
+            else if (GetParameterUsageEnum(value) == ParameterValueUsage.Percent && !double.TryParse(value.Replace("%", ""), out parameterValue))
             {
                 parameterValue = 0d;
-                usage = ParameterValueUsage.None;
+                usage = ParameterValueUsage.Empty;
             }
-            usage = GetParameterUsageEnum(value);
+            else
+            {
+                usage = GetParameterUsageEnum(value);
+            }
         }
         /// <summary>
         /// Order matters: the exact "N.A." and "TBD" markers are checked first, and any other
@@ -63,21 +65,21 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         {
             if (value == "N.A.")
             {
-                return ParameterValueUsage.NotAvailable;
+                return ParameterValueUsage.NA;
             }
             if (value == "TBD")
             {
-                return ParameterValueUsage.Double;
+                return ParameterValueUsage.TBD;
             }
             if (string.IsNullOrEmpty(value))
             {
-                return ParameterValueUsage.None;
+                return ParameterValueUsage.Empty;
             }
             if (value.Contains("%"))
             {
-                return ParameterValueUsage.Percentage;
+                return ParameterValueUsage.Percent;
             }
-            return ParameterValueUsage.Float;
+            return ParameterValueUsage.Value;
         }
     }
 }

@@ -20,13 +20,13 @@ namespace Report_Viewer.Calculation.ExtensionMethods
             // the other cases are the shared frozen instances.
             switch (resultStatus)
             {	
-                case CalculationResultState.Feasible:
+                case CalculationResultState.Ok:
 					return (new BrushConverter().ConvertFrom("#812161") as SolidColorBrush);
-				case CalculationResultState.CalculationSuccessfulWarning:
+				case CalculationResultState.Warning:
 					return Brushes.Orange;
-				case CalculationResultState.CalculationSuccessfulError:
+				case CalculationResultState.Error:
                     return Brushes.Red;
-                case CalculationResultState.Undefined:
+                case CalculationResultState.Inactive:
                     return Brushes.Gray;
                 default:
                     // Any CalculationResultState value added later must get a case here, or

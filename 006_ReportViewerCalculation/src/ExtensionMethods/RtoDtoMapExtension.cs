@@ -30,15 +30,19 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         /// </summary>
         static RtoDtoMapExtension()
         {
-            // The profile has to be added
-            Mapper.AddProfile<RtoDtoProfile>();
+            // One Initialize holds both profiles; a second Initialize would throw.
+            Mapper.Initialize(cfg =>
+            {
+                cfg.AddProfile<RtoDtoProfile>();
+                cfg.AddProfile<CalculationMapExtension.EasyAPECalculationProfile>();
+            });
 
             // The configuration check runs only once, because a static constructor runs a single
             // time for each application domain.
             try
             {
                 // Checking the configuration of the Automapper
-                Mapper.AssertConfigurationIsValid<RtoDtoProfile>();
+                Mapper.Configuration.AssertConfigurationIsValid<RtoDtoProfile>();
             }
             catch (Exception exception)
             {
@@ -70,9 +74,9 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         internal class RtoDtoProfile : Profile
         {
             /// <summary>
-            /// Method where the mapping should be configured.
+            /// Constructor where the mapping is configured.
             /// </summary>
-            protected override void Configure()
+            public RtoDtoProfile()
             {
                 // Types with the same simple name exist in more than one namespace, so this target
                 // type is written with its full namespace to keep the choice clear.

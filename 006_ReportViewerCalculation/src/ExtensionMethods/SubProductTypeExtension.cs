@@ -16,7 +16,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                 return string.Empty;
             }
 
-            if (channelInformation.SubChannelType == SubProductType.None)
+            if (channelInformation.SubChannelType == SubProductType.OriginalChannel)
             {
                 return string.Empty;
             }

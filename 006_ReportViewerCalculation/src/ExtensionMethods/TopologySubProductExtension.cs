@@ -67,104 +67,104 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                     return subProducts;
                 // Single-switch variants, named Single or Async, add only T1. Their double or Sync
                 // counterparts also add T2.
-                case Topology.BoostSingle:
+                case Topology.AsyncBoostCurrent:
                     var bootSingleTop = channelTopology as AsyncBoostCurrentTopologyDTO;
                     AddSubProductIfChosen(bootSingleTop.T1, bootSingleTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.BoostSingleVoltage:
+                case Topology.AsyncBoostVoltage:
                     var boostSingleVolt = channelTopology as AsyncBoostVoltageTopologyDTO;
                     AddSubProductIfChosen(boostSingleVolt.T1, boostSingleVolt.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.BoostCurrent:
+                case Topology.SyncBoostCurrent:
                     var boostCurrentTop = channelTopology as SyncBoostCurrentTopologyDTO;
                     AddSubProductIfChosen(boostCurrentTop.T1, boostCurrentTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(boostCurrentTop.T2, boostCurrentTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
 
                     return subProducts;
-                case Topology.BoostVoltage:
+                case Topology.SyncBoostVoltage:
                     var boostVoltageTop = channelTopology as SyncBoostVoltageTopologyDTO;
                     AddSubProductIfChosen(boostVoltageTop.T1, boostVoltageTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(boostVoltageTop.T2, boostVoltageTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.Buck:
+                case Topology.SyncBuckVoltage:
                     var buckTop = channelTopology as SyncBuckVoltageTopologyDTO;
                     AddSubProductIfChosen(buckTop.T1, buckTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(buckTop.T2, buckTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.BuckCurrent:
+                case Topology.SyncBuckCurrent:
                     var buckCurrentTop = channelTopology as SyncBuckCurrentTopologyDTO;
                     AddSubProductIfChosen(buckCurrentTop.T1, buckCurrentTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(buckCurrentTop.T2, buckCurrentTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.BuckSingle:
+                case Topology.AsyncBuckVoltage:
                     var buckSingleVoltagTop = channelTopology as AsyncBuckVoltageTopologyDTO;
                     AddSubProductIfChosen(buckSingleVoltagTop.T1, buckSingleVoltagTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.BuckSingleCurrent:
+                case Topology.AsyncBuckCurrent:
                     var buckSingleCurrentTop = channelTopology as AsyncBuckCurrentTopologyDTO;
                     AddSubProductIfChosen(buckSingleCurrentTop.T1, buckSingleCurrentTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.SepicSingleVoltage:
+                case Topology.AsyncSepicVoltage:
                     var sepicSingleVolatgeTop = channelTopology as AsyncSepicVoltageTopologyDTO;
                     AddSubProductIfChosen(sepicSingleVolatgeTop.T1, sepicSingleVolatgeTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.SepicSingleCurrent:
+                case Topology.AsyncSepicCurrent:
                     var sepicSingleCurrentTop = channelTopology as AsyncSepicCurrentTopologyDTO;
                     AddSubProductIfChosen(sepicSingleCurrentTop.T1, sepicSingleCurrentTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.SepicDoubleVoltage:
+                case Topology.SyncSepicVoltage:
                     var sepicVoltageTop = channelTopology as SyncSepicVoltageTopologyDTO;
                     AddSubProductIfChosen(sepicVoltageTop.T1, sepicVoltageTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(sepicVoltageTop.T2, sepicVoltageTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.SepicDoubleCurrent:
+                case Topology.SyncSepicCurrent:
                     var sepicCurrentTop = channelTopology as SyncSepicCurrentTopologyDTO;
                     AddSubProductIfChosen(sepicCurrentTop.T1, sepicCurrentTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(sepicCurrentTop.T2, sepicCurrentTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.BatterieBuckCurrent:
+                case Topology.AsyncBatterieBuckCurrent:
                     var batterieBuckCurrentTop = channelTopology as AsyncBatterieBuckCurrentTopologyDTO;
                     AddSubProductIfChosen(batterieBuckCurrentTop.T1, batterieBuckCurrentTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.FlybackSingleCurrent:
+                case Topology.AsyncFlybackCurrent:
                     var flybackSingleTop = channelTopology as AsyncFlybackCurrentTopologyDTO;
                     // The T1 fields here are labelled SubProductType.T2, so this channel is shown
                     // under the T2 label.
                     AddSubProductIfChosen(flybackSingleTop.T1, flybackSingleTop.T1ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.FlybackDoubleCurrent:
+                case Topology.SyncFlybackCurrent:
                     var flybackDoubleTop = channelTopology as SyncFlybackCurrentTopologyDTO;
                     AddSubProductIfChosen(flybackDoubleTop.T1, flybackDoubleTop.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(flybackDoubleTop.T2, flybackDoubleTop.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.BoostBatterieCurrent:
+                case Topology.AsyncBoostBatterieCurrent:
                     var boostBatterieSingle = channelTopology as AsyncBoostBatterieCurrentTopologyDTO;
                     AddSubProductIfChosen(boostBatterieSingle.T1, boostBatterieSingle.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.BoostBatterieDoubleCurrent:
+                case Topology.SyncBoostBatterieCurrent:
                     var boostBatterieDouble = channelTopology as SyncBoostBatterieCurrentTopologyDTO;
                     AddSubProductIfChosen(boostBatterieDouble.T1, boostBatterieDouble.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(boostBatterieDouble.T2, boostBatterieDouble.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
                 // The H-bridge variants have four positions, the same as a full bridge.
-                case Topology.HBridgeVoltage:
+                case Topology.SyncHBridgeVoltage:
                     var HBridgeVoltage = channelTopology as SyncHBridgeVoltageTopologyDTO;
                     AddSubProductIfChosen(HBridgeVoltage.T1, HBridgeVoltage.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(HBridgeVoltage.T2, HBridgeVoltage.T2ChannelNumber, subProducts, SubProductType.T2);
@@ -172,7 +172,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                     AddSubProductIfChosen(HBridgeVoltage.T4, HBridgeVoltage.T4ChannelNumber, subProducts, SubProductType.T4);
 
                     return subProducts;
-                case Topology.HBridgeCurrent:
+                case Topology.SyncHBridgeCurrent:
                     var HBridgeCurrent = channelTopology as SyncHBridgeCurrentTopologyDTO;
                     AddSubProductIfChosen(HBridgeCurrent.T1, HBridgeCurrent.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(HBridgeCurrent.T2, HBridgeCurrent.T2ChannelNumber, subProducts, SubProductType.T2);
@@ -199,13 +199,13 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                     AddSubProductIfChosen(cfgGateDriverSingle.T1, cfgGateDriverSingle.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
-                case Topology.GateDriverDoubleHighSide:
+                case Topology.CfgGateDriverDoubleHighSide:
                     var cfgGateDriverDouble = channelTopology as CfgGateDriverDoubleHighSideTopologyDTO;
                     AddSubProductIfChosen(cfgGateDriverDouble.T1, cfgGateDriverDouble.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(cfgGateDriverDouble.T2, cfgGateDriverDouble.T2ChannelNumber, subProducts, SubProductType.T2);
 
                     return subProducts;
-                case Topology.GateDriverBackToBackCommonDrain:
+                case Topology.CfgGateDriverBackToBackCommonDrain:
                     var cfgGateDriverBackToBackCommonDrain = channelTopology as CfgGateDriverBackToBackCommonDrainTopologyDTO;
                     AddSubProductIfChosen(cfgGateDriverBackToBackCommonDrain.T1, cfgGateDriverBackToBackCommonDrain.T1ChannelNumber, subProducts, SubProductType.T1);
                     AddSubProductIfChosen(cfgGateDriverBackToBackCommonDrain.T2, cfgGateDriverBackToBackCommonDrain.T2ChannelNumber, subProducts, SubProductType.T2);

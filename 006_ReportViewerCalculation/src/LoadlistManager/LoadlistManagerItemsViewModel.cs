@@ -227,12 +227,12 @@ namespace Report_Viewer.Calculation.LoadlistManager
         /// </summary>
         public void DeleteAssignment()
         {
-            WiringState = LoadListItemWiringState.Unassigned;
+            WiringState = LoadListItemWiringState.NotWired;
             AssignedProduct = new ProductInfo(string.Empty, string.Empty);
             ChannelNumber = 0;
             LoadlistItemDTO.AssignedProduct = new ProductInfo(string.Empty, string.Empty);
             LoadlistItemDTO.ChannelNumber = 0;
-            LoadlistItemDTO.WiringState = LoadListItemWiringState.Unassigned;
+            LoadlistItemDTO.WiringState = LoadListItemWiringState.NotWired;
         }
     }
 }

@@ -130,7 +130,7 @@ namespace Report_Viewer.Calculation.LoadlistManager
                 // Unassigned means an empty product, channel 0 and the Unassigned wiring state.
                 itemToUpdate.AssignedProduct = new ProductInfo(string.Empty, string.Empty);
                 itemToUpdate.ChannelNumber = 0;
-                itemToUpdate.WiringState = LoadListItemWiringState.Unassigned;
+                itemToUpdate.WiringState = LoadListItemWiringState.NotWired;
             }
             RequestFilterData();
         }
@@ -183,8 +183,10 @@ namespace Report_Viewer.Calculation.LoadlistManager
             {
                 return;
             }
-            // Sorted by LoadName ascending. Each item keeps a reference to this manager.
-            LoadlistItemViewModels = new ObservableCollection<LoadlistManagerItemsViewModel>(loadListItemDetailDTOs.OrderBy(x => x.LoadName).Select(x => new LoadlistManagerItemsViewModel(x, this)));
+            // Sorted by LoadName ascending. Each item keeps a reference to this manager. The full
+            // list and the shown list hold the same rows.
+            _loadlistItemsViewModels = new ObservableCollection<LoadlistManagerItemsViewModel>(loadListItemDetailDTOs.OrderBy(x => x.LoadName).Select(x => new LoadlistManagerItemsViewModel(x, this)));
+            LoadlistItemViewModels = new ObservableCollection<LoadlistManagerItemsViewModel>(_loadlistItemsViewModels);
 
             // Raised only after the list has been replaced.
             LoadListChanged?.Invoke(this, null);

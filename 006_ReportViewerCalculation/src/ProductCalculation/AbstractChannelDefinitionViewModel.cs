@@ -79,7 +79,7 @@ namespace Report_Viewer.Calculation.ProductCalculation
 			ChannelDefinitionDTO loadDefinitionChannelDefinition = currentChannelDefinition;
 			// In a bridge pair the dialog opens only from this channel or the one before it; with
 			// the previous channel selected, that channel's definition is used instead.
-			if (currentChannelDefinition.ChannelWiringType == ChannelWiringType.Bridge)
+			if (currentChannelDefinition.ChannelWiringType == ChannelWiringType.FullBridge)
 			{
 				if (selectedChannel != null && PreviousChannel == selectedChannel)
 				{
@@ -165,9 +165,9 @@ namespace Report_Viewer.Calculation.ProductCalculation
 				// A primary (no parallel primary number) with secondaries shows the parallel
 				// symbol unless it is a full bridge; a partial bridge primary gets the combined
 				// parallel-bridge image.
-				if (!channelDefinition.ParallelPrimaryChannelNumber.HasValue && _secondariesCount != 0 && channelDefinition.ChannelWiringType != ChannelWiringType.Bridge)
+				if (!channelDefinition.ParallelPrimaryChannelNumber.HasValue && _secondariesCount != 0 && channelDefinition.ChannelWiringType != ChannelWiringType.FullBridge)
 				{
-					if (channelDefinition.ChannelWiringType != ChannelWiringType.PartialBridge)
+					if (channelDefinition.ChannelWiringType != ChannelWiringType.HalfBridge)
 					{
 						return "/Report-Viewer;component/Resources/parallel_symbol.png";
 					}
@@ -184,10 +184,10 @@ namespace Report_Viewer.Calculation.ProductCalculation
 				// Same condition as the wiring image, so the tooltip always matches the icon; for
 				// example 2 secondaries on a partial bridge gives "Primary Channel of 2 Half
 				// Bridge Channels".
-				if (_secondariesCount != 0 && !channelDefinition.ParallelPrimaryChannelNumber.HasValue && ChannelDefinition.ChannelWiringType != ChannelWiringType.Bridge)
+				if (_secondariesCount != 0 && !channelDefinition.ParallelPrimaryChannelNumber.HasValue && ChannelDefinition.ChannelWiringType != ChannelWiringType.FullBridge)
 				{
 					string message = " Channels";
-					if (channelDefinition.ChannelWiringType == ChannelWiringType.PartialBridge)
+					if (channelDefinition.ChannelWiringType == ChannelWiringType.HalfBridge)
 					{
 						message = " Half Bridge Channels";
 					}

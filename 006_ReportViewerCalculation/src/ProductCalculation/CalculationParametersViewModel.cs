@@ -123,7 +123,7 @@ namespace Report_Viewer.Calculation.ProductCalculation
 
 		public void SetCalculationPreset(string calcProjectId)
 		{
-			CalculationPresetDTO calculationPresetDTO = _calculationQueryService.GetCalculationPreset(calcProjectId);
+			CalculationPresetDTO calculationPresetDTO = _calculationQueryService.GetCalculationPresetViaProjectId(calcProjectId);
 			SetSelectedCalculationPreset(calculationPresetDTO);
 		}
 

@@ -178,15 +178,15 @@ namespace Report_Viewer.Calculation.ProductCalculation
             {
                 switch (load)
                 {
-                    case LoadType.I:
-                    case LoadType.L:
-                    case LoadType.P:
-                    case LoadType.S:
-                    case LoadType.RA:
+                    case LoadType.Ohmic:
+                    case LoadType.Bulb:
+                    case LoadType.Motor:
+                    case LoadType.Relais:
+                    case LoadType.Electronic:
                         return allValues;
-                    case LoadType.LED:
+                    case LoadType.Led:
                         return led;
-                    case LoadType.EMG:
+                    case LoadType.Supply:
                         return supply;
                     case LoadType.Communication:
                         return communication;
@@ -219,15 +219,15 @@ namespace Report_Viewer.Calculation.ProductCalculation
                 {
                     case LoadType.None:
                         break;
-                    case LoadType.I:
-                    case LoadType.L:
-                    case LoadType.P:
-                    case LoadType.RA:
-                    case LoadType.S:
+                    case LoadType.Ohmic:
+                    case LoadType.Bulb:
+                    case LoadType.Motor:
+                    case LoadType.Electronic:
+                    case LoadType.Relais:
                         return loadDefinition.LoadValue.ToString(NumberFormat);
-                    case LoadType.LED:
+                    case LoadType.Led:
                         return loadDefinition.LoadValue.ToString(NumberFormat);
-                    case LoadType.EMG:
+                    case LoadType.Supply:
                         return ((LoadDefinitionSupplyDTO)loadDefinition).OutputVoltage.ToString(NumberFormat);
                     case LoadType.Communication:
                         // Baudrate must hold a value, or .Value throws. For example, 125 shows as
@@ -254,13 +254,13 @@ namespace Report_Viewer.Calculation.ProductCalculation
                 {
                     case LoadType.None:
                         break;
-                    case LoadType.I:
-                    case LoadType.L:
-                    case LoadType.P:
-                    case LoadType.RA:
-                    case LoadType.S:
+                    case LoadType.Ohmic:
+                    case LoadType.Bulb:
+                    case LoadType.Motor:
+                    case LoadType.Electronic:
+                    case LoadType.Relais:
                         return loadDefinition.DefinedAt.ToString(NumberFormat);
-                    case LoadType.LED:
+                    case LoadType.Led:
                         // When LedConfiguration is set, the fixed text is shown instead of a
                         // voltage. Otherwise OutputVoltage must hold a value, and 24 shows as "24
                         // V".
@@ -270,7 +270,7 @@ namespace Report_Viewer.Calculation.ProductCalculation
                         }
 
                         return "LED configuration";
-                    case LoadType.EMG:
+                    case LoadType.Supply:
                         return ((LoadDefinitionSupplyDTO)loadDefinition).OutputCurrent.ToString(NumberFormat);
                     case LoadType.Communication:
                         return ((LoadDefinitionCommunicationDTO)loadDefinition).Type;

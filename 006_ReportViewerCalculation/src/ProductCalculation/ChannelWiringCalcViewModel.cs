@@ -213,7 +213,7 @@ namespace Report_Viewer.Calculation.ProductCalculation
                                    Content = viewModel,
                                    Header = "View CalcParameters",
                                    DialogSize = DialogSizeEnum.Large,
-                                   DialogButtons = DialogButtonsEnum.OK,
+                                   DialogButtons = DialogButtonsEnum.Ok,
                                };
 
             DialogUtility.Show(obj);

@@ -279,12 +279,12 @@ namespace Report_Viewer.Calculation.ProductCalculation
         #region private methods
 
         /// <summary>
-        /// The title is built from the calculation service name, not the product name, before the
-        /// channel is stored and the charts redrawn.
+        /// The title is built from the selected product's name before the channel is stored and the
+        /// charts redrawn.
         /// </summary>
         private void OnChannelSelected(Events.ChannelSelectionPayload channelSelectionPayload)
         {
-            SetDisplayName(_calculationService.DisplayName, channelSelectionPayload.ChannelNumber);
+            SetDisplayName(_selectedCalcProduct.Name, channelSelectionPayload.ChannelNumber);
             _currentSelectedChannelNumber = channelSelectionPayload.ChannelNumber;
 
             DrawChartsWithCurrentSelectedChannelNumber();

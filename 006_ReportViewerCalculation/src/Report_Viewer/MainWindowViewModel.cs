@@ -26,16 +26,13 @@ namespace Report_Viewer
         /// </summary>
         private const string ExampleReportFilePath = "ExampleReport\\ExampleReport.BRIRARARep";
 
-        DialogWindow _dialogWindow = null;
-
         ViewModelBase _viewModel;
 
         public MainWindowViewModel(IDialogUtility dialogUtility, IEventAggregator eventAggregator, string path)
         {
             _path = path;
 
-            // Subscribes with the aggregator given by App, which is not the one each plugin's
-            // ViewModelFactory creates.
+            // Each report publishes on its own aggregator; OpenFile subscribes there as well.
             eventAggregator.GetEvent<CalcProjectSelectionChangedEvent>()
                 .Subscribe(OnCalcProjectSelectionChanged);
 
@@ -166,6 +163,8 @@ namespace Report_Viewer
             OnPropertyChanged("CommandModels");
 
             var vm = pluginBundle.ViewModel;
+            (vm as Calculation.CalcWorkspaceViewModel)?.EventAggregator.GetEvent<CalcProjectSelectionChangedEvent>()
+                .Subscribe(OnCalcProjectSelectionChanged);
             _workspaceName = vm.DisplayName;
             // Falls back to an empty title when the workspace has no display name.
             DisplayName = _workspaceName ?? "";
@@ -210,7 +209,7 @@ namespace Report_Viewer
 
         public void OnCalcProjectSelectionChanged(CalcProjectSelectionPayload payload)
         {
-            _dialogWindow.Title = _workspaceName + " - " + payload.ProjectName;
+            DisplayName = _workspaceName + " - " + payload.ProjectName;
 
         }
 

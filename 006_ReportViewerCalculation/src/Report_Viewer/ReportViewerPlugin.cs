@@ -78,9 +78,12 @@ namespace Report_Viewer
             return bundle;
         }
 
+        /// <summary>
+        /// The DataTemplates that show each view model of the report through its view.
+        /// </summary>
         public ResourceDictionary GetResourceDictionary()
         {
-            return null;
+            return new ResourceDictionary { Source = new Uri("/Report-Viewer;component/src/Report_Viewer/DataTemplates.xaml", UriKind.Relative) };
         }
     }
 }

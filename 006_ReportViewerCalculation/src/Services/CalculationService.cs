@@ -63,30 +63,25 @@ namespace Report_Viewer.Calculation.Services
         public List<WorkspaceAnalysisData> GetWorkspaceAnalysisDatas()
         {
             List<WorkspaceAnalysisData> workspaceAnalysisList = new List<WorkspaceAnalysisData>();
-            int keyIndex = 0;
             foreach (KeyValuePair<string, CalculationResult> keyValue in _calculationResultDict)
             {
 
                 // Every value in _calculationResultDict is expected to be a ProjectLevelResult;
                 // any other type yields null here and the next line throws.
                 var projectLevel = keyValue.Value as ProjectLevelResult;
+                // Each chart is named after its project id's name; a project without data is
+                // passed on without series so the viewer can name it as missing.
+                var wsName = _projectNameDictionary.TryGetValue(keyValue.Key, out var name) ? name : string.Empty;
                 if (projectLevel.WorkspaceAnalysisData == null)
                 {
                     var workspaceAnalysisData = new WorkspaceAnalysisData();
-                    workspaceAnalysisData.Name = keyValue.Key;
+                    workspaceAnalysisData.Name = wsName;
+                    workspaceAnalysisList.Add(workspaceAnalysisData);
                 }
                 else
                 {
-                    // Workspace names come from _projectNameDictionary by position, not by key;
-                    // keyIndex advances only for results that carry workspace data, so the Nth
-                    // such result takes the Nth name in the dictionary's enumeration order. Once
-                    // the names run out, the name is left empty.
-                    var wsName = string.Empty;
-                    if (keyIndex < _projectNameDictionary.Count)
-                        wsName = _projectNameDictionary.ElementAt(keyIndex).Value;
                     projectLevel.WorkspaceAnalysisData.Name = wsName;
                     workspaceAnalysisList.Add(projectLevel.WorkspaceAnalysisData);
-                    keyIndex++;
                 }
 
             }

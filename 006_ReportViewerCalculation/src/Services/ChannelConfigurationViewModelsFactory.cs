@@ -92,15 +92,15 @@ namespace Report_Viewer.Calculation.Services
 		/// </summary>
 		internal DefaultTopologyEditorViewModel CreateHighSideEditorViewModel()
 		{
-			var topology = GetTopology(Topology.Highside);
-			var type = GetTopologyType(Topology.Highside);
+			var topology = GetTopology(Topology.HighSide);
+			var type = GetTopologyType(Topology.HighSide);
             return new DefaultTopologyEditorViewModel(dialogUtility, _calculationQueryServiceInstance, topology, type, GetProductsOfCategorie(topology));
 		}
 
 		internal DefaultTopologyEditorViewModel CreateLowSideEditorViewModel()
 		{
-			var topology = GetTopology(Topology.Lowside);
-			var type = GetTopologyType(Topology.Lowside);
+			var topology = GetTopology(Topology.LowSide);
+			var type = GetTopologyType(Topology.LowSide);
 			return new DefaultTopologyEditorViewModel(dialogUtility, _calculationQueryServiceInstance, topology, type, GetProductsOfCategorie(topology));
 		}
 
@@ -362,8 +362,8 @@ namespace Report_Viewer.Calculation.Services
         /// </summary>
         internal CfgGateDriverDoubleHighSideEditorViewModel CreateCfgGateDriverDoubleHighSideViewModel()
         {
-            var topology = GetTopology(Topology.GateDriverCfgDoubleHighSide);
-            var type = GetTopologyType(Topology.GateDriverCfgDoubleHighSide);
+            var topology = GetTopology(Topology.CfgGateDriverDoubleHighSide);
+            var type = GetTopologyType(Topology.CfgGateDriverDoubleHighSide);
             return new CfgGateDriverDoubleHighSideEditorViewModel(dialogUtility, _calculationQueryServiceInstance, (CfgGateDriverDoubleHighSideTopologyDTO)topology, type, GetProductsOfCategorie(topology));
         }
 
@@ -374,8 +374,8 @@ namespace Report_Viewer.Calculation.Services
         /// </summary>
         internal CfgGateDriverBackToBackCommonDrainEditorViewModel CreateCfgGateDriverBackToBackCommonDrainViewModel()
         {
-            var topology = GetTopology(Topology.GateDriverCfgBackToBackCommonDrain);
-            var type = GetTopologyType(Topology.GateDriverCfgBackToBackCommonDrain);
+            var topology = GetTopology(Topology.CfgGateDriverBackToBackCommonDrain);
+            var type = GetTopologyType(Topology.CfgGateDriverBackToBackCommonDrain);
             return new CfgGateDriverBackToBackCommonDrainEditorViewModel(dialogUtility, _calculationQueryServiceInstance, (CfgGateDriverBackToBackCommonDrainTopologyDTO)topology, type, GetProductsOfCategorie(topology));
         }
 
@@ -438,9 +438,9 @@ namespace Report_Viewer.Calculation.Services
                         return new AuxiliaryTopologyDTO();
                     case Topology.CommunicationAndPeripherals:
                         return new CommunicationAndPeripheralsTopologyDTO();
-                    case Topology.Highside:
+                    case Topology.HighSide:
                         return new HighSideTopologyDTO();
-                    case Topology.Lowside:
+                    case Topology.LowSide:
                         return new LowSideTopologyDTO();
                     case Topology.HalfBridge:
                         return new HalfBridgeTopologyDTO();
@@ -504,9 +504,9 @@ namespace Report_Viewer.Calculation.Services
                         return new GateDriverHighSideTopologyDTO();
                     case Topology.GateDriverBackToBackCommonSource:
                         return new GateDriverBackToBackCommonSourceTopologyDTO();
-                    case Topology.GateDriverCfgDoubleHighSide:
+                    case Topology.CfgGateDriverDoubleHighSide:
                         return new CfgGateDriverDoubleHighSideTopologyDTO();
-                    case Topology.GateDriverCfgBackToBackCommonDrain:
+                    case Topology.CfgGateDriverBackToBackCommonDrain:
                         return new CfgGateDriverBackToBackCommonDrainTopologyDTO();
                     // Any Topology value without a case throws, so a new enum member needs a case
                     // here before its editor can be built for a channel that uses a different

@@ -34,18 +34,15 @@ namespace Report_Viewer.Calculation.Services
         public ImportData ImportDataFromFile(string filename)
         {
             var processId = PathExtension.ProcessId;
-            // One shared extract folder is wiped and recreated on every import, so files from an
-            // earlier import never leak into this one.
+            // Only this process's folder is wiped and recreated, so files from an earlier import
+            // never leak into this one and other running viewers keep theirs.
             var importFolder = Path.Combine(PathExtension.PathToAppData, "extract");
-            if (!Directory.Exists(importFolder))
+            var folderName = Path.Combine(importFolder, processId);
+            if (Directory.Exists(folderName))
             {
-                Directory.CreateDirectory(importFolder);
+                Directory.Delete(folderName, true);
             }
-            else
-            {
-                Directory.Delete(importFolder, true);
-                Directory.CreateDirectory(importFolder);
-            }
+            Directory.CreateDirectory(folderName);
             try
             {
                 ZipService.ExtractFiles(filename, importFolder, processId);
@@ -58,7 +55,6 @@ namespace Report_Viewer.Calculation.Services
 
             // The archive is extracted into a subfolder named after the process id, and all later
             // paths are resolved under it.
-            var folderName = Path.Combine(importFolder, processId);
             var disclaimerPath = Path.Combine(folderName, PathExtension.DisclaimerFile);
 
             // DTD processing is prohibited while reading the version file. The version must equal

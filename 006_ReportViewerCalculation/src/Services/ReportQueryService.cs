@@ -30,7 +30,7 @@ namespace Report_Viewer.Calculation.Services
             _calcProjectDtos = calProjects;
         }
 
-        public CalculationPresetDTO GetCalculationPreset(string calcProjectId)
+        public CalculationPresetDTO GetCalculationPresetViaProjectId(string calcProjectId)
         {
             var globalVariables = _calcProjectDtos.First(x => x.Id == calcProjectId).GlobalVariableValues;
             var opRanges = _calcProjectDtos.First(x => x.Id == calcProjectId).OperatingRanges;
@@ -43,11 +43,10 @@ namespace Report_Viewer.Calculation.Services
 
         public List<string> GetTtmsOfChannel(string projectId, string productId, int channelNumber)
         {
-            // Matches by substring, not equality: a mapping id holding "P1_1" also matches "P1_10"
-            // or "AP1_1", so channel 1 of P1 can pick up files of other channels or products.
-            // Single throws unless exactly one project has this id.
+            // A mapping id names one product channel, e.g. "P1_1"; it must match whole, so channel
+            // 1 does not pick up "P1_10". Single throws unless exactly one project has this id.
             return _calcProjectDtos.Single(x => x.Id == projectId).TtmFileMapping.Where(
-                x => x.ProductIds.Any(y => y.Contains(productId + "_" + channelNumber))).ToList().Select(x => x.FileName).ToList();
+                x => x.ProductIds.Any(y => y == productId + "_" + channelNumber)).ToList().Select(x => x.FileName).ToList();
         }
 
         /// <summary>
@@ -170,5 +169,88 @@ namespace Report_Viewer.Calculation.Services
                 return product.ChannelParameters[channelNumber] ?? (new List<CalcParameterValueDTO>());
             return new List<CalcParameterValueDTO>();
         }
+
+        // A report file holds no server data for these queries.
+        public IEnumerable<CalculationPresetDTO> GetCalculationPresets() => throw new NotImplementedException();
+        public IEnumerable<CalculationPresetOverviewDTO> GetCalculationPresetsOverview() => throw new NotImplementedException();
+        public CalculationPresetDTO GetCalculationPreset(string calculationPresetId) => throw new NotImplementedException();
+        public CalculationPresetDTO GetCalculationPresetCopy(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionMotorDTO GetMotorPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionBulbDTO GetBulbPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionLedDTO GetLedPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionOhmicDTO GetOhmicPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionRelaisDTO GetRelaisPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionElectronicDTO GetElectronicPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionSupplyDTO GetSupplyPresets(string calculationPresetId) => throw new NotImplementedException();
+        public LoadDefinitionCommunicationDTO GetCommunicationPresets(string calculationPresetId) => throw new NotImplementedException();
+        public IEnumerable<LoadDefinitionKeywordFunctionDTO> GetLoadDefinitionKeywordFunctions(LoadType loadType) => throw new NotImplementedException();
+        public IEnumerable<LoadDefinitionKeywordDTO> GetAllLoadDefinitionKeywords() => throw new NotImplementedException();
+        public IEnumerable<LoadDefinitionTemplateDTO> GetLoadDefinitionTemplates(LoadType loadType, string name, string visibility, string userId, string advancedVisibility) => throw new NotImplementedException();
+        public LoadDefinitionTemplateDTO GetLoadDefinitionTemplate(string loadDefinitionTemplateId) => throw new NotImplementedException();
+        public IList<GlobalVariableValueDTO> GetAnyGlobalVariableValues() => throw new NotImplementedException();
+        public IList<ParameterDTO> GetAllParametersWithKey() => throw new NotImplementedException();
+        public IList<UserDTO> GetSigningUsers() => throw new NotImplementedException();
+        public IList<SigningUserDetailsDTO> GetSigningUsers(string calcModeId) => throw new NotImplementedException();
+        public IList<CalculationModeSigningUserDTO> GetCalculationModesToSignForUser(string userId, string name) => throw new NotImplementedException();
+        public IList<CalculationModeManagerListDTO> GetCalculationModes() => throw new NotImplementedException();
+        public IList<CalculationModeManagerListDTO> GetReleasedCalculationModes() => throw new NotImplementedException();
+        public IList<CalculationModeListDTO> GetSigningAndReleasedCalculationModes(string userId, bool isAdmin) => throw new NotImplementedException();
+        public IList<CalculationModeListDTO> GetDraftsSigningAndReleasedCalculationModes(string userId, bool isAdmin) => throw new NotImplementedException();
+        public CalculationModeEditorDTO GetCalculationMode(string calculationModeId) => throw new NotImplementedException();
+        public IList<ScriptDTO> GetScripts(string calculationModeId) => throw new NotImplementedException();
+        public bool CanUserSignCalculationMode(string userId, string calcModeId) => throw new NotImplementedException();
+        public CalculationModeScriptsDTO GetCalculationModeScripts(string calculationModeId) => throw new NotImplementedException();
+        public CalculationModeScriptsDTO GetCalculationModeScriptsViaProjectId(string calcProjectId) => throw new NotImplementedException();
+        public bool CheckIfDraftHasSigning(string calculationModeId) => throw new NotImplementedException();
+        public IList<TopologyTypeManagerListDTO> GetTopologies() => throw new NotImplementedException();
+        public TopologyTypeDetailsDTO GetTopologyTypeDetails(string topologyId) => throw new NotImplementedException();
+        public Dictionary<Topology, TopologyTypeDTO> GetTopologyTypes() => throw new NotImplementedException();
+        public TopologyTemplateDTO GetTopologyTemplate(string templateId) => throw new NotImplementedException();
+        public IEnumerable<TopologyTemplateDTO> GetTopologyTemplates(Topology loadType, string p1, string p2, string p3, string p4) => throw new NotImplementedException();
+        public CalculationPresetOverviewDTO CalculationPresetOverviewDTO(string id) => throw new NotImplementedException();
+        public CalcWorkspaceSettingsDTO GetCalcWorkspaceSettings(string calcWorkspaceId) => throw new NotImplementedException();
+        public CalcWorkspaceSettingsDTO GetMergedCalcWorkspaceSettings(string calcWorkspaceId) => throw new NotImplementedException();
+        public CalcProjectOverviewDTO GetCalcProjectOverview(string projectId) => throw new NotImplementedException();
+        public IEnumerable<CalcWorkspaceOverviewDTO> GetFilteredWorkspaces(string name, string oem, string customer, string platform, string module) => throw new NotImplementedException();
+        public IEnumerable<CalcProductDTO> GetCalcProducts(IList<string> productsToReload) => throw new NotImplementedException();
+        public CalcProductDTO GetCalcProduct(string calcProductId, ProductInfo oldProductInfo) => throw new NotImplementedException();
+        public IList<GlobalVariableValueDTO> GetGlobalVariables(string calculationPresetId) => throw new NotImplementedException();
+        public CalcWorkspaceOverviewDTO GetCalcWorkspaceOverview(string calcWorkspaceId) => throw new NotImplementedException();
+        public CalcWorkspaceWizardDTO GetCalcWorkspace(string calcWorkspaceId) => throw new NotImplementedException();
+        public CalcWorkspaceDTO GetCalcWorkspaceCreatorOwner(string calcWorkspaceId) => throw new NotImplementedException();
+        public OperatingRangesDTO GetOperatingRangesOfWorkspace(string calcWorkspaceId) => throw new NotImplementedException();
+        public OperatingRangesDTO GetOperatingRanges(string calculationEnvironmentId) => throw new NotImplementedException();
+        public CalcProjectDocumentOverviewDTO GetCalcProjectDocumentOverview(string calcProjectDocumentId) => throw new NotImplementedException();
+        public CalcProjectDocumentDTO GetCalcProjectDocument(string calcProjectDocumentId) => throw new NotImplementedException();
+        public Tuple<LoadlistItemDetailDTO, LoadlistItemDetailDTO> GetLoadlistItemDiff(string loadlistItemId) => throw new NotImplementedException();
+        public Document GetDocumentByDocName(string loadlistFilePath, string calcProjectId) => throw new NotImplementedException();
+        public Blob GetBlobByDocumentId(string documentId) => throw new NotImplementedException();
+        public LoadlistImportSpecDTO GetLoadlistImportSpec(string calcProjectId) => throw new NotImplementedException();
+        public IEnumerable<LoadDefinitionKeywordFunctionDTO> GetAllLoadDefinitionKeywordFunctions() => throw new NotImplementedException();
+        public IEnumerable<TopologyTypeKeywordDTO> GetAllTopologyTypeKeywords() => throw new NotImplementedException();
+        public IList<SubProductDTO> GetCalcSubProductsOfCalcProject(string calcProjectId) => throw new NotImplementedException();
+        public IList<SubProductDTO> GetCalcSubProductsOfCalcProject(string calcProjectId, int channelNumber, string productId) => throw new NotImplementedException();
+        public string GetEnvironmentSettingsIdOfWorkspace(string workspaceId) => throw new NotImplementedException();
+        public string GetEnvironmentSettingsIdOfProject(string calcProjectId) => throw new NotImplementedException();
+        public DefaultEnvironmentSettingsDTO GetEnvironmentSettings(string environmentSettingsId) => throw new NotImplementedException();
+        public bool IsLoadListItemInconsistent(string loadlistItemId) => throw new NotImplementedException();
+        public IDictionary<string, IList<int>> GetChannelsOfLoadlistitem(string actualproductId, string loadlistItemId) => throw new NotImplementedException();
+        public ProductZthCurveDTO HaveAllProductsAZthCurve(List<string> productInfoId) => throw new NotImplementedException();
+        public IList<ZthPictureDTO> GetZthPicturesOfProducts(List<string> productIds) => throw new NotImplementedException();
+        public List<CalcProductDTO> GetCalcProductsAssignedToAlias(string projectId, string loadlistItemAlias) => throw new NotImplementedException();
+        public SimulationDataDTO GetSimulationData(string projectId, string key) => throw new NotImplementedException();
+        public CalcProjectMasterDataDTO GetCalcProjectMasterDataDetails(string calcProjectId) => throw new NotImplementedException();
+        public List<CalcProductDTO> GetProductWithAssignedLoadlistItem(string selectedCalcProject, string loadlistItemId) => throw new NotImplementedException();
+        public ReleaseState GetProductReleaseState(ProductInfo productInfo) => throw new NotImplementedException();
+        public bool HasUserProjectCheckedOut(string userId, string projectId) => throw new NotImplementedException();
+        public UserDTO GetOwnerOfProject(string calcProjectId) => throw new NotImplementedException();
+        public UserDTO GetOwnerOfWorkspace(string calcWorkspaceId) => throw new NotImplementedException();
+        public CalcProjectReportDTO GetCalcProjectForExport(string calcProjectId) => throw new NotImplementedException();
+        public IDictionary<string, byte[]> LoadTopologyImages(List<Topology> topologyTypes) => throw new NotImplementedException();
+        public List<Blob> GetCalcWorkspaceDocuments(string calcWorkspaceId) => throw new NotImplementedException();
+        public string GetWorkspaceIdOfProject(string calcProjectId) => throw new NotImplementedException();
+        public List<Blob> GetCalcProjectDocuments(string calcProjectId) => throw new NotImplementedException();
+        public Dictionary<string, List<ScenarioDTO>> GetScenariosOfProject(string calcProjectId) => throw new NotImplementedException();
+        public byte[] GetProductCategoryImage(string selectedCalcProduct) => throw new NotImplementedException();
     }
 }

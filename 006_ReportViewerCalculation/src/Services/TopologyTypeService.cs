@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Report_Viewer.Calculation.Services.Interfaces;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;

@@ -5,7 +5,6 @@ using DALDAREL.Gui.WPF.Dialogs;
 using Microsoft.Practices.Prism.Events;
 using Report_Viewer.Calculation.Ttm;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
-using DALRITRO.BRIRARA.EasyAPE.QueryServices.Domain;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.Services;
 using Report_Viewer.Calculation.LoadlistManager;

@@ -23,13 +23,13 @@ namespace Report_Viewer.Calculation.Services
             {
 
                 FastZip zip = new FastZip();
-                // Existing files are never overwritten; failures are logged and swallowed, so
-                // callers get no signal that extraction did not happen.
+                // Existing files are never overwritten; failures are logged and passed on.
                 zip.ExtractZip(filename, testPath, FastZip.Overwrite.Never, null, "", "", true, false);
             }
             catch (Exception e)
             {
                 Log.Error("Could not unpack file.", e);
+                throw;
             }
         }
     }

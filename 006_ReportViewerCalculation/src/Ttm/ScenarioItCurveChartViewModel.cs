@@ -124,12 +124,12 @@ namespace Report_Viewer.Calculation.Ttm
                     return $"[Parallel Channel of Channel {ParallelMaster.ChannelNumber}]";
                 }
 
-                if (ParallelMaster.ChannelWiringType == ChannelWiringType.Cascaded)
+                if (ParallelMaster.ChannelWiringType == ChannelWiringType.CascadedBridge)
                 {
                     return $"[Cascaded Bridge of Channel {ParallelMaster.ChannelNumber}]";
                 }
 
-                if (ParallelMaster.ChannelWiringType == ChannelWiringType.Bridged)
+                if (ParallelMaster.ChannelWiringType == ChannelWiringType.FullBridge)
                 {
                     return $"[Full Bridge of Channel {ParallelMaster.ChannelNumber}]";
                 }

@@ -11,8 +11,6 @@ using System.Collections.ObjectModel;
 
 using System.IO;
 using DALDAREL.Core.Base.Services;
-using DALDAREL.Core.Base.Services.Interface;
-using DALDAREL.Gui.WPF.ViewModels.Controls;
 using Report_Viewer.Calculation.ExtensionMethods;
 using Report_Viewer.Calculation.Ttm.Scp;
 

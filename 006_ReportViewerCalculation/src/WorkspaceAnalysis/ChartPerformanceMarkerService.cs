@@ -42,13 +42,13 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
                             // green and the other extreme red; values in between keep their
                             // colour. If all values are equal the first branch paints them all
                             // green.
-                            if (projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Minimum && isMinimum
-                                || projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Maximum && isMaximum)
+                            if (projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Lowest && isMinimum
+                                || projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Highest && isMaximum)
                             {
                                 projectAnalysisBarChartItemData.Color = Colors.Green;
                             }
-                            else if (projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Maximum && isMinimum
-                                || projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Minimum && isMaximum)
+                            else if (projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Highest && isMinimum
+                                || projectAnalysisBarChartItemViewModel.BestPerformerIdentification == BestPerformerIdentification.Lowest && isMaximum)
                             {
                                 projectAnalysisBarChartItemData.Color = Colors.Red;
                             }
@@ -185,7 +185,7 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
                         {
                             analysisDataDictionary.Add(workspaceAnalysisBarChartData.Name, new AnalysisData
                             {
-                                BestPerformerIdentification = BestPerformerIdentification.Maximum,
+                                BestPerformerIdentification = BestPerformerIdentification.Highest,
                                 BestPerformer = workspaceAnalysisBarChartData.Value,
                                 BestPerformerPaths = new List<AnalysisDataPath> { new AnalysisDataPath(workspaceAnalysisData.Name, workspaceAnalysisBarChartSeriesData.Name) },
                                 WorstPerformer = workspaceAnalysisBarChartData.Value,
@@ -284,7 +284,7 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
                     WorstPerformerPaths.Add(new AnalysisDataPath(projectName,seriesName));
                 }
 
-                if (BestPerformerIdentification == BestPerformerIdentification.Maximum && value > BestPerformer)
+                if (BestPerformerIdentification == BestPerformerIdentification.Highest && value > BestPerformer)
                 {
                     BestPerformer = value;
                     BestPerformerPaths.Clear();
@@ -293,7 +293,7 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
                     return;
                 }
 
-                if (BestPerformerIdentification == BestPerformerIdentification.Maximum && value < WorstPerformer)
+                if (BestPerformerIdentification == BestPerformerIdentification.Highest && value < WorstPerformer)
                 {
                     WorstPerformer = value;
                     WorstPerformerPaths.Clear();
@@ -301,7 +301,7 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
                     return;
                 }
                 
-                if (BestPerformerIdentification == BestPerformerIdentification.Minimum && value < BestPerformer)
+                if (BestPerformerIdentification == BestPerformerIdentification.Lowest && value < BestPerformer)
                 {
                     BestPerformer = value;
                     BestPerformerPaths.Clear();
@@ -310,7 +310,7 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
                     return;
                 }
 
-                if (BestPerformerIdentification == BestPerformerIdentification.Minimum && value > WorstPerformer)
+                if (BestPerformerIdentification == BestPerformerIdentification.Lowest && value > WorstPerformer)
                 {
                     WorstPerformer = value;
                     WorstPerformerPaths.Clear();

@@ -37,19 +37,19 @@ namespace DALRITRO.Services.Authentication
            	[EnumValueDescription("A general AuthenticationService error occurred")]
 			GeneralError,
 
-			[EnumValueDescription("Wrong username or password.", false)]
+			[EnumValueDescription("Wrong username or password.", new string[] { }, false)]
 			WrongUserPassword,
 
-			[EnumValueDescription("More than one user found", false)]
+			[EnumValueDescription("More than one user found", new string[] { }, false)]
 			MoreThanOneUserFound,
 
-			[EnumValueDescription("User already exists", false)]
+			[EnumValueDescription("User already exists", new string[] { }, false)]
 			UserAlreadyExists,
 			
-			[EnumValueDescription("User account is not activated", false)]
+			[EnumValueDescription("User account is not activated", new string[] { }, false)]
 			NotActivated,
 
-			[EnumValueDescription("User authentication via OpenID service failed!", false)]
+			[EnumValueDescription("User authentication via OpenID service failed!", new string[] { }, false)]
 			AuthenticationFailed
 		}
     }

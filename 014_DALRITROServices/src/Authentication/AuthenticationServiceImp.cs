@@ -57,7 +57,7 @@ namespace DALRITRO.Services.Authentication
         {
             try
             {
-                string strPropertyTarget = isTagId ? "TAGid" : "Username";
+                string strPropertyTarget = isTagId ? "Id" : "Username";
                 //bundle query
                 QueryDefinition query = new QueryDefinition().Add(new PropertyExpression(strPropertyTarget, QueryOperatorEnum.Equal, userNameOrTagId));
 

@@ -13,7 +13,7 @@ namespace DALRITRO.Services.Authorization
     public class AuthorizationService : AbstractServiceFacade,
         IAuthorizationService
     {
-        public AuthorizationService() : base(new ServiceIdentification(typeof(AuthorizationServiceWrapper).FullName)) { }
+        public AuthorizationService() : base(new ServiceIdentification(typeof(AuthorizationServiceWrapper).FullName, null)) { }
 
         public AuthorizationService(ServiceIdentification serviceID) : base(serviceID) { }
 

@@ -27,8 +27,7 @@ namespace DALRITRO.Services.Authorization
     {
         #region Commandos und Properties
         /// <summary>
-        /// Static, so the first user resolved by any instance is kept for the life of the process;
-        /// Reset does not clear it or the admin flag.
+        /// Static, so the user resolved by any instance is kept until Reset.
         /// </summary>
         private static UserDTO _currentUser;
         private static bool _isAdmin;
@@ -88,8 +87,7 @@ namespace DALRITRO.Services.Authorization
 
             lock (_lockObject)
             {
-                // User and admin flag are fetched once and then reused for every later call in the
-                // process.
+                // User and admin flag are fetched once and then reused until Reset.
                 if (_currentUser == null)
                 {
                     var queryService = IocEnvironment.Container.Resolve<IRightsQueryService>();
@@ -263,8 +261,8 @@ namespace DALRITRO.Services.Authorization
             LocalTransactionContext.Instance.CreateTransaction(true);
             try
             {
-                var read = new AccessRight { SystemKey = AccessRightEnum.READ };
-                var write = new AccessRight { SystemKey = AccessRightEnum.WRITE };
+                var read = new AccessRight { SystemKey = AccessRightEnum.VIEW };
+                var write = new AccessRight { SystemKey = AccessRightEnum.MODIFY };
                 var execute = new AccessRight { SystemKey = AccessRightEnum.EXECUTE };
 
                 var t1 = new RightObjectType { Name = "CONTROL" };
@@ -300,11 +298,10 @@ namespace DALRITRO.Services.Authorization
         public List<VO_CreateReport> CreateRightObjects(List<VO_RightObject> toCreateRightObjects)
         {
             List<VO_CreateReport> createReports = new List<VO_CreateReport>();
+            Dictionary<String, RightObjectType> rightObjectTypes = GetSystemRightObjectTypes();
             LocalTransactionContext.Instance.CreateTransaction(true);
             try
             {
-                Dictionary<String, RightObjectType> rightObjectTypes = GetSystemRightObjectTypes();
-
                 ActivationFilter activationFilter = new ActivationFilter();
                 activationFilter.Add("RightObjectType", new ActivationFilter());
                 List<RightObject> rightObjectsFromDb = BOUtility.Instance.GetObjects<RightObject, DALRITRO.Core.Rights.Data.RightObject>(activationFilter);
@@ -326,8 +323,8 @@ namespace DALRITRO.Services.Authorization
                         bool save = false;
                         var updateReportmessage = "";
                         RightObject dbRightObject = filedbByKey[rightObject.Key];
-                        // Compared by reference against the loaded type object.
-                        if (dbRightObject.RightObjectType != right_type)
+                        // Compared by id against the loaded type object.
+                        if (!Equals(dbRightObject.RightObjectType, right_type))
                         {
                             updateReportmessage += " RightObjectType Changed from " + dbRightObject.RightObjectType + " to " + rightObject.RightObjectType + ";";
                             dbRightObject.RightObjectType = right_type;
@@ -430,6 +427,8 @@ namespace DALRITRO.Services.Authorization
                 _ownedGroupRights = null;
                 _ownedRoleRights = null;
                 _activeRightObjectKeys = null;
+                _currentUser = null;
+                _isAdmin = false;
             }
         }
 
@@ -450,7 +449,7 @@ namespace DALRITRO.Services.Authorization
             if (_administratorGroups == null)
             {
                 var query = new QueryDefinition().
-                            Add(new PropertyExpression("Type", QueryOperatorEnum.Equal, UserGroupTypeEnum.ADMINISTRATOR));
+                            Add(new PropertyExpression("Type", QueryOperatorEnum.Equal, UserGroupTypeEnum.Administrator));
                 IActivation activationFilter = new ActivationFilter().Add("Users");
                 _administratorGroups = BOUtility.Instance.GetObjects<UserGroup, DALRITRO.Core.Rights.Data.UserGroup>(activationFilter, query);
             }
@@ -461,12 +460,12 @@ namespace DALRITRO.Services.Authorization
 
         public bool IsVisitor(User user)
         {
-            return IsSpecificUser(user, UserGroupTypeEnum.VISITOR);
+            return IsSpecificUser(user, UserGroupTypeEnum.Visitor);
         }
 
         public bool IsGuest(User user)
         {
-            return IsSpecificUser(user, UserGroupTypeEnum.GUEST);
+            return IsSpecificUser(user, UserGroupTypeEnum.Guest);
         }
 
         /// <summary>

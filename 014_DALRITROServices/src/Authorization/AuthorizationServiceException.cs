@@ -23,15 +23,15 @@ namespace DALRITRO.Services.Authorization
         {
             [EnumValueDescription("A general AuthorizationService error occurred")]
             GeneralError,
-            [EnumValueDescription("Access denied.", false)]
+            [EnumValueDescription("Access denied.", new string[] { }, false)]
             AccessDenied,
-            [EnumValueDescription("User not found.", false)]
+            [EnumValueDescription("User not found.", new string[] { }, false)]
             UserNotFound,
-            [EnumValueDescription("More than one user found", false)]
+            [EnumValueDescription("More than one user found", new string[] { }, false)]
             MoreThanOneUserFound,
-            [EnumValueDescription("RightObjectType does not exist: $[name]", false, "name")]
+            [EnumValueDescription("RightObjectType does not exist: $[name]", new string[] { "name" }, false)]
             RightObjectTypeDoesNotExist,
-            [EnumValueDescription("User is not authorized to $[action]!", false, "action")]
+            [EnumValueDescription("User is not authorized to $[action]!", new string[] { "action" }, false)]
             NotAuthorized
         }
         #endregion

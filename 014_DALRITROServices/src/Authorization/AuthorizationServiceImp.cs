@@ -47,7 +47,7 @@ namespace DALRITRO.Services.Authorization
             }
             catch (Exception ex)
             {
-                throw new InitializingException(InitializingException.ExceptionType.ConfigurationProblem, ex);
+                throw new InitializingException(InitializingException.ExceptionType.WrongConfiguration, ex);
             }
         }
 
@@ -181,7 +181,7 @@ namespace DALRITRO.Services.Authorization
                 // Only a user found exactly once is cached, so failed lookups are repeated on the
                 // next call.
                 if (_dictUserNameUser.ContainsKey(userName)) return _dictUserNameUser[userName];
-                var queryDef = new QueryDefinition().Add(new PropertyExpression("Username", QueryOperatorEnum.OP_EQUALS, userName));
+                var queryDef = new QueryDefinition().Add(new PropertyExpression("Username", QueryOperatorEnum.Equal, userName));
                 IList<User> result = BOUtility.Instance.GetObjects<User, DALRITRO.Core.Data.User>(new ActivationFilter(), queryDef);
                 if (result.Count > 1) throw new AuthorizationServiceException(AuthorizationServiceException.ExceptionType.MoreThanOneUserFound);
                 if (result.Count == 0) throw new AuthorizationServiceException(AuthorizationServiceException.ExceptionType.UserNotFound);
@@ -236,9 +236,9 @@ namespace DALRITRO.Services.Authorization
             LocalTransactionContext.Instance.CreateTransaction(true);
             try
             {
-                AccessRight controlAccessRight = new AccessRight { SystemKey = AccessRightEnum.R_ALL };
-                AccessRight EditorAccessRight = new AccessRight { SystemKey = AccessRightEnum.R_EDIT };
-                AccessRight UsecaseAccessRight = new AccessRight { SystemKey = AccessRightEnum.R_CHECK };
+                AccessRight controlAccessRight = new AccessRight { SystemKey = AccessRightEnum.VIEW };
+                AccessRight EditorAccessRight = new AccessRight { SystemKey = AccessRightEnum.MODIFY };
+                AccessRight UsecaseAccessRight = new AccessRight { SystemKey = AccessRightEnum.EXECUTE };
 
                 RightObjectType rtype = new RightObjectType { Name = "CONTROL" };
                 rtype.AccessRights.Add(controlAccessRight);
@@ -279,12 +279,11 @@ namespace DALRITRO.Services.Authorization
         public List<VO_CreateReport> CreateRightObjects(List<VO_RightObject> toCreateRightObjects)
         {
             List<VO_CreateReport> reports = new List<VO_CreateReport>();
+            Dictionary<string, RightObjectType> typesDict = GetSystemRightObjectTypes();
             LocalTransactionContext.Instance.CreateTransaction(true);
             try
             {
-                Dictionary<string, RightObjectType> typesDict = GetSystemRightObjectTypes();
-
-                IActivation actFilter = new ActivationFilter();
+                ActivationFilter actFilter = new ActivationFilter();
                 actFilter.Add("RightObjectType", new ActivationFilter());
                 var ts = BOUtility.Instance.GetObjects<RightObject, DALRITRO.Core.Rights.Data.RightObject>(actFilter);
                 // ToDictionary throws if two stored right objects share a system key.
@@ -310,7 +309,7 @@ namespace DALRITRO.Services.Authorization
                         bool updated = false;
                         string updateLog = "";
                         RightObject conceptDomainObject = conceptDomainObjectDictionary[rightObject.Key];
-                        if (conceptDomainObject.RightObjectType != type)
+                        if (!Equals(conceptDomainObject.RightObjectType, type))
                         {
                             updateLog += " RightObjectType Changed from " + conceptDomainObject.RightObjectType + " to " + rightObject.RightObjectType + ";";
                             conceptDomainObject.RightObjectType = type;
@@ -370,8 +369,8 @@ namespace DALRITRO.Services.Authorization
             foreach (VO_RightObject rightObject in rightObjects)
             {
                 QueryDefinition queryDef = new QueryDefinition()
-                    .Add(new AssociationExpression("Right", "R").Add(new PropertyExpression("R.Id", QueryOperatorEnum.OP_EQUALS, right.Id)))
-                    .Add(new AssociationExpression("RightObject", "RO").Add(new PropertyExpression("RO.SystemKey", QueryOperatorEnum.OP_EQUALS, rightObject.Key)));
+                    .Add(new AssociationExpression("Right", "R").Add(new PropertyExpression("R.Id", QueryOperatorEnum.Equal, right.Id)))
+                    .Add(new AssociationExpression("RightObject", "RO").Add(new PropertyExpression("RO.SystemKey", QueryOperatorEnum.Equal, rightObject.Key)));
 
                 IActivation actFilter = new ActivationFilter().Add("AccessRight", new ActivationFilter());
                 rightObject.GrandedAccessRights = BOUtility.Instance.GetObjects<GrandedAccessRight, DALRITRO.Core.Rights.Data.GrandedAccessRight>(actFilter, queryDef);
@@ -385,7 +384,7 @@ namespace DALRITRO.Services.Authorization
             foreach (VO_RightObject rightObject in rightObjects)
             {
                 QueryDefinition queryDef = new QueryDefinition()
-                    .Add(new PropertyExpression("SystemKey", QueryOperatorEnum.OP_EQUALS, rightObject.Key));
+                    .Add(new PropertyExpression("SystemKey", QueryOperatorEnum.Equal, rightObject.Key));
 
                 var rObj = BOUtility.Instance.GetObjects<RightObject, DALRITRO.Core.Rights.Data.RightObject>(new ActivationFilter(), queryDef);
                 // A key that matches no stored object, or more than one, keeps its previous
@@ -436,7 +435,7 @@ namespace DALRITRO.Services.Authorization
             // membership changes are not seen.
             if (_administratorGroups == null)
             {
-                var queryDef = new QueryDefinition().Add(new PropertyExpression("Type", QueryOperatorEnum.OP_EQUALS, DALRITRO.Core.Data.UserGroupTypeEnum.ADMINISTRATOR));
+                var queryDef = new QueryDefinition().Add(new PropertyExpression("Type", QueryOperatorEnum.Equal, DALRITRO.Core.Data.UserGroupTypeEnum.Administrator));
                 IActivation filter = new ActivationFilter().Add("Users");
                 _administratorGroups = BOUtility.Instance.GetObjects<UserGroup, DALRITRO.Core.Rights.Data.UserGroup>(filter, queryDef);
             }
@@ -446,19 +445,19 @@ namespace DALRITRO.Services.Authorization
 
         public bool IsVisitor(User user)
         {
-            return IsSpecificUser(user, DALRITRO.Core.Data.UserGroupTypeEnum.VISITOR);
+            return IsSpecificUser(user, DALRITRO.Core.Data.UserGroupTypeEnum.Visitor);
         }
 
         public bool IsGuest(User user)
         {
-            return IsSpecificUser(user, DALRITRO.Core.Data.UserGroupTypeEnum.GUEST);
+            return IsSpecificUser(user, DALRITRO.Core.Data.UserGroupTypeEnum.Guest);
         }
         /// <summary>
         /// Unlike IsAdministrator, this queries the groups on every call.
         /// </summary>
         private static bool IsSpecificUser(User user, DALRITRO.Core.Data.UserGroupTypeEnum groupType)
         {
-            var queryDef = new QueryDefinition().Add(new PropertyExpression("Type", QueryOperatorEnum.OP_EQUALS, groupType));
+            var queryDef = new QueryDefinition().Add(new PropertyExpression("Type", QueryOperatorEnum.Equal, groupType));
             IActivation filter = new ActivationFilter().Add("Users");
             var groups = BOUtility.Instance.GetObjects<UserGroup, DALRITRO.Core.Rights.Data.UserGroup>(filter, queryDef);
 

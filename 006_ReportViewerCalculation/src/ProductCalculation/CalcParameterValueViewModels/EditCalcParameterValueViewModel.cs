@@ -185,7 +185,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.CalcParameterValueViewMod
             foreach (var productParameter in productParameters.GroupBy(x => x.ProductParameterValueDetail.Parameter))
             {
                 // Anything that is not Numeric, textual or otherwise, goes to the textual grid.
-                if (productParameter.Key.ParameterType == ParameterType.Numeric)
+                if (productParameter.Key.ParameterType == ParameterType.Parametric)
                 {
                     var newParameter = new CalcParameterValueViewModel(productParameter.ToList(), IsReadOnly);
                     ParametricParameters.Add(newParameter);
@@ -212,7 +212,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.CalcParameterValueViewMod
             foreach (var channelParameter in channelParameters?.GroupBy(x => x.ProductParameterValueDetail.Parameter))
             {
 
-                if (channelParameter.Key.ParameterType == ParameterType.Numeric)
+                if (channelParameter.Key.ParameterType == ParameterType.Parametric)
                 {
                     var newParameter = new CalcParameterValueViewModel(channelParameter.ToList(), IsReadOnly);
                     ChannelParametricParameters.Add(newParameter);

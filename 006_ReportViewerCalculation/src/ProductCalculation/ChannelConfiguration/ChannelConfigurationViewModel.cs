@@ -6,11 +6,10 @@ using DALDAREL.Gui.WPF.ViewModels;
 using Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.LoadDefinitions;
 using Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topologies;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
+using TopologyType = DALRITRO.BRIRARA.EasyAPE.Common.Enums.Topology;
 using DALRITRO.BRIRARA.EasyAPE.Common.ExtensionMethods;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
-using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Protections;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;
-using DALRITRO.BRIRARA.EasyAPE.QueryServices.Extensions;
 using Report_Viewer.Calculation.Services;
 using System;
 using System.Collections.Generic;
@@ -80,7 +79,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 			// that mask alone. Undefined leaves every tab hidden, and an unknown value throws.
 			switch (channelDefinitionLoadDefinition.LoadType)
 			{
-				case LoadType.Undefined:
+				case LoadType.None:
 					break;
 				case LoadType.Ohmic:
 					_ohmicVisibility = true;
@@ -139,105 +138,105 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 			TopologyViews = new List<TopologyViewModel>
 			{
 
-				new TopologyViewModel(Topology.HighSide,
+				new TopologyViewModel(TopologyType.HighSide,
 					channelConfigurationViewModelsFactory.CreateHighSideEditorViewModel()),
-				new TopologyViewModel(Topology.LowSide,
+				new TopologyViewModel(TopologyType.LowSide,
 					channelConfigurationViewModelsFactory.CreateLowSideEditorViewModel()),
-				new TopologyViewModel(Topology.Auxiliary,
+				new TopologyViewModel(TopologyType.Auxiliary,
 						channelConfigurationViewModelsFactory.CreateAuxiliaryEditorViewModel()),
-					new TopologyViewModel(Topology.CommunicationAndPeripherals,
+					new TopologyViewModel(TopologyType.CommunicationAndPeripherals,
 					channelConfigurationViewModelsFactory.CreateCommunicationAndPeripheralsEditorViewModel()),
-					new TopologyViewModel(Topology.HalfBridge,
+					new TopologyViewModel(TopologyType.HalfBridge,
 					channelConfigurationViewModelsFactory.CreateHalfBridgeViewModel()),
 
-					new TopologyViewModel(Topology.FullBridge,
+					new TopologyViewModel(TopologyType.FullBridge,
 					channelConfigurationViewModelsFactory.CreateFullBridgeViewModel()),
 
-					new TopologyViewModel(Topology.ThreePhaseBridge,
+					new TopologyViewModel(TopologyType.ThreePhaseBridge,
 					channelConfigurationViewModelsFactory.CreateThreePhaseBridgeViewModel()),
 
 
-					new TopologyViewModel(Topology.AsyncBoostVoltage,
+					new TopologyViewModel(TopologyType.AsyncBoostVoltage,
 					channelConfigurationViewModelsFactory.CreateAsyncBoostVoltageViewModel()),
 
-					new TopologyViewModel(Topology.AsyncBoostCurrent,
+					new TopologyViewModel(TopologyType.AsyncBoostCurrent,
 					channelConfigurationViewModelsFactory.CreateAsyncBoostCurrentViewModel()),
 
-					new TopologyViewModel(Topology.SyncBoostVoltage,
+					new TopologyViewModel(TopologyType.SyncBoostVoltage,
 					channelConfigurationViewModelsFactory.CreateSyncBoostVoltageViewModel()),
 
-					new TopologyViewModel(Topology.SyncBoostCurrent,
+					new TopologyViewModel(TopologyType.SyncBoostCurrent,
 					channelConfigurationViewModelsFactory.CreateSyncBoostCurrentViewModel()),
 
-					new TopologyViewModel(Topology.AsyncBuckVoltage,
+					new TopologyViewModel(TopologyType.AsyncBuckVoltage,
 					channelConfigurationViewModelsFactory.CreateAsyncBuckVoltageViewModel()),
 
-					new TopologyViewModel(Topology.AsyncBuckCurrent,
+					new TopologyViewModel(TopologyType.AsyncBuckCurrent,
 					channelConfigurationViewModelsFactory.CreateAsyncBuckCurrentViewModel()),
 
-					new TopologyViewModel(Topology.SyncBuckVoltage,
+					new TopologyViewModel(TopologyType.SyncBuckVoltage,
 					channelConfigurationViewModelsFactory.CreateSyncBuckVoltageViewModel()),
 
-					new TopologyViewModel(Topology.SyncBuckCurrent,
+					new TopologyViewModel(TopologyType.SyncBuckCurrent,
 					channelConfigurationViewModelsFactory.CreateSyncBuckCurrentViewModel()),
 				
-				new TopologyViewModel(Topology.AsyncSepicVoltage,
+				new TopologyViewModel(TopologyType.AsyncSepicVoltage,
 					channelConfigurationViewModelsFactory.CreateAsyncSepicVoltageViewModel()),
 
-					new TopologyViewModel(Topology.AsyncSepicCurrent,
+					new TopologyViewModel(TopologyType.AsyncSepicCurrent,
 					channelConfigurationViewModelsFactory.CreateAsyncSepicCurrentViewModel()),
 
-					new TopologyViewModel(Topology.SyncSepicVoltage,
+					new TopologyViewModel(TopologyType.SyncSepicVoltage,
 					channelConfigurationViewModelsFactory.CreateSyncSepicVoltageViewModel()),
 
-					new TopologyViewModel(Topology.SyncSepicCurrent,
+					new TopologyViewModel(TopologyType.SyncSepicCurrent,
 					channelConfigurationViewModelsFactory.CreateSyncSepicCurrentViewModel()),
 
 
-					new TopologyViewModel(Topology.AsyncBatterieBuckCurrent,
+					new TopologyViewModel(TopologyType.AsyncBatterieBuckCurrent,
 					channelConfigurationViewModelsFactory.CreateAsyncBatterieBuckCurrentViewModel()),
 
 
-				new TopologyViewModel(Topology.SyncFlybackCurrent,
+				new TopologyViewModel(TopologyType.SyncFlybackCurrent,
 					channelConfigurationViewModelsFactory.CreateSyncFlybackCurrentViewModel()),
-					new TopologyViewModel(Topology.AsyncFlybackCurrent,
+					new TopologyViewModel(TopologyType.AsyncFlybackCurrent,
 					channelConfigurationViewModelsFactory.CreateAsyncFlybackCurrentViewModel()),
 
-				new TopologyViewModel(Topology.SyncBoostBatterieCurrent,
+				new TopologyViewModel(TopologyType.SyncBoostBatterieCurrent,
 					channelConfigurationViewModelsFactory.CreateSyncBoostBatterieCurrentViewModel()),
-					new TopologyViewModel(Topology.AsyncBoostBatterieCurrent,
+					new TopologyViewModel(TopologyType.AsyncBoostBatterieCurrent,
 					channelConfigurationViewModelsFactory.CreateAsyncBoostBatterieCurrentViewModel()),
 
-				new TopologyViewModel(Topology.SyncHBridgeVoltage,
+				new TopologyViewModel(TopologyType.SyncHBridgeVoltage,
 					channelConfigurationViewModelsFactory.CreateSyncHBridgeVoltageViewModel()),
-				new TopologyViewModel(Topology.SyncHBridgeCurrent,
+				new TopologyViewModel(TopologyType.SyncHBridgeCurrent,
 					channelConfigurationViewModelsFactory.CreateSyncHBridgeCurrentViewModel()),
 
-					new TopologyViewModel(Topology.LcsHighSide,
+					new TopologyViewModel(TopologyType.LcsHighSide,
 						channelConfigurationViewModelsFactory.CreateLcsHighSideViewModel()),
-					new TopologyViewModel(Topology.LcsLowSide,
+					new TopologyViewModel(TopologyType.LcsLowSide,
 						channelConfigurationViewModelsFactory.CreateLcsLowSideViewModel()),
 
-					new TopologyViewModel(Topology.VoltageRegulator,
+					new TopologyViewModel(TopologyType.VoltageRegulator,
 						channelConfigurationViewModelsFactory.CreateVoltageRegulatorViewModel()),
 
-					new TopologyViewModel(Topology.LcsExternalTransistor,
+					new TopologyViewModel(TopologyType.LcsExternalTransistor,
 						channelConfigurationViewModelsFactory.CreateLcsExternalTransistorViewModel()),
 
-					new TopologyViewModel(Topology.LcsHighSidePowerOffloading,
+					new TopologyViewModel(TopologyType.LcsHighSidePowerOffloading,
 						channelConfigurationViewModelsFactory.CreateLcsHighSidePowerOffloadingViewModel()),
-					new TopologyViewModel(Topology.VoltageRegulatorExternalTransistor,
+					new TopologyViewModel(TopologyType.VoltageRegulatorExternalTransistor,
 						channelConfigurationViewModelsFactory.CreateVoltageRegulatorExternalTransistorViewModel()),
 
-					new TopologyViewModel(Topology.CascadedBridge,
+					new TopologyViewModel(TopologyType.CascadedBridge,
 						channelConfigurationViewModelsFactory.CreateCascadedBridgeViewModel()),
-					new TopologyViewModel(Topology.GateDriverB2BCommonSource,
+					new TopologyViewModel(TopologyType.GateDriverBackToBackCommonSource,
 						channelConfigurationViewModelsFactory.CreateGateDriverB2BViewModel()),
-					new TopologyViewModel(Topology.GateDriverHighSide,
+					new TopologyViewModel(TopologyType.GateDriverHighSide,
 						channelConfigurationViewModelsFactory.CreateGateDriverHighSideViewModel()),
-					new TopologyViewModel(Topology.CfgGateDriverDoubleHighSide,
+					new TopologyViewModel(TopologyType.CfgGateDriverDoubleHighSide,
 						channelConfigurationViewModelsFactory.CreateCfgGateDriverDoubleHighSideViewModel()),
-					new TopologyViewModel(Topology.CfgGateDriverBackToBackCommonDrain,
+					new TopologyViewModel(TopologyType.CfgGateDriverBackToBackCommonDrain,
 						channelConfigurationViewModelsFactory.CreateCfgGateDriverBackToBackCommonDrainViewModel()),
 
 			};
@@ -271,7 +270,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 			_dialogUtility = dialogUtility;
 			// The topology editor and the initial load tab are set only for a defined load type
 			// with a stored topology. Otherwise InitialLoadlistItemIndex stays 0.
-			if (null != channelDefinitionLoadDefinition && channelDefinitionLoadDefinition.LoadType != LoadType.Undefined && channelDefinition.Topology != null)
+			if (null != channelDefinitionLoadDefinition && channelDefinitionLoadDefinition.LoadType != LoadType.None && channelDefinition.Topology != null)
 			{
 				SetTopologyViewModel(channelDefinition.Topology.Topology);
 
@@ -448,10 +447,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 				var topoType = (Topology)_selectedTopology.ValueObject;
 				switch (topoType)
 				{
-					case Topology.HighSide:
-					case Topology.LowSide:
-					case Topology.Auxiliary:
-					case Topology.CommunicationAndPeripherals:
+					case TopologyType.HighSide:
+					case TopologyType.LowSide:
+					case TopologyType.Auxiliary:
+					case TopologyType.CommunicationAndPeripherals:
 						return false;
 					default:
 						return true;
@@ -573,116 +572,116 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 
 			switch (topologyType)
 			{
-				case Topology.HighSide:
+				case TopologyType.HighSide:
 					topology = new HighSideTopologyDTO();
 					break;
-				case Topology.LowSide:
+				case TopologyType.LowSide:
 					topology = new LowSideTopologyDTO();
 					break;
-				case Topology.HalfBridge:
+				case TopologyType.HalfBridge:
 					topology = ((HalfBridgeEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.FullBridge:
+				case TopologyType.FullBridge:
 					topology = ((FullBridgeEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.ThreePhaseBridge:
+				case TopologyType.ThreePhaseBridge:
 					topology = ((ThreePhaseBridgeEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncBoostVoltage:
+				case TopologyType.AsyncBoostVoltage:
 					topology = ((AsyncBoostVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncBoostCurrent:
+				case TopologyType.AsyncBoostCurrent:
 					topology = ((AsyncBoostCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncBoostVoltage:
+				case TopologyType.SyncBoostVoltage:
 					topology = ((SyncBoostVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncBoostCurrent:
+				case TopologyType.SyncBoostCurrent:
 					topology = ((SyncBoostCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncBuckVoltage:
+				case TopologyType.AsyncBuckVoltage:
 					topology = ((AsyncBuckVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncBuckCurrent:
+				case TopologyType.AsyncBuckCurrent:
 					topology = ((AsyncBuckCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncBuckVoltage:
+				case TopologyType.SyncBuckVoltage:
 					topology = ((SyncBuckVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncBuckCurrent:
+				case TopologyType.SyncBuckCurrent:
 					topology = ((SyncBuckCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncSepicVoltage:
+				case TopologyType.AsyncSepicVoltage:
 					topology = ((AsyncSepicVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncSepicCurrent:
+				case TopologyType.AsyncSepicCurrent:
 					topology = ((AsyncSepicCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncSepicVoltage:
+				case TopologyType.SyncSepicVoltage:
 					topology = ((SyncSepicVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncSepicCurrent:
+				case TopologyType.SyncSepicCurrent:
 					topology = ((SyncSepicCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncFlybackCurrent:
+				case TopologyType.AsyncFlybackCurrent:
 					topology = ((AsyncFlybackCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncFlybackCurrent:
+				case TopologyType.SyncFlybackCurrent:
 					topology = ((SyncFlybackCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncBatterieBuckCurrent:
+				case TopologyType.AsyncBatterieBuckCurrent:
 					topology = ((AsyncBatterieBuckCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.AsyncBoostBatterieCurrent:
+				case TopologyType.AsyncBoostBatterieCurrent:
 					topology = ((AsyncBoostBatterieCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncBoostBatterieCurrent:
+				case TopologyType.SyncBoostBatterieCurrent:
 					topology = ((SyncBoostBatterieCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncHBridgeVoltage:
+				case TopologyType.SyncHBridgeVoltage:
 					topology = ((SyncHBridgeVoltageEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.SyncHBridgeCurrent:
+				case TopologyType.SyncHBridgeCurrent:
 					topology = ((SyncHBridgeCurrentEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.Auxiliary:
+				case TopologyType.Auxiliary:
 					topology = new AuxiliaryTopologyDTO();
 					break;
-				case Topology.CommunicationAndPeripherals:
+				case TopologyType.CommunicationAndPeripherals:
 					topology = new CommunicationAndPeripheralsTopologyDTO();
 					break;
 
-				case Topology.LcsHighSide:
+				case TopologyType.LcsHighSide:
 					topology = new LcsHighSideTopologyDTO();
 					break;
-				case Topology.LcsLowSide:
+				case TopologyType.LcsLowSide:
 					topology = new LcsLowSideTopologyDTO();
 					break;
-				case Topology.VoltageRegulator:
+				case TopologyType.VoltageRegulator:
 					topology = new VoltageRegulatorTopologyDTO();
 					break;
-				case Topology.LcsExternalTransistor:
+				case TopologyType.LcsExternalTransistor:
 					topology = ((LcsExternalTransistorEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.LcsHighSidePowerOffloading:
+				case TopologyType.LcsHighSidePowerOffloading:
 					topology = ((LcsHighSidePowerOffloadingEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.VoltageRegulatorExternalTransistor:
+				case TopologyType.VoltageRegulatorExternalTransistor:
 					topology = ((VoltageRegulatorExternalTransistorEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.CascadedBridge:
+				case TopologyType.CascadedBridge:
 					topology = ((CascadedBridgeEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.GateDriverB2BCommonSource:
+				case TopologyType.GateDriverBackToBackCommonSource:
 					topology = ((GateDriverB2BCommonSourceEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.GateDriverHighSide:
+				case TopologyType.GateDriverHighSide:
 					topology = ((GateDriverHighSideEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.CfgGateDriverDoubleHighSide:
+				case TopologyType.CfgGateDriverDoubleHighSide:
 					topology = ((CfgGateDriverDoubleHighSideEditorViewModel)topologyView).GetTopology();
 					break;
-				case Topology.CfgGateDriverBackToBackCommonDrain:
+				case TopologyType.CfgGateDriverBackToBackCommonDrain:
 					topology = ((CfgGateDriverBackToBackCommonDrainEditorViewModel)topologyView).GetTopology();
 					break;
 			}

@@ -51,9 +51,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelManager
         /// <summary>
         /// Only SingleBridge counts here; CascadingBridge is reported separately.
         /// </summary>
-        public bool IsFullBridge => ChannelDefinition.ChannelWiringType == ChannelWiringType.SingleBridge;
+        public bool IsFullBridge => ChannelDefinition.ChannelWiringType == ChannelWiringType.FullBridge;
 
-        public bool IsCascadingBridge => ChannelDefinition.ChannelWiringType == ChannelWiringType.CascadingBridge;
+        public bool IsCascadingBridge => ChannelDefinition.ChannelWiringType == ChannelWiringType.CascadedBridge;
 
         protected override void OnOpenLoadDefinition()
         {
@@ -66,9 +66,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelManager
         public Visibility HasParallels => _secondariesCount == 0 ? Visibility.Collapsed : Visibility.Visible;
         public Visibility IsSecondaryVisibility => IsSecondary.BoolToVisibilityConverter();
         public Visibility IsSecondaryVisibilityInverted => (!IsSecondary).BoolToVisibilityConverter();
-        public Visibility ChannelIsBridge => (ChannelDefinition.ChannelWiringType != ChannelWiringType.NoBridge).BoolToVisibilityConverter();
+        public Visibility ChannelIsBridge => (ChannelDefinition.ChannelWiringType != ChannelWiringType.Channel).BoolToVisibilityConverter();
 
         // Used for BlockDiagram
-        public bool IsBridge => ChannelDefinition.ChannelWiringType != ChannelWiringType.NoBridge;
+        public bool IsBridge => ChannelDefinition.ChannelWiringType != ChannelWiringType.Channel;
     }
 }

@@ -23,8 +23,7 @@ namespace Report_Viewer.IocContainer
 
         public T ResolveNhibernateUsingService<T>(object nHibernateServiceObject)
         {
-            // Any call to this method throws.
-            throw new System.NotImplementedException("no nHibernateServiceInstance");
+            return _container.Resolve<T>(new ParameterOverride("nHibernateService", nHibernateServiceObject));
         }
 
         private void RegisterServices()

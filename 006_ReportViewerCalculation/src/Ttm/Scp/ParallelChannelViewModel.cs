@@ -2,12 +2,9 @@ using System.Windows;
 using Report_Viewer.Calculation.Ttm.Scp;
 using Report_Viewer.Calculation.ExtensionMethods;
 
-using DALDAREL.Gui.WPF.UI.BusyIndicator;
 using DALDAREL.Gui.WPF.ViewModels;
 using Microsoft.Practices.Prism.Events;
 using Report_Viewer.Calculation.Services;
-using DALRITRO.BRIRARA.EasyAPE.Common.RTOs.API;
-using DALRITRO.BRIRARA.EasyAPE.Common.RTOs.Models;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using DALDAREL.Gui.WPF.UI.BusyIndicator;
 using DALDAREL.Gui.WPF.ViewModels;
 using Microsoft.Practices.Prism.Events;
-using DALRITRO.BRIRARA.EasyAPE.Common.RTOs.Models;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
@@ -47,7 +45,7 @@ namespace Report_Viewer.Calculation.Ttm.Scp
 
                 switch (channelDTO.ChannelWiringType)
                 {
-                    case ChannelWiringType.Standard:
+                    case ChannelWiringType.Channel:
                         {
                             var standardChannel = new ChannelViewModel(channelDTO);
                             // Working copy of the secondaries; entries are removed from it as they
@@ -68,7 +66,7 @@ namespace Report_Viewer.Calculation.Ttm.Scp
                             break;
                         }
                     case ChannelWiringType.HalfBridge:
-                    case ChannelWiringType.Bridge:
+                    case ChannelWiringType.FullBridge:
                     case ChannelWiringType.CascadedBridge:
                         {
                             var bridgeChannel = new BridgeViewModel(channelDTO);
@@ -87,7 +85,7 @@ namespace Report_Viewer.Calculation.Ttm.Scp
                                     parallelChannelDtoList.Remove(parallelChannelDtoForRemove);
                                     bridgeChannel.ParallelChannels.Add(parallelChannel);
                                 }
-                                else if (parallelChannelDTO.ChannelWiringType == ChannelWiringType.Bridge)
+                                else if (parallelChannelDTO.ChannelWiringType == ChannelWiringType.FullBridge)
                                 {
                                     var parallelChannel = new FullBridgeViewModel(parallelChannelDTO);
                                     parallelChannelDtoList.Remove(parallelChannelDtoForRemove);

@@ -47,7 +47,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
             // A null or non-bulb definition is replaced by the preset for the calculation, or by
             // an empty DTO when there is no preset id, so switching load types never casts the
             // wrong DTO.
-            if (loadDefinition == null || loadDefinition.LoadType != LoadType.BulbLoad)
+            if (loadDefinition == null || loadDefinition.LoadType != LoadType.Bulb)
             {
                 _loadDefinition = (calculationPresetId == null) ? new LoadDefinitionBulbDTO() : calculationQueryService.GetBulbPresets(calculationPresetId);
             }

@@ -43,7 +43,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
         {
             // A null or non-communication definition falls back to the preset, or to an empty DTO
             // when no preset id is given.
-            if (loadDefinition == null || loadDefinition.LoadType != LoadType.CommunicationLoad)
+            if (loadDefinition == null || loadDefinition.LoadType != LoadType.Communication)
             {
                 _loadDefinition = (calculationPresetId == null) ? new LoadDefinitionCommunicationDTO() : calculationQueryService.GetCommunicationPresets(calculationPresetId);
             }

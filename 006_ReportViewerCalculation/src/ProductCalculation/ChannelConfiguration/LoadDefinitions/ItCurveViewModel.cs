@@ -171,11 +171,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
         public event EventHandler CalculatedEvent;
 
         /// <summary>
-        /// Always returns a default PhysicalQuantity; the result does not depend on the curve.
+        /// The effective (RMS) current of the curve.
         /// </summary>
         public PhysicalQuantity CalculateItCurve()
         {
-            return new PhysicalQuantity();
+            return new ItCurveCalculation().CalculateEffectiveOfItCurve(ItCurveValues);
         }
 
     }

@@ -55,7 +55,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
         /// </summary>
         public void SetLoadDefinition(LoadDefinitionDTO loadDefinition)
         {
-            if (loadDefinition == null || loadDefinition.LoadType != LoadType.LED)
+            if (loadDefinition == null || loadDefinition.LoadType != LoadType.Led)
             {
                 _loadDefinition = calculationPresetId == null ?
                     new LoadDefinitionLedDTO() :

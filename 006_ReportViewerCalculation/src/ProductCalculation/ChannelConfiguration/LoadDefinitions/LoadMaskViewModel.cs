@@ -40,7 +40,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
             IsExpanded = true;
         }
 
-        protected abstract void Focus(object sender);
+        protected virtual void Focus(object sender)
+        {
+            (sender as System.Windows.IInputElement)?.Focus();
+        }
 
         /// <summary>
         /// Created lazily on first read and reused after that.

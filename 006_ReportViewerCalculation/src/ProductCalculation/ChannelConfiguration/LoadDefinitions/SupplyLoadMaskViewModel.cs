@@ -1,7 +1,5 @@
 namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.LoadDefinitions
 {
-	using DALRITRO.Core.WPF.Commands;
-	using DALRITRO.Core.WPF.ViewModel;
 	using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 	using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 	using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;

@@ -1,6 +1,5 @@
 using DALDAREL.Core.Base;
 using DALDAREL.Gui.WPF.Dialogs;
-using Report_Viewer.Calculation.ProductCalculation.ProductSelection;
 using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;

@@ -4,7 +4,6 @@ using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.Services;
-using DALRITRO.Services.Common.Domain;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,7 +3,6 @@ using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using DALRITRO.Core.WPF.Views;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.Services;
 using DALDAREL.Gui.WPF.Dialogs;
-using DALRITRO.BRIRARA.EasyAPE.Resources.Languages;
 using System.Windows.Controls;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;
 

@@ -19,7 +19,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
         /// initial wiring type through its IsBridge flag.
         /// </summary>
         internal ChannelDefinition()
-            : this(new LoadDefinitionDTO(), new ChannelTypeParameterDTO("none"), new TopologyDTO(Topology.Empty))
+            : this(new LoadDefinitionDTO(), new ChannelTypeParameterDTO("none"), new TopologyDTO(Topology.None))
         {
         }
 
@@ -168,7 +168,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
         {
             get 
             {
-                if (this.ChannelWiringType == ChannelWiringType.Bridge)
+                if (this.ChannelWiringType == ChannelWiringType.FullBridge)
                 {
                     return true;
                 }
@@ -306,7 +306,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             // wiring type to plain Bridge.
             if (!this.parallelSecondary.Any() && this.IsBridge)
             {
-                this.ChannelWiringType = ChannelWiringType.Bridge;
+                this.ChannelWiringType = ChannelWiringType.FullBridge;
             }
 
             // Cleared even if the channel was not in the list, so the secondary is always left as
@@ -317,11 +317,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
         private ChannelWiringType ToChannelWiringType(bool channelType)
         {
             // single is preset as default
-            var wiringType = ChannelWiringType.Displacement;
+            var wiringType = ChannelWiringType.Channel;
 
             if (channelType)
             {
-                wiringType = ChannelWiringType.Bridge;
+                wiringType = ChannelWiringType.FullBridge;
             }
 
             return wiringType;

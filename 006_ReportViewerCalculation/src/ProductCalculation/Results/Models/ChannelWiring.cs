@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-using Iesi.Collections.Generic;
-
 using DALRITRO.BRIRARA.EasyAPE.Common;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
@@ -458,11 +456,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             this.ParallelProducts = parallelProducts;
         }
 
-        public Iesi.Collections.Generic.ISet<Topology> GetAllAssignedTopologies()
+        public ISet<Topology> GetAllAssignedTopologies()
         {
             // Reads AssignedTopology, not UsedTopology, so a null assigned topology on an active
             // primary throws.
-            return  new HashedSet<Topology>(
+            return  new HashSet<Topology>(
                     this.ActiveChannelDefinitions.Select(x => x.AssignedTopology.Topology).Distinct().ToList());
         }
 

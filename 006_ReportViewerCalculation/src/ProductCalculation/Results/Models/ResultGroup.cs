@@ -27,7 +27,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
 
         [Obsolete("TODO HL: Remove. Replace with use of ResultGroupLevel.")]
         public ResultGroup(string name, bool isProductResult) :
-            this(name, isProductResult ? ResultGroupLevel.Product : ResultGroupLevel.Calculation)
+            this(name, isProductResult ? ResultGroupLevel.Product : ResultGroupLevel.Channel)
         {
             ;
         }

@@ -1,4 +1,3 @@
-using Report_Viewer.Views.ResultView;
 using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
