@@ -97,7 +97,7 @@ namespace DALDAREL.Core.Base.ServiceApi
                 CreateChannels();
 
                 ILease lease = InitializeLifetimeService() as ILease;
-                if (lease != null)
+                if (lease != null && lease.CurrentState == LeaseState.Initial)
                     lease.InitialLeaseTime = TimeSpan.FromMinutes(1);
                 Refernce = RemotingServices.Marshal(Instance, "ServiceManger");
 

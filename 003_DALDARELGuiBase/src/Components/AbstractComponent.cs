@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
-using DALDAREL.Core.Base.MessagingSystem.Messages;
 using DALDAREL.Core.Base.Configuration;
 using DALDAREL.Gui.Base.GenericPropertyBag;
 using DALDAREL.Core.Base.ContextProvider;
 
 using DALDAREL.Gui.Base.Controllers;
-using DALDAREL.Gui.Base.PropertyData;
 
 
 namespace DALDAREL.Gui.Base.Components

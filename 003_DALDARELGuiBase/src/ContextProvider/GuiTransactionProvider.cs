@@ -60,18 +60,18 @@ namespace DALDAREL.Gui.Base.ContextProvider
 		{
 			// Nothing to save without a transaction ID or objects in it, so the user is not asked.
 			if ((string.IsNullOrEmpty(this.TransactionId)) || (base.CountObjectsInTx == 0)) {
-				base.DoFinishState = FinishState.NoFinish;
+				base.DoFinishState = FinishState.NoTransaction;
 				return;
 			}
 			// do it
-			string message = spService.Parse("$[res:GuiTransactionProvider:DoYouWantToSave");
-			string caption = spService.Parse("$[res:GuiTransactionProvider:Save");
+			string message = spService.Parse("$[res:GuiTransactionProvider:DoYouWantToSave]");
+			string caption = spService.Parse("$[res:GuiTransactionProvider:Save]");
 			// Yes saves, No rolls back, and Cancel or closing the box cancels.
 			DialogResult dialogResult = MessageBox.Show(message, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 			if (dialogResult == DialogResult.Yes) {
-				base.DoFinishState = FinishState.NeedSave;
+				base.DoFinishState = FinishState.Commit;
 			} else if (dialogResult == DialogResult.No) {
-				base.DoFinishState = FinishState.NeedRollback;
+				base.DoFinishState = FinishState.Rollback;
 			} else {
 				base.DoFinishState = FinishState.Cancel;
 			}

@@ -7,10 +7,7 @@ using System.Drawing;
 
 using System.Windows.Forms;
 
-using DALDAREL.Core.Base.Context;
 using DALDAREL.Gui.Base.Controllers.Configs;
-using DALDAREL.Core.Base.MessagingSystem;
-using DALDAREL.Core.Base.MessagingSystem.Messages;
 using DALDAREL.Gui.Base.UITypeEditors;
 
 namespace DALDAREL.Gui.Base.Controllers

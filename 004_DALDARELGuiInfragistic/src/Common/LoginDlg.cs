@@ -72,7 +72,8 @@ namespace DALDAREL.Gui.Infragistic.Common
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            timer.Stop();
+            // The timer exists only once the dialog has been activated.
+            timer?.Stop();
             base.OnClosing(e);
         }
         

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using DALDAREL.Core.Base.Import;
 using DALDAREL.Gui.Base.GenericPropertyBag;
 
 namespace DALDAREL.Gui.Infragistic.UITypeEditors

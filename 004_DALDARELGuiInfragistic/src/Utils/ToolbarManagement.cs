@@ -92,7 +92,7 @@ namespace DALDAREL.Gui.Infragistic.Utils
             foreach (ToolBase tool in toolBarManager.Tools)
             {
                 if (tool.Key == keyTool)
-                    tool.SharedProps.Enabled = visible;
+                    tool.SharedProps.Visible = visible;
             }
         }
         public static bool IsToolInMyToolbarManagersRibbon(

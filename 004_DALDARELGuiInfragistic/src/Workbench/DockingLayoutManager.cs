@@ -5,7 +5,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
@@ -297,11 +296,11 @@ namespace DALDAREL.Gui.Infragistic.Workbench
 		{
             if (viewElement == null)
             {
-                throw new WorkbenchException(WorkbenchException.ExceptionType.ArgumentNull);
+                throw new WorkbenchException(WorkbenchException.ExceptionType.ViewElementNull);
             }
             if (viewElement.Component == null)
             {
-                throw new WorkbenchException(WorkbenchException.ExceptionType.ViewComponentNull);
+                throw new WorkbenchException(WorkbenchException.ExceptionType.ComponentNull);
             }
 
             Form form = null;
@@ -365,7 +364,7 @@ namespace DALDAREL.Gui.Infragistic.Workbench
             }
 
             // Each call adds a new dock area, so showing the same pad twice docks it twice.
-            DockAreaPane dockAreaPane = new DockAreaPane(padElement.Dock);
+            DockAreaPane dockAreaPane = new DockAreaPane((DockedLocation)padElement.Dock);
             DockableControlPane dockableControlPane = new DockableControlPane(padElement.Component.Control);
             
             dockableControlPane.Pinned = true;

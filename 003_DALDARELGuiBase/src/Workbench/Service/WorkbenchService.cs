@@ -272,6 +272,11 @@ namespace DALDAREL.Gui.Base.Workbench.Service
             return Imp.HasFormKey(key);
         }
 
+        public bool Initialize(Control control, ControllerConfig config)
+        {
+            return Imp.Initialize(control);
+        }
+
         #endregion
 
         #region IWorkbenchService Members

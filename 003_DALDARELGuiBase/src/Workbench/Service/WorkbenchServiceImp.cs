@@ -117,42 +117,16 @@ namespace DALDAREL.Gui.Base.Workbench.Service
                        
         public IWorkbenchController WorkbenchController
         {
-            get { throw new Exception("The method or operation is not implemented."); }
+            get { return this; }
         }
 
-        ILayoutManager IWorkbenchController.LayoutManager
-        {
-            get { throw new Exception("The method or operation is not implemented."); }
-        }
-
-        void IWorkbenchController.AttachLayout(ILayoutManager layoutManager)
-        {
-            throw new Exception("The method or operation is not implemented.");
-        }
-
-        void IWorkbenchController.ShowView(ViewElement viewElement, string key)
-        {
-            throw new Exception("The method or operation is not implemented.");
-        }
-
-        void IWorkbenchController.ShowPad(PadElement padElement)
-        {
-            throw new Exception("The method or operation is not implemented.");
-        }
-
-        void IWorkbenchController.Close()
-        {
-            throw new Exception("The method or operation is not implemented.");
-        }
-
-        List<ViewElement> IWorkbenchController.GetViews()
-        {
-            throw new Exception("The method or operation is not implemented.");
-        }
-
+        /// <summary>
+        /// Attaches the control as the layout of the workbench when it is a layout manager.
+        /// </summary>
         public bool Initialize(Control control)
         {
-            throw new Exception("The method or operation is not implemented.");
+            AttachLayout(control as ILayoutManager);
+            return LayoutManager != null;
         }
                
 

@@ -13,7 +13,7 @@ namespace DALDAREL.Gui.Infragistic.Services.Menu
         /// 菜单服务
         /// </summary>
         public MenuService()
-            : base(new ServiceIdentification(typeof(MenuServiceWrapper).FullName))
+            : base(new ServiceIdentification(typeof(MenuServiceWrapper).FullName, null))
         {
         }
 

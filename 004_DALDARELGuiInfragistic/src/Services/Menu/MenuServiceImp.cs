@@ -1,4 +1,3 @@
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using DALDAREL.Core.Base;
@@ -118,7 +117,7 @@ namespace DALDAREL.Gui.Infragistic.Services.Menu
             }
             catch (Exception ex)
             {
-                throw new InitializingException(InitializingException.ExceptionType.InitializeServiceError, ex);
+                throw new InitializingException(InitializingException.ExceptionType.InitializingError, ex);
             }
         }
 

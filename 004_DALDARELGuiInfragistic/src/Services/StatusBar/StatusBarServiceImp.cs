@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
-using DALDAREL.Core.Base.Services.Documentation;
 using DALDAREL.Core.Base.Services.Configuration;
 using DALDAREL.Core.Base.Configuration;
 using DALDAREL.Gui.Infragistic.StatusBar.Configs;
@@ -65,7 +64,7 @@ namespace DALDAREL.Gui.Infragistic.Services.StatusBar
                     AppendPanelToStatusBar(panelNode);
                 }
             }
-            catch (Exception e) { throw new DALDAREL.Core.Base.InitializingException(DALDAREL.Core.Base.InitializingException.ExceptionType.Initializing, e); }
+            catch (Exception e) { throw new DALDAREL.Core.Base.InitializingException(DALDAREL.Core.Base.InitializingException.ExceptionType.InitializingError, e); }
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace DALDAREL.Gui.Infragistic.Services.StatusBar
             // The node's config must be a StatusBarConfig. Any other type or a null config aborts
             // the whole build before a single panel is added.
             StatusBarConfig statusBarConfig = statusBarNode.Config as StatusBarConfig;
-            if (statusBarConfig == null) throw new DALDAREL.Core.Base.InitializingException(DALDAREL.Core.Base.InitializingException.ExceptionType.ConfigurationMissingFailure);
+            if (statusBarConfig == null) throw new DALDAREL.Core.Base.InitializingException(DALDAREL.Core.Base.InitializingException.ExceptionType.NeedsConfiguration);
 
             SetStatusBarProperties(statusBarConfig);
         }
@@ -110,7 +109,7 @@ namespace DALDAREL.Gui.Infragistic.Services.StatusBar
                 // Each child node must carry a StatusBarPanelConfig. A node without one stops the
                 // loop, so panels already appended stay on the bar and later ones are never added.
                 StatusBarPanelConfig statusBarPanelConfig = panelNode.Config as StatusBarPanelConfig;
-                if (statusBarPanelConfig == null) throw new DALDAREL.Core.Base.InitializingException(DALDAREL.Core.Base.InitializingException.ExceptionType.ConfigurationMissingFailure);
+                if (statusBarPanelConfig == null) throw new DALDAREL.Core.Base.InitializingException(DALDAREL.Core.Base.InitializingException.ExceptionType.NeedsConfiguration);
 
                 // Stays null when the style matches no case. The panel is then neither added nor
                 // given the shared settings below.
@@ -118,7 +117,7 @@ namespace DALDAREL.Gui.Infragistic.Services.StatusBar
 
                 // The style value and the runtime config type must agree. If they don't, the "as"
                 // cast yields null and reading its ID throws a NullReferenceException.
-                switch (statusBarPanelConfig.StatusBarPanelStyle)
+                switch (statusBarPanelConfig.Style)
                 {
                     case StatusBarPanelConfig.PanelStyle.AutoStatusText:
                         StatusBarPanelConfig_AutoStatusText autoStatusTextConfig = statusBarPanelConfig as StatusBarPanelConfig_AutoStatusText;
@@ -132,7 +131,7 @@ namespace DALDAREL.Gui.Infragistic.Services.StatusBar
                         usedPanel = usedStatusBar.Panels.Add(buttonStatusTextConfig.ID, Infragistics.Win.UltraWinStatusBar.PanelStyle.Button);
                         UltraStatusPanel buttonPanel = usedPanel;
                         buttonPanel.Text = buttonStatusTextConfig.Text;
-                        buttonPanel.Appearance.TextHAlign = buttonStatusTextConfig.TextHAlign;
+                        buttonStatusTextConfig.AppearanceInfo.TextHAlign = (HAlign)buttonStatusTextConfig.TextHAlign;
                         break;
 
                     case StatusBarPanelConfig.PanelStyle.CharacterPosition:

@@ -4,20 +4,14 @@ using System.Windows.Forms;
 using Infragistics.Win.AppStyling;
 
 using DALDAREL.Core.Base.Environment;
-using DALDAREL.Core.Base.Exceptions;
 using DALDAREL.Core.Base.Services.Configuration;
 using DALDAREL.Core.Base.ServiceApi;
-using DALDAREL.Core.Base.Services.Context;
 using DALDAREL.Core.Base.Services.CommandExecution;
-using DALDAREL.Core.Base.Services.Toolbars;
 using DALDAREL.Core.Base.Utilities;
 using DALDAREL.Core.Base.Command;
 
 using DALDAREL.Gui.Base.Workbench;
 using DALDAREL.Gui.Base.Workbench.Service;
-using DALDAREL.Gui.Base.EntryPoints.Command;
-using DALDAREL.Gui.Infragistic.ToolBar.Item;
-using DALDAREL.Gui.Base.Services.Workbench;
 using DALDAREL.Gui.Infragistic.Services.Menu;
 using DALDAREL.Gui.Infragistic.Services.StatusBar;
 using DALDAREL.Gui.Infragistic.Common;
@@ -38,7 +32,7 @@ namespace DALDAREL.Gui.Infragistic.Workbench.Commands
             }
             catch(Exception err)
             {
-                throw new CommandExecutionException(CommandExecutionException.ExceptionType.GeneralCommandExecutionError, err);
+                throw new CommandExecutionException(CommandExecutionException.ExceptionType.GeneralError, err);
             }
             DALDARELEnvironment.Environment.ShowEnvironmentInformation("Initialize workbench");
 
@@ -165,7 +159,7 @@ namespace DALDAREL.Gui.Infragistic.Workbench.Commands
         //---------------------------------------------------------
         private void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            ReportUtility.Report(new EnvironmentException(EnvironmentException.ExceptionType.GeneralEnvironmentError, e.Exception));
+            ReportUtility.Report(new EnvironmentException(EnvironmentException.ExceptionType.GeneralError, e.Exception));
         }
     }
 }
