@@ -71,7 +71,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
 
         /// <summary>
         /// Replaces only channels that already exist, so the channel count cannot grow after
-        /// construction; an unknown number throws MissingChannelParameters.
+        /// construction; an unknown number throws ChannelNumberDoesNotExist.
         /// </summary>
         public void SetChannelTypeParameter(int channelNumber, ChannelTypeParameterDTO channelTypeParameter)
         {

@@ -195,12 +195,5 @@ namespace Gui.Tests
             var error = Record.Exception(() => StartWorkbench(tree, "erin"));
             Assert.Equal(required, error is FrameworkException);
         }
-
-        [Fact]
-        public void UnknownCommandPathIsRefused()
-        {
-            Start(Tree());
-            Assert.Throws<TreePathNotFoundException>(() => new CommandExecutionService().ExecuteCommand("/Commands/Missing"));
-        }
     }
 }

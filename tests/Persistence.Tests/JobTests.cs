@@ -80,7 +80,9 @@ namespace Persistence.Tests
             {
                 var group = new UserGroup { Name = name };
                 group.Users.Add(new User { Username = name });
-                group.Rights.Add(new Right { SystemKey = name });
+                var right = new Right { SystemKey = name };
+                group.Rights.Add(right);
+                right.OwningGroups.Add(group);
                 tx.Commit();
             }
             var query = new QueryDefinition().Add(new PropertyExpression("Name", QueryOperatorEnum.Equal, name));
@@ -94,7 +96,7 @@ namespace Persistence.Tests
             Service.ActivateObjects(new List<UserGroup> { lazy }, new ActivationFilter().Add("Users"));
             Assert.Single(lazy.Users);
 
-            // each link is stored once, by the owning side
+            // a link set from both ends is stored once, by the owning side
             Assert.Equal(1, Count("select count(*) from _SWC_A_HasRight where OwningGroups_fk = :id", loaded.Id));
             Assert.Equal(1, Count("select count(*) from _SWC_A_HasMember where Groups_fk = :id", loaded.Id));
             // the user's side of the membership loads by activation too
@@ -146,6 +148,7 @@ namespace Persistence.Tests
                 new QueryDefinition().Add(new AssociationExpression("Document").Add(new PropertyExpression("Id", QueryOperatorEnum.Equal, group.Documents.Single(d => d.Extension == "pdf").Id)))).Single();
             Assert.Equal(new byte[] { 1, 2, 3 }, blob.Content);
 
+            var documentIds = group.Documents.Select(d => d.Id).ToList();
             using (var tx = new Transaction())
             {
                 blob.ForceDelete();
@@ -153,7 +156,7 @@ namespace Persistence.Tests
                 group.ForceDelete();
                 tx.Commit();
             }
-            Assert.Equal(0, Count("select count(*) from _SWC_T_Document where HasDocuments_fk = :id", group.Id));
+            Assert.All(documentIds, id => Assert.Equal(0, Count("select count(*) from _SWC_T_Document where Id = :id", id)));
             Assert.Equal(0, Count("select count(*) from _SWC_T_Category where Id = :id", group.Id));
         }
 

@@ -11,6 +11,7 @@ using ProtoBuf.Meta;
 using Report_Viewer;
 using Report_Viewer.Calculation.Services;
 using ReportViewerRTOs.RTOs;
+using ReportViewerRTOs.RTOs.charts;
 using ReportViewerRTOs.RTOs.Results.Models;
 using ReportViewerRTOs.Services;
 using Xunit;
@@ -19,15 +20,16 @@ namespace ReportViewer.Tests
 {
     public class ScreensTests
     {
-        // Mono has no WPF: the result RTOs are mapped without their colour-carrying members (charts,
-        // analysis data, textual results), which the example report leaves out.
+        // Mono has no WPF: the result RTOs are mapped without their colour-carrying members (line and
+        // bar charts, analysis data, textual results), which the example report leaves out.
         private static void MaskColourTypes(RuntimeTypeModel m)
         {
             if (m.GetTypes().Cast<MetaType>().Any(x => x.Type == typeof(CalculationResultRTO))) return;
             m.Add(typeof(ProjectLevelResultRTO), false);
             m.Add(typeof(ProductLevelResultRTO), false);
             m.Add(typeof(ChannelLevelResultRTO), false).Add(1, "ChannelNumber");
-            m.Add(typeof(CalculationResultRTO), false).Add(2, "ResultId").Add(5, "SubCalculationResultsDict").Add(6, "ResultGroups")
+            m.Add(typeof(IChartConfigurationRTO), false).AddSubType(52, typeof(NoChartConfigurationRTO));
+            m.Add(typeof(CalculationResultRTO), false).Add(2, "ResultId").Add(3, "ChartA").Add(4, "ChartB").Add(5, "SubCalculationResultsDict").Add(6, "ResultGroups")
                 .AddSubType(50, typeof(ProjectLevelResultRTO)).AddSubType(51, typeof(ProductLevelResultRTO)).AddSubType(52, typeof(ChannelLevelResultRTO));
             m.Add(typeof(AbstractResultRTO), false).Add(1, "Name").Add(2, "ResultStatus").AddSubType(53, typeof(ResultRTO));
         }
@@ -59,6 +61,8 @@ namespace ReportViewer.Tests
                     var channels = result.SubCalculationResultsDict.Single(x => x.OrderId == product.Id).CalculationResult.SubCalculationResultsDict;
                     Assert.Equal(product.ChannelWiringChannelDefinitions.Select(x => x.ChannelNumber.ToString()), channels.Select(x => x.OrderId));
                     Assert.All(channels, x => Assert.NotEmpty(x.CalculationResult.ResultGroups.Single().Results));
+                    Assert.All(channels, x => Assert.IsType<NoChartConfigurationRTO>(x.CalculationResult.ChartB));
+                    Assert.IsType<NoChartConfigurationRTO>(result.ChartA);
                 }
             }
             finally

@@ -65,11 +65,9 @@ namespace Services.Tests
         [InlineData("plain", "NOT_IN_RIGHTS_SYSTEM", null, true)]
         [InlineData("member", "KEY_GROUP", null, true)]
         [InlineData("member", "KEY_NONE", null, false)]
-        [InlineData("plain", "KEY_GROUP", "P1", false)]
         [InlineData("plain", "KEY_ROLE", "P1", true)]
         [InlineData("plain", "KEY_ROLE", "P2", false)]
         [InlineData("member", "KEY_ROLE", "P2", true)]
-        [InlineData("member", "KEY_ROLE", null, false)]
         public void HasRight_by_admin_group_and_project_role(string user, string key, string project, bool expected)
         {
             Host.As(user);

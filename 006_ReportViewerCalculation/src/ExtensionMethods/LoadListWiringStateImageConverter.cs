@@ -7,7 +7,7 @@ using DALRITRO.BRIRARA.EasyAPE.Common.Enums;
 namespace Report_Viewer.Calculation.ExtensionMethods
 {
     /// <summary>
-    /// Maps a wiring state to a pack URI for an icon. NoTemplateSet and non-enum values give
+    /// Maps a wiring state to a pack URI for an icon. None and non-enum values give
     /// UnsetValue, so the binding falls back to its default or FallbackValue.
     /// </summary>
     public class LoadListWiringStateImageConverter : IValueConverter

@@ -127,7 +127,7 @@ namespace Report_Viewer.Calculation.LoadlistManager
             var itemToUpdate = _loadlistItemsViewModels.FirstOrDefault(x => x.LoadListItemDTOId == loadlistItemId);
             if (itemToUpdate != null)
             {
-                // Unassigned means an empty product, channel 0 and the Unassigned wiring state.
+                // Unassigned means an empty product, channel 0 and the NotWired wiring state.
                 itemToUpdate.AssignedProduct = new ProductInfo(string.Empty, string.Empty);
                 itemToUpdate.ChannelNumber = 0;
                 itemToUpdate.WiringState = LoadListItemWiringState.NotWired;

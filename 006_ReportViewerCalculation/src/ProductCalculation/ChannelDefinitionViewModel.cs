@@ -207,7 +207,7 @@ namespace Report_Viewer.Calculation.ProductCalculation
         }
 
         /// <summary>
-        /// The casts require the DTO's runtime type to match its LoadType: EMG must be a
+        /// The casts require the DTO's runtime type to match its LoadType: Supply must be a
         /// LoadDefinitionSupplyDTO and Communication a LoadDefinitionCommunicationDTO. Otherwise an
         /// InvalidCastException is thrown. None breaks out of the switch and returns "".
         /// </summary>

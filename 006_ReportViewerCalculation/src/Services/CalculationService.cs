@@ -67,7 +67,7 @@ namespace Report_Viewer.Calculation.Services
             {
 
                 // Every value in _calculationResultDict is expected to be a ProjectLevelResult;
-                // any other type yields null here and the next line throws.
+                // any other type yields null here and the null check below throws.
                 var projectLevel = keyValue.Value as ProjectLevelResult;
                 // Each chart is named after its project id's name; a project without data is
                 // passed on without series so the viewer can name it as missing.

@@ -26,6 +26,8 @@ namespace Report_Viewer.Calculation.Ttm
             ChannelName = itCurveChannel.Channel.ChannelName;
             CalculationDTO = itCurveChannel.Channel.CalculationDTO;
             PhysicalProductInfo = itCurveChannel.Channel.PhysicalProductInfo;
+            ParallelMaster = itCurveChannel.Channel.MasterChannel;
+            ScpMaster = itCurveChannel.Channel.MasterSCPChannel;
             // Set last, but the channel getters below read it; it must be set before any of them
             // are used.
             ItCurveChannel = itCurveChannel;
@@ -73,8 +75,7 @@ namespace Report_Viewer.Calculation.Ttm
         }
 
         /// <summary>
-        /// Only a private setter exists and nothing here assigns it, so it stays null unless set
-        /// through this class.
+        /// The channel's parallel master; null for a master channel.
         /// </summary>
         public SCPChannelDTO ParallelMaster { get; private set; }
 

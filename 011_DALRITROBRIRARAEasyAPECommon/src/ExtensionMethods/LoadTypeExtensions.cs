@@ -8,7 +8,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.Common.ExtensionMethods
     public static class LoadTypeExtensions
     {
         /// <summary>
-        /// Undefined is left out so it cannot be offered as a choice.
+        /// None is left out so it cannot be offered as a choice.
         /// </summary>
         public static List<LoadType> GetLoadTypesAsList()
         {

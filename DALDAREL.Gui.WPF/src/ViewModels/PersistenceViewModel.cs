@@ -7,11 +7,8 @@ namespace DALDAREL.Gui.WPF.ViewModels
     /// </summary>
     public abstract class PersistenceViewModel : WorkspaceViewModel
     {
-        protected readonly IDialogUtility dialogUtility;
-
         protected PersistenceViewModel(IDialogUtility dialogUtility)
         {
-            this.dialogUtility = dialogUtility;
         }
 
         public bool IsModified { get; private set; }

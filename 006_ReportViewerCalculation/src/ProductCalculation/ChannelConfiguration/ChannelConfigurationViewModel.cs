@@ -76,7 +76,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 			IsReadOnly = isReadOnly;
 
 			// Only the flag for this channel's load type is set, so GetLoadDefinition reads from
-			// that mask alone. Undefined leaves every tab hidden, and an unknown value throws.
+			// that mask alone. None leaves every tab hidden, and an unknown value throws.
 			switch (channelDefinitionLoadDefinition.LoadType)
 			{
 				case LoadType.None:

@@ -49,7 +49,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelManager
                 .ToList();
 
         /// <summary>
-        /// Only SingleBridge counts here; CascadingBridge is reported separately.
+        /// Only FullBridge counts here; CascadedBridge is reported separately.
         /// </summary>
         public bool IsFullBridge => ChannelDefinition.ChannelWiringType == ChannelWiringType.FullBridge;
 

@@ -191,7 +191,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
             {
                 var currentDirectory = Directory.GetCurrentDirectory();
 
-                Process.Start(Path.Combine(Path.Combine(Path.Combine("C:", "Pelrebex"), "Toolbox"), "Pelrebex-Toolbox.exe"), "-toolbox.service \"doStartTool com.brirara.tb.tool.kilis.main.feature.feature.jar\"");
+                Process.Start(Path.Combine(Path.Combine(Path.Combine(@"C:\", "Pelrebex"), "Toolbox"), "Pelrebex-Toolbox.exe"), "-toolbox.service \"doStartTool com.brirara.tb.tool.kilis.main.feature.feature.jar\"");
             }
             catch (Exception e)
             {

@@ -62,7 +62,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             {
                 this.channelTypeParameter = value;
                 // A parallel primary that is still a bridge keeps its bridge or displacement
-                // wiring; any other change resets the wiring to plain Bridge or Displacement and
+                // wiring; any other change resets the wiring to plain FullBridge or Channel and
                 // drops the parallel primary state.
                 if (value.IsBridge)
                 {
