@@ -149,6 +149,19 @@ namespace DALDAREL.NH.Services
             return sessionFactory.OpenSession();
         }
 
+        /// <summary>
+        /// Runs the work in a new session and commits its database transaction.
+        /// </summary>
+        private void InTransaction(Action<ISession> work)
+        {
+            using (var session = sessionFactory.OpenSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                work(session);
+                transaction.Commit();
+            }
+        }
+
         #region reading
 
         public List<DT> GetObjects<DT, PT>(IActivation activation) where DT : class, IBusinessObject where PT : class, IPersistentObject
@@ -353,8 +366,7 @@ namespace DALDAREL.NH.Services
             var states = boObjects.ToDictionary(bo => bo.PersistentObject, bo => bo.PersistentObject.ObjectState);
             try
             {
-                using (var session = sessionFactory.OpenSession())
-                using (var transaction = session.BeginTransaction())
+                InTransaction(session =>
                 {
                     foreach (var entry in states)
                     {
@@ -385,8 +397,7 @@ namespace DALDAREL.NH.Services
                         }
                     }
                     CountUpRevision(session, settings, revision);
-                    transaction.Commit();
-                }
+                });
             }
             catch
             {
@@ -416,24 +427,20 @@ namespace DALDAREL.NH.Services
         /// </summary>
         public void DeleteObjects<DT>(List<DT> objectList) where DT : class, IBusinessObject
         {
-            using (var session = sessionFactory.OpenSession())
-            using (var transaction = session.BeginTransaction())
+            InTransaction(session =>
             {
                 foreach (var businessObject in objectList)
                     session.Delete(businessObject.PersistentObject);
-                transaction.Commit();
-            }
+            });
         }
 
         public void ForceDeleteAll<PT>() where PT : class, IPersistentObject
         {
-            using (var session = sessionFactory.OpenSession())
-            using (var transaction = session.BeginTransaction())
+            InTransaction(session =>
             {
                 foreach (var item in session.CreateCriteria(typeof(PT)).List())
                     session.Delete(item);
-                transaction.Commit();
-            }
+            });
         }
 
         /// <summary>
@@ -444,8 +451,7 @@ namespace DALDAREL.NH.Services
         {
             var settings = GetSynchSettings();
             int revision = settings == null ? 0 : settings.CurrentSystemRevision;
-            using (var session = sessionFactory.OpenSession())
-            using (var transaction = session.BeginTransaction())
+            InTransaction(session =>
             {
                 foreach (var persistentObject in objects)
                 {
@@ -455,8 +461,7 @@ namespace DALDAREL.NH.Services
                 }
                 if (isServerSideSave)
                     CountUpRevision(session, settings, revision);
-                transaction.Commit();
-            }
+            });
         }
 
         /// <summary>
@@ -473,13 +478,11 @@ namespace DALDAREL.NH.Services
                 result.AddRange(GetDataObjects(entityType, new SynchActivation(), query).Where(o => !sentIds.Contains(o.Id) && o.GetType() == entityType));
             }
             SaveDataObjects(persistentObjects.Concat(logEntries).ToList(), true, true);
-            using (var session = sessionFactory.OpenSession())
-            using (var transaction = session.BeginTransaction())
+            InTransaction(session =>
             {
                 foreach (var stored in forceObjects.Select(o => session.Get(o.GetType(), o.Id)).Where(o => o != null))
                     session.Delete(stored);
-                transaction.Commit();
-            }
+            });
             return result;
         }
 
@@ -491,26 +494,24 @@ namespace DALDAREL.NH.Services
         {
             using (var session = OpenReadSession())
             {
-                var query = session.CreateSQLQuery(sqlStatement);
+                var query = CreateSQLQuery(session, sqlStatement, parameters);
                 if (sessionFactory.GetClassMetadata(typeof(DT)) != null)
                     query.AddEntity(typeof(DT));
-                foreach (var parameter in parameters ?? new List<SQLParameter>())
-                    query.SetParameter(parameter.Name, parameter.Value);
                 return query.List().Cast<object>().Select(o => o is DT ? (DT)o : (DT)Convert.ChangeType(o, typeof(DT))).ToList();
             }
         }
 
         public void ExecuteNonQuery(string sqlStatement, List<SQLParameter> parameters)
         {
-            using (var session = sessionFactory.OpenSession())
-            using (var transaction = session.BeginTransaction())
-            {
-                var query = session.CreateSQLQuery(sqlStatement);
-                foreach (var parameter in parameters ?? new List<SQLParameter>())
-                    query.SetParameter(parameter.Name, parameter.Value);
-                query.ExecuteUpdate();
-                transaction.Commit();
-            }
+            InTransaction(session => CreateSQLQuery(session, sqlStatement, parameters).ExecuteUpdate());
+        }
+
+        private static ISQLQuery CreateSQLQuery(ISession session, string sqlStatement, List<SQLParameter> parameters)
+        {
+            var query = session.CreateSQLQuery(sqlStatement);
+            foreach (var parameter in parameters ?? new List<SQLParameter>())
+                query.SetParameter(parameter.Name, parameter.Value);
+            return query;
         }
 
         #endregion

@@ -91,7 +91,7 @@ namespace Infragistics.Controls.Charts
     }
 
     /// <summary>
-    /// A series draws its items on RootCanvas against its axes.
+    /// A series of the chart; this stand-in draws nothing, so RootCanvas stays empty.
     /// </summary>
     public abstract class Series : Control
     {
