@@ -67,22 +67,13 @@ namespace Report_Viewer.Calculation.Services
             {
 
                 // Every value in _calculationResultDict is expected to be a ProjectLevelResult;
-                // any other type yields null here and the null check below throws.
+                // any other type yields null here and the next line throws.
                 var projectLevel = keyValue.Value as ProjectLevelResult;
                 // Each chart is named after its project id's name; a project without data is
                 // passed on without series so the viewer can name it as missing.
-                var wsName = _projectNameDictionary.TryGetValue(keyValue.Key, out var name) ? name : string.Empty;
-                if (projectLevel.WorkspaceAnalysisData == null)
-                {
-                    var workspaceAnalysisData = new WorkspaceAnalysisData();
-                    workspaceAnalysisData.Name = wsName;
-                    workspaceAnalysisList.Add(workspaceAnalysisData);
-                }
-                else
-                {
-                    projectLevel.WorkspaceAnalysisData.Name = wsName;
-                    workspaceAnalysisList.Add(projectLevel.WorkspaceAnalysisData);
-                }
+                var workspaceAnalysisData = projectLevel.WorkspaceAnalysisData ?? new WorkspaceAnalysisData();
+                workspaceAnalysisData.Name = _projectNameDictionary.TryGetValue(keyValue.Key, out var name) ? name : string.Empty;
+                workspaceAnalysisList.Add(workspaceAnalysisData);
 
             }
 
