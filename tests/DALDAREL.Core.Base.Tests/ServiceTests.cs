@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
-using System.Net.Sockets;
 using System.Text;
+using System.Net.Sockets;
 using System.Threading;
 using DALDAREL.Core.Base.Configuration;
 using DALDAREL.Core.Base.ContextProvider;
@@ -19,6 +19,7 @@ using DALDAREL.Core.Base.Services.Resources;
 using DALDAREL.Core.Base.Services.StringParser;
 using DALDAREL.Core.Base.Services.Transaction;
 using DALDAREL.Core.Base.Utilities;
+using Tests.Shared;
 using Xunit;
 
 namespace DALDAREL.Core.Base.Tests
@@ -178,43 +179,23 @@ namespace DALDAREL.Core.Base.Tests
         [Fact]
         public void MailReachesLocalSmtpListener()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var received = new StringBuilder();
-            var server = new Thread(() =>
+            using (var sink = new SmtpSink())
             {
-                using (var client = listener.AcceptTcpClient())
-                using (var reader = new StreamReader(client.GetStream()))
-                using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                var config = new EmailServiceConfig { ServiceName = "Mail", ServiceClass = typeof(EmailServiceWrapper).FullName,
+                    ImplementationClass = typeof(LocalEmailServiceImp).FullName };
+                var domain = Env.Create(Env.Tree("/InitialServices/Mail", config));
+                domain.SetData("smtp", sink.Port);
+                var result = Env.Run(domain, () =>
                 {
-                    writer.WriteLine("220 test");
-                    for (string line; (line = reader.ReadLine()) != null;)
-                    {
-                        received.AppendLine(line);
-                        if (line == "DATA") writer.WriteLine("354 go");
-                        else if (line == "QUIT") { writer.WriteLine("221 bye"); break; }
-                        else if (line == "." || !received.ToString().Contains("DATA")) writer.WriteLine("250 ok");
-                    }
-                }
-            });
-            server.IsBackground = true;
-            server.Start();
-            var config = new EmailServiceConfig { ServiceName = "Mail", ServiceClass = typeof(EmailServiceWrapper).FullName,
-                ImplementationClass = typeof(LocalEmailServiceImp).FullName };
-            var domain = Env.Create(Env.Tree("/InitialServices/Mail", config));
-            domain.SetData("smtp", ((IPEndPoint)listener.LocalEndpoint).Port);
-            var result = Env.Run(domain, () =>
-            {
-                ServiceManager.Instance.Initialize();
-                var bad = new EmailService().SendMessage(new EmailMessage("Report ready", "See attachment"), null,
-                    new List<MailAddress> { new MailAddress("reader@example.org") });
-                Env.Put(bad.Count);
-            });
-            server.Join(10000);
-            listener.Stop();
-            Assert.Equal(0, result);
-            Assert.Contains("RCPT TO:<reader@example.org>", received.ToString());
-            Assert.Contains("Subject: Report ready", received.ToString());
+                    ServiceManager.Instance.Initialize();
+                    var bad = new EmailService().SendMessage(new EmailMessage("Report ready", "See attachment"), null,
+                        new List<MailAddress> { new MailAddress("reader@example.org") });
+                    Env.Put(bad.Count);
+                });
+                Assert.Equal(0, result);
+                Assert.Contains("RCPT TO:<reader@example.org>", sink.Lines);
+                Assert.Contains("Subject: Report ready", sink.Lines);
+            }
         }
     }
 }

@@ -15,6 +15,7 @@ using DALRITRO.Services.Authorization;
 using DALRITRO.Services.Authorization.ViewObjects;
 using DALRITRO.Services.Emails;
 using DALRITRO.Services.SessionService;
+using Tests.Shared;
 using Xunit;
 using Data = DALRITRO.Core.Data;
 using RightsData = DALRITRO.Core.Rights.Data;
