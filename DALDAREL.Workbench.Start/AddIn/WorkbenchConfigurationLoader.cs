@@ -50,7 +50,10 @@ namespace DALDAREL.Workbench.Start
             Add(tree, "/MainToolBar/File/Exit", new MenuItemConfig { MenuItemKey = "Exit", DisplayName = "Exit", MenuCommand = "/Commands/CloseWorkbench" });
         }
 
-        private static void Add(ConfigTree tree, string path, IConfig config)
+        /// <summary>
+        /// Puts the config at the path, its ID being the last part of the path.
+        /// </summary>
+        public static void Add(ConfigTree tree, string path, IConfig config)
         {
             config.ID = path.Substring(path.LastIndexOf('/') + 1);
             tree.CreateAllNodes(path).Config = config;

@@ -32,12 +32,6 @@ namespace Gui.Tests
             return tree;
         }
 
-        protected static void Add(ConfigTree tree, string path, IConfig config)
-        {
-            config.ID = path.Substring(path.LastIndexOf('/') + 1);
-            tree.CreateAllNodes(path).Config = config;
-        }
-
         protected static void Save(ConfigTree tree)
         {
             var dir = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ServiceManager).Assembly.CodeBase).LocalPath), "GuiTestAddIns");

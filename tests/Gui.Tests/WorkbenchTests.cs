@@ -22,6 +22,7 @@ using DALDAREL.Gui.Infragistic.Workbench;
 using DALDAREL.Gui.Infragistic.Workbench.Commands;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
+using DALDAREL.Workbench.Start;
 using Xunit;
 
 namespace Gui.Tests
@@ -72,9 +73,9 @@ namespace Gui.Tests
         public void ViewsAreTabbedPadsDockedAndClosingAsksControllersAndTransaction()
         {
             var tree = Tree();
-            Add(tree, "/Views/Test", new ViewConfig { Title = "Test view", ComponentClass = typeof(TestView).FullName });
-            Add(tree, "/Pads/Test", new PadConfig { Title = "Test pad", ComponentClass = typeof(TestPad).FullName });
-            Add(tree, "/InitialServices/Transaction", new ServiceConfig("Transaction", typeof(TransactionServiceWrapper), typeof(TransactionServiceImp), false, ServiceConfig.Visiblity.Local));
+            WorkbenchConfigurationLoader.Add(tree, "/Views/Test", new ViewConfig { Title = "Test view", ComponentClass = typeof(TestView).FullName });
+            WorkbenchConfigurationLoader.Add(tree, "/Pads/Test", new PadConfig { Title = "Test pad", ComponentClass = typeof(TestPad).FullName });
+            WorkbenchConfigurationLoader.Add(tree, "/InitialServices/Transaction", new ServiceConfig("Transaction", typeof(TransactionServiceWrapper), typeof(TransactionServiceImp), false, ServiceConfig.Visiblity.Local));
             StartWorkbench(tree, "bob");
             var workbench = new WorkbenchService();
             var main = (Form)workbench.Control;
@@ -120,8 +121,8 @@ namespace Gui.Tests
             var tree = Tree();
             ((StringResourceServiceConfig)tree.GetNode("/StandardServices/StringResourceService").Config).Directory = resources;
             ((MenuItemConfig)tree.GetNode("/MainToolBar/File").Config).DisplayName = "$[res:Menu:File]";
-            Add(tree, "/MainToolBar/File/Probe", new MenuItemConfig { MenuItemKey = "Probe", DisplayName = "Probe", MenuCommand = "/Commands/Probe" });
-            Add(tree, "/Commands/Probe", new CommandConfig { CommandClass = typeof(ProbeCommand).FullName, CommandMethod = "Run" });
+            WorkbenchConfigurationLoader.Add(tree, "/MainToolBar/File/Probe", new MenuItemConfig { MenuItemKey = "Probe", DisplayName = "Probe", MenuCommand = "/Commands/Probe" });
+            WorkbenchConfigurationLoader.Add(tree, "/Commands/Probe", new CommandConfig { CommandClass = typeof(ProbeCommand).FullName, CommandMethod = "Run" });
             StartWorkbench(tree, "carol");
             var main = (Form)new WorkbenchService().Control;
             main.Show();
@@ -151,7 +152,7 @@ namespace Gui.Tests
                 new StatusBarPanelConfig_Progress { ProgressBarMaximum = 50 }, new StatusBarPanelConfig_StateButton { Text = "On", Checked = true },
                 new StatusBarPanelConfig_Text { Text = "Ready", Width = 123 }, new StatusBarPanelConfig_Time { DateTimeFormat = "HH" },
             };
-            for (var i = 0; i < configs.Length; i++) Add(tree, "/StatusBar/P" + i, configs[i]);
+            for (var i = 0; i < configs.Length; i++) WorkbenchConfigurationLoader.Add(tree, "/StatusBar/P" + i, configs[i]);
             Start(tree);
 
             var panels = new StatusBarService().StatusBar.Panels;
