@@ -3,6 +3,10 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using DALDAREL.Core.Base.Configuration;
 
+// Mono creates AppDomains unsafely from parallel threads (AppDomain.DefaultDomain races), so the
+// tests, each making its own domains, run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DALDAREL.Core.Base.Tests
 {
     /// <summary>
