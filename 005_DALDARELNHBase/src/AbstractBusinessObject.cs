@@ -89,12 +89,12 @@ namespace DALDAREL.NH.Base
                 newValue = Enum.Parse(property.PropertyType, newValue.ToString());
             if (Equals(property.GetValue(persistentObject, null), newValue))
                 return;
+            LocalTransactionContext.Instance.AddTransactionObject(this);
             SetChanged();
             TakeSnapshot();
             property.SetValue(persistentObject, newValue, null);
             persistentObject.AddChange(new Change(ChangeType.PropertyChanged, propertyName,
                 newValue is IPersistentObject ? ((IPersistentObject)newValue).Id : newValue?.ToString()));
-            LocalTransactionContext.Instance.AddTransactionObject(this);
             NotifyPropertyChanged(propertyName);
         }
 
@@ -144,13 +144,13 @@ namespace DALDAREL.NH.Base
         private void MarkDeleted(bool isForceDelete)
         {
             OnDeleting(isForceDelete);
+            LocalTransactionContext.Instance.AddTransactionObject(this);
             TakeSnapshot();
             bool isCreated = persistentObject.ObjectState == State.Created || persistentObject.ObjectState == State.CreatedDeleted;
             persistentObject.ObjectState = isCreated
                 ? (isForceDelete ? State.CreatedForceDeleted : State.CreatedDeleted)
                 : (isForceDelete ? State.ForceDeleted : State.Deleted);
             persistentObject.AddChange(new Change(isForceDelete ? ChangeType.ObjectForceDeleted : ChangeType.ObjectDeleted, GetType().FullName, ""));
-            LocalTransactionContext.Instance.AddTransactionObject(this);
         }
 
         /// <summary>

@@ -43,6 +43,10 @@ namespace Persistence.Tests
             var file = Db.NewFile();
             Db.Open(file, DBInitModeEnum.CheckAndCreateSchema);
             Db.Open(file, DBInitModeEnum.CheckSchema);
+            // a schema made by the update mode gets its version rows too
+            file = Db.NewFile();
+            Db.Open(file, DBInitModeEnum.CheckAndUpdateSchema);
+            Db.Open(file, DBInitModeEnum.CheckSchema);
         }
 
         [Fact]

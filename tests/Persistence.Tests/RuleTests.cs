@@ -86,7 +86,7 @@ namespace Persistence.Tests
         }
 
         [Fact]
-        public void Deleted_objects_cannot_change_and_rollback_restores_stored_values()
+        public void Deleted_objects_cannot_change_and_rollback_or_refusal_keeps_stored_values()
         {
             string name = Unique();
             using (var tx = new Transaction())
@@ -107,6 +107,12 @@ namespace Persistence.Tests
             Assert.Equal(State.Unchanged, group.ObjectState);
             Assert.Null(group.Description);
             Assert.Empty(group.Users);
+
+            // a change refused outside a transaction leaves the object as it was
+            UserContextClear();
+            Assert.Throws<LocalTransactionContextException>(() => group.Description = "outside");
+            Assert.Equal(State.Unchanged, group.ObjectState);
+            Assert.Null(group.Description);
         }
 
         [Fact]

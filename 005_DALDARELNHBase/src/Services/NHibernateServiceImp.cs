@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
@@ -88,8 +89,9 @@ namespace DALDAREL.NH.Services
                     new SchemaExport(configuration).Create(false, true);
                     return true;
                 case DBInitModeEnum.UpdateSchema:
+                    bool isNew = !HasMappedTables();
                     new SchemaUpdate(configuration).Execute(false, true);
-                    return false;
+                    return isNew;
                 case DBInitModeEnum.CheckAndCreateSchema:
                 case DBInitModeEnum.CheckAndUpdateSchema:
                     try
@@ -105,6 +107,18 @@ namespace DALDAREL.NH.Services
                     }
                 default:
                     return false;
+            }
+        }
+
+        /// <summary>
+        /// Whether the database already holds a table of the mappings.
+        /// </summary>
+        private bool HasMappedTables()
+        {
+            using (var session = sessionFactory.OpenSession())
+            {
+                var tables = session.Connection.GetSchema("Tables").Rows.Cast<DataRow>().Select(r => (string)r["TABLE_NAME"]).ToList();
+                return configuration.ClassMappings.Any(m => tables.Contains(m.Table.Name, StringComparer.OrdinalIgnoreCase));
             }
         }
 
