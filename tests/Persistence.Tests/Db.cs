@@ -40,7 +40,7 @@ namespace Persistence.Tests
             DataSource = file,
             DBInitMode = mode,
             RegisterOnStartup = true,
-            Assemblies = new[] { "DALRITRO.Core.Data", "DALRITRO.Documents.Domain" },
+            Assemblies = new[] { "SC.Core.Data", "SC.Documents.Domain" },
             StorageExtension = typeof(SCCoreStorageExtension).AssemblyQualifiedName,
             SynchExtension = typeof(SCCoreSynchExtension).AssemblyQualifiedName,
             VersionInfoExtension = typeof(SCCoreVersionInfoExtension).AssemblyQualifiedName,

@@ -45,7 +45,7 @@ namespace Services.Tests
             {
                 DataSource = Path.Combine(Dir, "services.db"),
                 DBInitMode = DBInitModeEnum.CreateSchema,
-                Assemblies = new[] { "DALRITRO.Core.Data" },
+                Assemblies = new[] { "SC.Core.Data" },
             });
             ServiceManager.Instance.RegisterService(new AuthenticationServiceConfig());
             ServiceManager.Instance.RegisterService(new AuthorizationServiceConfig());

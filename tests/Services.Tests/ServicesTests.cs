@@ -46,13 +46,15 @@ namespace Services.Tests
         }
 
         [Theory]
-        [InlineData("member", "wrong", "WrongUserPassword")]
-        [InlineData("nobody", Host.Password, "WrongUserPassword")]
-        [InlineData("inactive", Host.Password, "NotActivated")]
-        public void Login_is_refused(string user, string password, string type)
+        [InlineData("member", "wrong", "WrongUserPassword", "Wrong username or password.")]
+        [InlineData("nobody", Host.Password, "WrongUserPassword", "Wrong username or password.")]
+        [InlineData("inactive", Host.Password, "NotActivated", "User account is not activated")]
+        public void Login_is_refused(string user, string password, string type, string text)
         {
             Host.As("host");
-            Assert.Equal(type, Assert.Throws<AuthenticationServiceException>(() => Authentication.AuthenticateUser(user, password)).Message);
+            var error = Assert.Throws<AuthenticationServiceException>(() => Authentication.AuthenticateUser(user, password));
+            Assert.Equal(type, error.Message);
+            Assert.Equal(text, error.GetReportText());
         }
 
         [Fact]
