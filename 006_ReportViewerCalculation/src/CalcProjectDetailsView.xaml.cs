@@ -20,5 +20,15 @@ namespace Report_Viewer.Calculation
             contextMenu.PlacementTarget = sender as Button;
             contextMenu.IsOpen = true;
         }
+
+        /// <summary>
+        /// Hands the user's channel choice to SelectedCalcProduct; nothing is read back into the
+        /// channel lists.
+        /// </summary>
+        private void Channels_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.AddedItems.Count > 0)
+                ((CalcProjectDetailsViewModel)DataContext).SelectedCalcProduct = (ChannelListItemViewModel)e.AddedItems[0];
+        }
     }
 }

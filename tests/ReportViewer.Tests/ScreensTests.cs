@@ -9,6 +9,7 @@ using log4net.Config;
 using log4net.Layout;
 using ProtoBuf.Meta;
 using Report_Viewer;
+using Report_Viewer.Calculation.ProductCalculation.Results;
 using Report_Viewer.Calculation.Services;
 using ReportViewerRTOs.RTOs;
 using ReportViewerRTOs.RTOs.charts;
@@ -69,6 +70,20 @@ namespace ReportViewer.Tests
             {
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
+        }
+
+        // Results: the TINA links, read from the stand-in export that the viewer's App.config
+        // setting names (this test assembly runs with that config).
+        [Fact]
+        public void Tina_links_load_from_the_configured_export()
+        {
+            var tina = new TinaLinkImportService();
+            Assert.Empty(tina.ParseTinaLinks("Switch A"));
+            tina.LoadTinaData();
+            Assert.True(tina.IsProductContained("Switch B (V 2) (Draft)"));
+            Assert.False(tina.IsProductContained("Switch"));
+            Assert.Equal(new[] { "Switch A", "Switch A TINA model", "Switch A thermal model" }, tina.ParseTinaLinks("Switch A").Select(l => l.SimulationName));
+            Assert.Equal("https://models.example/switch-a/tina-model.zip", tina.ParseTinaLinks("Switch A")[1].Link);
         }
 
         // Job 6: Get Support names the files the configured log appenders write.

@@ -54,6 +54,8 @@ namespace Report_Viewer
                     string file = fileNames[0];
                     ViewModel.OpenFile(file);
                 }
+                // DockPanel lies inside DockPanel1, which handles Drop too
+                e.Handled = true;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -23,12 +24,13 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
         private Rows _rows;
 
         /// <summary>
-        /// With a null or empty argument the export is downloaded; any download or XML failure
+        /// With a null or empty argument the export is downloaded from the TinaLinksAddress setting (a
+        /// path relative to the program's folder, or an address); any download or XML failure
         /// propagates to the caller and leaves the previous state unchanged.
         /// </summary>
         public void LoadTinaData(string xmlContent = null)
         {
-            var content = string.IsNullOrEmpty(xmlContent) ? DownloadString("https://www.pelrebex.example/export/sites/default/en/tools/landing/newifxdesigner/IDSLanding.xml") : xmlContent;
+            var content = string.IsNullOrEmpty(xmlContent) ? DownloadString(ConfigurationManager.AppSettings["TinaLinksAddress"]) : xmlContent;
             Log.Info("load TINA files finished");
             _rows = Deserialize(content);
 
@@ -182,7 +184,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
         {
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
-                return client.DownloadString(address);
+                Uri uri;
+                return client.DownloadString(Uri.TryCreate(address, UriKind.Absolute, out uri) ? uri : new Uri(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, address)));
             }
         }
 
