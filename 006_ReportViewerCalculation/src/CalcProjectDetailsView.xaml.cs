@@ -21,14 +21,21 @@ namespace Report_Viewer.Calculation
             contextMenu.IsOpen = true;
         }
 
+        private ListBox _channelList;
+
         /// <summary>
         /// Hands the user's channel choice to SelectedCalcProduct; nothing is read back into the
-        /// channel lists.
+        /// channel lists. Only the list of the last choice keeps a selection, so a channel chosen
+        /// before can be chosen again.
         /// </summary>
         private void Channels_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (e.AddedItems.Count > 0)
-                ((CalcProjectDetailsViewModel)DataContext).SelectedCalcProduct = (ChannelListItemViewModel)e.AddedItems[0];
+            if (e.AddedItems.Count == 0)
+                return;
+            if (_channelList != null && _channelList != sender)
+                _channelList.SelectedItem = null;
+            _channelList = (ListBox)sender;
+            ((CalcProjectDetailsViewModel)DataContext).SelectedCalcProduct = (ChannelListItemViewModel)e.AddedItems[0];
         }
     }
 }
