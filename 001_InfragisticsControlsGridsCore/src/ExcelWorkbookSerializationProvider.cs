@@ -77,7 +77,10 @@ namespace Infragistics.Controls.Grids.Core
                         CellFormatValue.FillColor |
                         CellFormatValue.FontColor |
                         CellFormatValue.FormatOutlineBottomColor |
-                        CellFormatValue.FormatOutlineTopColor)) != 0)
+                        CellFormatValue.FormatOutlineTopColor |
+                        CellFormatValue.FormatOutlineRightColor |
+                        CellFormatValue.FormatOutlineLeftColor |
+                        CellFormatValue.FillPatternBackgroundColor)) != 0)
                     {
                         switch (prop)
                         {
@@ -874,9 +877,9 @@ namespace Infragistics.Controls.Grids.Core
                                 // GetColumn maps a target column offset back to a source column.
                                 // Repeated pastes wrap around the source width.
                                 int index = sourceRegionMap.GetColumn(i - targetFirstColumn);
-                                // The column block is reloaded only when the index moves past the
+                                // The column block is reloaded only when the index falls outside the
                                 // cached block.
-                                if (srcColumnBlock == null || index > srcColumnBlock.LastColumnIndex)
+                                if (srcColumnBlock == null || !srcColumnBlock.ContainsColumn((short)index))
                                 {
                                     srcColumnBlock = wsSource.GetColumnBlock((short)index);
                                 }
