@@ -153,7 +153,7 @@ namespace Infragistics.Controls.Grids.Core
                 var next = region.NextVisibleItemIndex;
                 if (next == null)
                 {
-                    if (region.ItemPositions.Last().Index < region.MaxItemIndex)
+                    if (region.ItemPositions.Any() && region.ItemPositions.Last().Index < region.MaxItemIndex)
                     {
                         unhideOperation.IndexToResize = region.MaxItemIndex;
                         return unhideOperation;
