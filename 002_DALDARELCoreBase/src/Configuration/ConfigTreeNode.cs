@@ -51,7 +51,7 @@ namespace DALDAREL.Core.Base.Configuration
             ID = string.IsNullOrEmpty(id) ? "" : id;
             // A node built without a parent points to itself, which IsRoot reads as root.
             // AddChildNode later replaces this link.
-            parentNode = parent == null ? this : null;
+            parentNode = parent == null ? this : parent;
         }
         #endregion
 
@@ -125,8 +125,8 @@ namespace DALDAREL.Core.Base.Configuration
         {
             if (childNode != null)
             {
-                childNodes.Add(childNode);
                 childNodeIndex.Add(childNode.ID, childNode);
+                childNodes.Add(childNode);
                 childNode.SetParent(this);
                 // Lets a rename of the child re-key it in this index.
                 childNode.NodeIdChanged += childNode_NodeIdChanged;
