@@ -832,6 +832,7 @@ namespace DALDAREL.Core.Base.ServiceApi
                             ObjRef reference = remoteServiceManagerInfo.ServiceByName[serviceId.ServiceName];
                             service = (IServiceWrapper)RemotingServices.Unmarshal(reference);
                             if (Redundant) service.IsReachable();
+                            break;
                         }
                     }
                     catch (Exception)
@@ -890,6 +891,7 @@ namespace DALDAREL.Core.Base.ServiceApi
                             service = null;
                         }
                     }
+                    if (service != null) break;
                 }
             }
             return service;
