@@ -54,7 +54,7 @@ namespace DALDAREL.Core.Base.Services.Blob
 
         /// <summary>
         /// Updated blobs whose new content is ready but which still had readers; the swap happens
-        /// on the last EndRead.
+        /// on the last EndRead or when the idle cleanup closes the stream.
         /// </summary>
         private readonly List<BlobID> _finishedUpdateBlobs = new List<BlobID>();
 
@@ -115,7 +115,7 @@ namespace DALDAREL.Core.Base.Services.Blob
 
         /// <summary>
         /// Cleanup pass: streams idle for more than five minutes are closed, removed, and any
-        /// pending delete or abandoned transfer is discarded.
+        /// pending delete or abandoned transfer is discarded, and a pending update swap is finished.
         /// </summary>
         private void worker_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -141,6 +141,11 @@ namespace DALDAREL.Core.Base.Services.Blob
                         // counts as open.
                         _blobStream.Remove(kvp.Key);
 
+                        if (_finishedUpdateBlobs.Contains(kvp.Key))
+                        {
+                            DoFinishUpdate(kvp.Key);
+                            _finishedUpdateBlobs.Remove(kvp.Key);
+                        }
                         if (_toDeleteBlobs.Contains(kvp.Key))
                         {
                             DoDeleteBlob(kvp.Key);
@@ -175,12 +180,12 @@ namespace DALDAREL.Core.Base.Services.Blob
             finally 
             {
                 _rwLock.ReleaseWriterLock();
-            }
 
-            // Later passes run every five minutes (300000 ms).
-            _worker = new Timer(300000);
-            _worker.Elapsed += worker_Elapsed;
-            _worker.Start();
+                // Later passes run every five minutes (300000 ms).
+                _worker = new Timer(300000);
+                _worker.Elapsed += worker_Elapsed;
+                _worker.Start();
+            }
         }
 
         #region IBlobService Members
