@@ -42,7 +42,7 @@ namespace DALDAREL.Core.Base.Services.Blob
         #endregion
 
         /// <summary>
-        /// Serializes writes and count changes on this stream; the callers' map lock is released
+        /// Serializes reads, writes and count changes on this stream; the callers' map lock is released
         /// before reads and writes run.
         /// </summary>
         private readonly ReaderWriterLock _rwLock = new ReaderWriterLock();
@@ -183,7 +183,7 @@ namespace DALDAREL.Core.Base.Services.Blob
             _lastAccess = DateTime.Now;
             try
             {
-                _rwLock.AcquireReaderLock(Timeout.Infinite);
+                _rwLock.AcquireWriterLock(Timeout.Infinite);
                 // Example: length 100, position 90, count 20 reads 10 bytes.
                 long rest = _stream.Length - position;
                 if (rest < count)
@@ -199,7 +199,7 @@ namespace DALDAREL.Core.Base.Services.Blob
             }
             finally
             {
-                _rwLock.ReleaseReaderLock();
+                _rwLock.ReleaseWriterLock();
             }
         }
 
