@@ -21,8 +21,7 @@ namespace DALDAREL.Core.Base.Services.Blob.BlobTypes
         static int BYTE_COUNT = 1000000;
         /// <summary>
         /// Set by Cancel and checked once per chunk, so a transfer stops only after the current
-        /// chunk finishes. It is never reset, so every later transfer on this instance stops after
-        /// its first chunk.
+        /// chunk finishes. It is cleared when each upload, update or download starts.
         /// </summary>
         private bool _processCanceled;
         private long _streamLength;
@@ -89,6 +88,7 @@ namespace DALDAREL.Core.Base.Services.Blob.BlobTypes
 
             _blobUploadStreamPath = path;
             _blobUploadUserSuffix = _blobId.UserSuffix;
+            _processCanceled = false;
 
             // FileMode.Open throws if the file does not exist; that happens before the try block,
             // so it is not wrapped in BlobServiceException.
@@ -142,6 +142,7 @@ namespace DALDAREL.Core.Base.Services.Blob.BlobTypes
         public void UploadBlob()
         {
             CheckService();
+            _processCanceled = false;
             using (var stream = new FileStream(this._blobUploadStreamPath, FileMode.Open))
             {
                 BlobID id = null;
@@ -195,6 +196,7 @@ namespace DALDAREL.Core.Base.Services.Blob.BlobTypes
                 throw new BlobException(BlobException.ExceptionType.NoBlobID);
 
             CheckService();
+            _processCanceled = false;
             // FileMode.Create truncates any copy already in the cache before reading starts.
             using (var stream = new FileStream(this.LocalBlobPath, FileMode.Create, FileAccess.Write))
             {
