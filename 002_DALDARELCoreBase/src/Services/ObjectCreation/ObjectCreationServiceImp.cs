@@ -194,7 +194,7 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 			{
 				lock (_runtimeLibraryLock)
 				{
-					foreach (var assembly in _runtimeLibraries.Values)
+					foreach (var assembly in new List<Assembly>(_runtimeLibraries.Values))
 					{
 						o = assembly.CreateInstance(className, false, BindingFlags.CreateInstance, null, args, null, null);
 						if (o != null)
@@ -229,7 +229,7 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 			{
 				lock (_runtimeLibraryLock)
 				{
-					foreach (var assembly in _runtimeLibraries.Values)
+					foreach (var assembly in new List<Assembly>(_runtimeLibraries.Values))
 					{
 						o = assembly.CreateInstance(className);
 						if (o != null)
@@ -255,9 +255,14 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 		{
 			Type t = null;
 
-			// Reads the dictionary without the lock and returns the first assembly that defines
-			// the name.
-			foreach (var assembly in _runtimeLibraries.Values)
+			// Reads a copy of the dictionary taken under the lock and returns the first assembly
+			// that defines the name.
+			List<Assembly> assemblies;
+			lock (_runtimeLibraryLock)
+			{
+				assemblies = new List<Assembly>(_runtimeLibraries.Values);
+			}
+			foreach (var assembly in assemblies)
 			{
 				t = assembly.GetType(className);
 				if (t != null)
@@ -281,7 +286,11 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 		{
 			var type = GetTypeOf(className);
 			var typeList = new List<Type>();
-			var assemblies = new List<Assembly>(_runtimeLibraries.Values);
+			List<Assembly> assemblies;
+			lock (_runtimeLibraryLock)
+			{
+				assemblies = new List<Assembly>(_runtimeLibraries.Values);
+			}
 			foreach (var assembly in assemblies)
 				GetSystemTypes(assembly, type, includeRequestedType, typeList);
 
@@ -290,12 +299,20 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 
 		void GetSystemTypes(Assembly assembly, Type requestedType, bool includeRequestedType, List<Type> typeList)
 		{
-			// Throws when an assembly has types that cannot be loaded, and that ends the whole
-			// GetTypesOf call.
-			var types = assembly.GetTypes();
+			// Types of an assembly that cannot be loaded are skipped; the loadable ones are
+			// still checked.
+			Type[] types;
+			try
+			{
+				types = assembly.GetTypes();
+			}
+			catch (ReflectionTypeLoadException e)
+			{
+				types = e.Types;
+			}
 			foreach (var t in types)
 			{
-				if (!t.IsAbstract && !t.IsInterface)
+				if (t != null && !t.IsAbstract && !t.IsInterface)
 				{
 					// Interfaces match by full name in every case. The requested class and its
 					// subclasses match only with includeRequestedType.
