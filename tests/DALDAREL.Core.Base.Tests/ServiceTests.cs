@@ -109,10 +109,12 @@ namespace DALDAREL.Core.Base.Tests
                 ServiceManager.Instance.Initialize();
                 var parser = new StringParserService();
                 parser.Properties["APP"] = "Viewer";
-                var parsed = parser.Parse("$[RES:hello] / $[APP]", new Dictionary<string, string> { { "name", "Welt" } });
-                Env.Put(parsed + ";" + new StringResourceService().GetString("broken line"));
+                parser.Properties["mode"] = "read";
+                var parsed = parser.Parse("$[RES:hello] / $[APP] / $[mode]", new Dictionary<string, string> { { "name", "Welt" } });
+                var selfReference = parser.Parse("$[x]", new Dictionary<string, string> { { "x", "<$[x]>" } });
+                Env.Put(parsed + ";" + selfReference + ";" + new StringResourceService().GetString("broken line"));
             });
-            Assert.Equal("Hallo Welt / Viewer;***Resource not found***   ('broken line')", result);
+            Assert.Equal("Hallo Welt / Viewer / read;<$[x]>;***Resource not found***   ('broken line')", result);
         }
 
         [Fact]

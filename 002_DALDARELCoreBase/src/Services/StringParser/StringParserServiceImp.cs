@@ -84,6 +84,7 @@ namespace DALDAREL.Core.Base.Services.StringParser
             if (input == null)
                 return null;
             var output = input;
+            bool selfReference = false;
 
             // The regex matches $[...] with no nested ']', so for "$[RES:Title]" group 1 is
             // "RES:Title".
@@ -118,9 +119,16 @@ namespace DALDAREL.Core.Base.Services.StringParser
                 }
 
                 // then check the custom properties
-                if (value == null && _properties.ContainsKey(tokenTag))
+                if (value == null)
                 {
-                    value = _properties[tokenTag];
+                    foreach (var valuePair in _properties)
+                    {
+                        if (tokenTag == valuePair.Key.ToUpper())
+                        {
+                            value = valuePair.Value;
+                            break;
+                        }
+                    }
                 }
  
                 // then look for a handler, which handles a token and no token parameter
@@ -160,14 +168,18 @@ namespace DALDAREL.Core.Base.Services.StringParser
                     // Every occurrence of the whole tag is replaced at once, so later duplicate
                     // matches find nothing left.
                     output = output.Replace(wholeTag, value);
+                    if (value.IndexOf(wholeTag, StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        selfReference = true;
+                    }
                 }
             }
 
             // parse again to resolve tokens introduced by the replaced values
-            if (output != input)
+            if (output != input && !selfReference)
             {
-                // This recursion never ends if a value contains its own tag, since the output
-                // keeps changing.
+                // No further pass is made when a value contains its own tag, since the output
+                // would keep changing.
                 output = Parse(output, customTags);
             }
 
