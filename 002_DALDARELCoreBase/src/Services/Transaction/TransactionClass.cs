@@ -345,8 +345,8 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
         internal void InvokeCommit()
         {
-            // The previous context transaction is restored only when a FrameworkException escapes.
-            // After a normal run the context stays set to this transaction.
+            // The previous context transaction is restored when the handlers finish, whether they
+            // complete normally or throw.
             string ctx = UserContext.GetTransactionOfCurrentContext();
             try
             {
@@ -357,10 +357,9 @@ namespace DALDAREL.Core.Base.Services.Transaction
                     pair.Value.Invoke(this);
                 }
             }
-            catch (FrameworkException)
+            finally
             {
                 UserContext.SetTransactionOfCurrentContext(ctx);
-                throw;
             }
         }
 
@@ -375,10 +374,9 @@ namespace DALDAREL.Core.Base.Services.Transaction
                     pair.Value.Invoke(this);
                 }
             }
-            catch (FrameworkException)
+            finally
             {
                 UserContext.SetTransactionOfCurrentContext(ctx);
-                throw;
             }
         }
 
