@@ -288,10 +288,10 @@ namespace DALDAREL.Core.Base.Services.Transaction
             try
             {
                 // Objektsuche
-                var txo = obj as TXObject;
-                // Non-TXObject arguments, including null, throw InvalidOperationException instead
+                var txo = new TXObject(obj ?? throw new InvalidOperationException(), TXObject.State.FOR_MATCH_FIND);
+                // A null argument throws InvalidOperationException instead
                 // of returning null.
-                if (!_aktualObjectTransactions.ContainsKey(txo ?? throw new InvalidOperationException()))
+                if (!_aktualObjectTransactions.ContainsKey(txo))
                     return null;
 
                 int index = _aktualObjectTransactions[txo].Count - 1;
