@@ -102,6 +102,8 @@ namespace DALDAREL.Gui.Base.UITypeEditors
                     memberListBox.Items.Add(_addedValues + "." + selItem);
                    
 
+                    if (_propertyValue == null)
+                        _propertyValue = new ArrayList();
                     ((IList)_propertyValue).Add(item);
                     // Add throws on a duplicate label, unlike the indexer used in single mode.
                     dict_stringValue.Add(_addedValues + "." + selItem, item);
