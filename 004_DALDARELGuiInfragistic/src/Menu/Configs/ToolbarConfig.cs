@@ -32,7 +32,7 @@ namespace DALDAREL.Gui.Infragistic.Menu.Configs
         /// </summary>
         protected override object GetDefaultValue(string key)
         {
-            // Keys not handled below fall through, and value stays null.
+            // Keys not handled below go to the base class, which throws ConfigKeyNotFound.
             object value = null;
             switch (key)
             {
@@ -44,7 +44,7 @@ namespace DALDAREL.Gui.Infragistic.Menu.Configs
                     value = true;
                     break;
                 default:
-                    base.GetDefaultValue(key);
+                    value = base.GetDefaultValue(key);
                     break;
             }
             return value;
