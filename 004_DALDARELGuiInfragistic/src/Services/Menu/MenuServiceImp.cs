@@ -98,8 +98,8 @@ namespace DALDAREL.Gui.Infragistic.Services.Menu
                 languageService.LanguageChanged += new LanguageChangedHandler(languageService_LanguageChanged);
 
 
-                // Only the built-in manager raises ToolClick into this service. Tools added to a
-                // caller-supplied manager never reach toolbarManager_ToolClick here.
+                // The built-in manager raises ToolClick into this service. A caller-supplied
+                // manager is hooked to toolbarManager_ToolClick when toolbars are added to it.
                 applicationToolbarManager.ToolClick += new ToolClickEventHandler(toolbarManager_ToolClick);
 
                 //应用配置文件初始化菜单管理器的相关属性
@@ -202,6 +202,8 @@ namespace DALDAREL.Gui.Infragistic.Services.Menu
             else
             {
                 usedToolBarManager = toolbarManager;
+                toolbarManager.ToolClick -= new ToolClickEventHandler(toolbarManager_ToolClick);
+                toolbarManager.ToolClick += new ToolClickEventHandler(toolbarManager_ToolClick);
             }
 
             //对每个菜单选项增加工具栏
@@ -234,6 +236,8 @@ namespace DALDAREL.Gui.Infragistic.Services.Menu
             else
             {
                 usedToolBarManager = toolbarManager;
+                toolbarManager.ToolClick -= new ToolClickEventHandler(toolbarManager_ToolClick);
+                toolbarManager.ToolClick += new ToolClickEventHandler(toolbarManager_ToolClick);
             }
 
             //增加工具栏
@@ -530,9 +534,13 @@ namespace DALDAREL.Gui.Infragistic.Services.Menu
         /// <param name="e"></param>
         private void toolbarManager_ToolClick(object sender, ToolClickEventArgs e)
         {
-            // The indexer throws KeyNotFoundException for a tool that never went through
-            // SetToolProperties. A popup reused as a root entry is an example.
-            MenuItemConfig toolConfig = dict_toolConfig[e.Tool.Key];
+            // A tool that never went through SetToolProperties, such as a caller's own tool in a
+            // caller-supplied manager, has no config here and is left to its owner.
+            MenuItemConfig toolConfig;
+            if (!dict_toolConfig.TryGetValue(e.Tool.Key, out toolConfig))
+            {
+                return;
+            }
             // A null or empty MenuCommand means the item has no action. Clicking it does nothing.
             if (toolConfig.MenuCommand == null || toolConfig.MenuCommand.Length == 0)
             {
