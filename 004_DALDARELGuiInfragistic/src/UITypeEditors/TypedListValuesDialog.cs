@@ -176,6 +176,10 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
 			else
 			{
 				addedValues++;
+				if (propertyValue == null)
+				{
+					propertyValue = new ArrayList();
+				}
 				// The counter is bumped first so numbering starts at 1.
 				this.memberListBox.Nodes.Add(addedValues + "."  + selectedText);
 				((IList)propertyValue).Add(obj);

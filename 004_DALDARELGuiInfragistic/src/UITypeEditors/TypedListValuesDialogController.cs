@@ -61,8 +61,8 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
                 dialog.TypeList = typeList;
 
                 // Order matters: TypeList and IsMultiValue must already be set when Value is
-                // assigned.
-                dialog.Value = value;
+                // assigned. A missing list starts as an empty one of the property's own type.
+                dialog.Value = value ?? (dialog.IsMultiValue ? Activator.CreateInstance(((PropertyBag.PropertySpecDescriptor)context.PropertyDescriptor).RealType) : null);
                 dr = edSvc.ShowDialog(dialog);
 
                 // Only OK returns the dialog's copy; any other result keeps the original value.
