@@ -108,9 +108,16 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
             {
                 if (!alreadyloadedassemblys.ContainsKey(filename))
                 {
-                    // A DLL that is not a loadable .NET assembly throws here and aborts the whole
-                    // edit through EditValue's catch.
-                    Assembly a = Assembly.LoadFile(filename);
+                    // A DLL that is not a loadable .NET assembly is skipped.
+                    Assembly a;
+                    try
+                    {
+                        a = Assembly.LoadFile(filename);
+                    }
+                    catch (BadImageFormatException)
+                    {
+                        continue;
+                    }
                     GetSystemTypes(a, requestedType, typelist);
                     alreadyloadedassemblys.Add(filename, a);
                 }
@@ -121,9 +128,8 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
 
         private void GetSystemTypes(Assembly assembly, Type requestedType, List<Type> typeList)
         {
-            // GetTypes throws ReflectionTypeLoadException if any type in the assembly cannot be
-            // loaded.
-            foreach (Type t in assembly.GetTypes())
+            // Types that cannot be loaded are left out; the loadable ones are still examined.
+            foreach (Type t in GetLoadableTypes(assembly))
             {
                 if (!t.IsAbstract && !t.IsInterface)
                 {
@@ -136,6 +142,18 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
                         typeList.Add(t);
                     }
                 }
+            }
+        }
+
+        private static Type[] GetLoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return Array.FindAll(ex.Types, t => t != null);
             }
         }
 
