@@ -71,6 +71,7 @@ namespace DALDAREL.NH.Base
 
             var t = persistentObject.GetType();
             var persistentTypeName = t.FullName;
+            string businessTypeName;
             lock (lockingObject)
             {
                 if (!businessTypes.ContainsKey(t.FullName))
@@ -84,8 +85,8 @@ namespace DALDAREL.NH.Base
                     }
                     businessTypes.Add(persistentTypeName, ((BusinessTypeAttribute)attributes[0]).Type);
                 }
+                businessTypeName = businessTypes[persistentTypeName];
             }
-            var businessTypeName = businessTypes[persistentTypeName];
             return os.CreateObject(businessTypeName, new object[] { persistentObject, isNewObject }) as IBusinessObject;
         }
 
