@@ -344,10 +344,10 @@ namespace Report_Viewer.Calculation
                 return;
             }
 
-            var calcProductDTOs = info.CalcProducts;
+            var calcProductDTOs = info.CalcProducts ?? Enumerable.Empty<CalcProductDTO>();
 
-            // Documents is null when no project id was set, and OrderBy then throws.
-            Documents = new ObservableCollection<CalcProjectDocumentOverviewDTO>(info.Documents.OrderBy(x => x.Name));
+            // Documents is null when no project id was set, and an empty list is used instead.
+            Documents = new ObservableCollection<CalcProjectDocumentOverviewDTO>((info.Documents ?? Enumerable.Empty<CalcProjectDocumentOverviewDTO>()).OrderBy(x => x.Name));
 
             CalcProducts =
                        new ObservableCollection<CalcProductListItemViewModel>(
@@ -355,10 +355,10 @@ namespace Report_Viewer.Calculation
             OnPropertyChanged("CalcProducts");
             // The calculation service is reset to the freshly loaded products before the selection
             // is restored, so the restore updates the new set.
-            _calculationService.Reset(info.CalcProducts.ToList());
-            // First throws if the previously selected product is no longer in the reloaded list.
+            _calculationService.Reset(calcProductDTOs.ToList());
+            // If the previously selected product is no longer in the reloaded list, the first product is selected.
             // An empty list leaves the selection null.
-            SelectedCalcProduct = !string.IsNullOrEmpty(info.SelectedProductId) ? CalcProducts.First(x => x.Id == info.SelectedProductId) : CalcProducts.FirstOrDefault();
+            SelectedCalcProduct = (!string.IsNullOrEmpty(info.SelectedProductId) ? CalcProducts.FirstOrDefault(x => x.Id == info.SelectedProductId) : null) ?? CalcProducts.FirstOrDefault();
         }
 
         /// <summary>
