@@ -203,13 +203,13 @@ namespace Report_Viewer.Calculation
             {
                 return;
             }
-            CalcProjects = new ObservableCollection<CalcWorkspaceDetailsItemViewModel>(loadInfo.CalcProjects.Select(x => new CalcWorkspaceDetailsItemViewModel(x)));
+            CalcProjects = new ObservableCollection<CalcWorkspaceDetailsItemViewModel>((loadInfo.CalcProjects ?? Enumerable.Empty<CalcProjectOverviewDTO>()).Select(x => new CalcWorkspaceDetailsItemViewModel(x)));
             // CalcProjects is an auto-property, so the change is raised by hand.
             OnPropertyChanged("CalcProjects");
             // Selecting the first project publishes the selection, so the other tabs load it. An
             // empty list gives null and publishes nothing.
             SelectedCalcProject = CalcProjects.FirstOrDefault();
-            Documents = new ObservableCollection<CalcProjectDocumentOverviewDTO>(loadInfo.Documents);
+            Documents = new ObservableCollection<CalcProjectDocumentOverviewDTO>(loadInfo.Documents ?? Enumerable.Empty<CalcProjectDocumentOverviewDTO>());
         }
     }
 }
