@@ -141,9 +141,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                     return subProducts;
                 case Topology.AsyncFlybackCurrent:
                     var flybackSingleTop = channelTopology as AsyncFlybackCurrentTopologyDTO;
-                    // The T1 fields here are labelled SubProductType.T2, so this channel is shown
-                    // under the T2 label.
-                    AddSubProductIfChosen(flybackSingleTop.T1, flybackSingleTop.T1ChannelNumber, subProducts, SubProductType.T2);
+                    AddSubProductIfChosen(flybackSingleTop.T1, flybackSingleTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
                 case Topology.SyncFlybackCurrent:
