@@ -49,7 +49,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
             // wrong DTO.
             if (loadDefinition == null || loadDefinition.LoadType != LoadType.Bulb)
             {
-                _loadDefinition = (calculationPresetId == null) ? new LoadDefinitionBulbDTO() : calculationQueryService.GetBulbPresets(calculationPresetId);
+                _loadDefinition = (calculationPresetId == null) ? new LoadDefinitionBulbDTO() : (calculationQueryService.GetBulbPresets(calculationPresetId) ?? new LoadDefinitionBulbDTO());
             }
             else
             {
@@ -63,8 +63,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
                 itCurveViewModel = new ItCurveViewModel(_loadDefinition.ItCurve, _loadDefinition.ItCurveCycles, IsReadOnly);
             }
 
-            // The handler is attached to each newly built curve view model; if the preset service
-            // returned null, the previous curve view model is kept and reached here instead.
+            // The handler is attached to each newly built curve view model; a preset service that
+            // returns null gives an empty definition, so a curve view model is always built.
             itCurveViewModel.CalculatedEvent += ItCurveViewModel_CalculatedEvent;
 
             // Raises change notifications for every bound field at once, because the whole backing

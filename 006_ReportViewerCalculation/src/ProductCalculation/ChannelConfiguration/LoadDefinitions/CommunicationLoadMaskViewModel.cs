@@ -45,7 +45,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
             // when no preset id is given.
             if (loadDefinition == null || loadDefinition.LoadType != LoadType.Communication)
             {
-                _loadDefinition = (calculationPresetId == null) ? new LoadDefinitionCommunicationDTO() : calculationQueryService.GetCommunicationPresets(calculationPresetId);
+                _loadDefinition = (calculationPresetId == null) ? new LoadDefinitionCommunicationDTO() : (calculationQueryService.GetCommunicationPresets(calculationPresetId) ?? new LoadDefinitionCommunicationDTO());
             }
             else
             {

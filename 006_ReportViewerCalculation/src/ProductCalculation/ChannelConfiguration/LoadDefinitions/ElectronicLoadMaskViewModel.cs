@@ -45,15 +45,15 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
         {
             if (loadDefinition == null || loadDefinition.LoadType != LoadType.Electronic)
             {
-                this._loadDefinition = this.calculationPresetId != null ? this.calculationQueryService.GetElectronicPresets(this.calculationPresetId) : new LoadDefinitionElectronicDTO();
+                this._loadDefinition = this.calculationPresetId != null ? (this.calculationQueryService.GetElectronicPresets(this.calculationPresetId) ?? new LoadDefinitionElectronicDTO()) : new LoadDefinitionElectronicDTO();
             }
             else
             {
                 this._loadDefinition = (LoadDefinitionElectronicDTO)loadDefinition;
             }
 
-            // If the preset query gives back null, no new curve view model is made, and the
-            // subscription below then needs one from an earlier call.
+            // A preset query that gives back null falls back to an empty definition, so a curve
+            // view model is made before the subscription below.
             if (this._loadDefinition != null)
             {
                 this.itCurveViewModel = new ItCurveViewModel(_loadDefinition.ItCurve, _loadDefinition.ItCurveCycles, IsReadOnly);

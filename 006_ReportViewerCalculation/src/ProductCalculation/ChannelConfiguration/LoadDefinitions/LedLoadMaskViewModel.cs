@@ -59,16 +59,15 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
             {
                 _loadDefinition = calculationPresetId == null ?
                     new LoadDefinitionLedDTO() :
-                    this.calculationQueryService.GetLedPresets(calculationPresetId);
+                    this.calculationQueryService.GetLedPresets(calculationPresetId) ?? new LoadDefinitionLedDTO();
             }
             else
             {
                 _loadDefinition = (LoadDefinitionLedDTO)loadDefinition;
             }
 
-            // If the preset lookup returns null, no curve view model is built and the subscription
-            // below throws on a first call, or attaches to the previous curve view model on a
-            // later call.
+            // A preset lookup that returns null falls back to a new empty definition, so a curve
+            // view model is always built here.
             if (_loadDefinition != null)
             {
                 this.itCurveViewModel = new ItCurveViewModel(_loadDefinition.ItCurve, _loadDefinition.ItCurveCycles, IsReadOnly);

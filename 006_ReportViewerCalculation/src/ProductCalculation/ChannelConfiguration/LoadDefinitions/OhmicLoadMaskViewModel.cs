@@ -45,7 +45,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
 			// presets for the preset id, or by an empty definition when there is no preset id.
 			if (loadDefinition == null || loadDefinition.LoadType != LoadType.Ohmic)
 			{
-				this._loadDefinition = calculationPresetId != null ? calculationQueryService.GetOhmicPresets(calculationPresetId) : new LoadDefinitionOhmicDTO();
+				this._loadDefinition = calculationPresetId != null ? (calculationQueryService.GetOhmicPresets(calculationPresetId) ?? new LoadDefinitionOhmicDTO()) : new LoadDefinitionOhmicDTO();
 			}
 			else
 			{

@@ -43,7 +43,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
 			// for the preset id, or by an empty definition when there is no preset id.
 			if (loadDefinition == null || loadDefinition.LoadType != LoadType.Relais)
 			{
-				this._loadDefinition = calculationPresetId != null ? calculationQueryService.GetRelaisPresets(calculationPresetId) : new LoadDefinitionRelaisDTO();
+				this._loadDefinition = calculationPresetId != null ? (calculationQueryService.GetRelaisPresets(calculationPresetId) ?? new LoadDefinitionRelaisDTO()) : new LoadDefinitionRelaisDTO();
 			}
 			else
 			{

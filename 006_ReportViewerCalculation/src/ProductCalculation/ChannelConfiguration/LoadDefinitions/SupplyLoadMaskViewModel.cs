@@ -43,7 +43,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
 			// presets, or by an empty definition when there is no preset id.
 			if (loadDefinition == null || loadDefinition.LoadType != LoadType.Supply)
 			{
-				this._loadDefinition = calculationPresetId != null ? calculationQueryService.GetSupplyPresets(calculationPresetId) : new LoadDefinitionSupplyDTO();
+				this._loadDefinition = calculationPresetId != null ? (calculationQueryService.GetSupplyPresets(calculationPresetId) ?? new LoadDefinitionSupplyDTO()) : new LoadDefinitionSupplyDTO();
 			}
 			else
 			{
