@@ -60,15 +60,15 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Load
             {
                 _loadDefinition = calculationPresetId == null ? 
                     new LoadDefinitionMotorDTO() : 
-                    this.calculationQueryService.GetMotorPresets(calculationPresetId);
+                    (this.calculationQueryService.GetMotorPresets(calculationPresetId) ?? new LoadDefinitionMotorDTO());
             }
             else
             {
                 _loadDefinition = (LoadDefinitionMotorDTO)loadDefinition;
             }
 
-            // A null preset leaves the curve view model unset, so the subscription below fails on
-            // a first call.
+            // A missing preset falls back to an empty definition, so the curve view model is set
+            // before the subscription below.
             if (_loadDefinition != null)
             {
                 this.itCurveViewModel = new ItCurveViewModel(_loadDefinition.ItCurve, _loadDefinition.ItCurveCycles, IsReadOnly);
