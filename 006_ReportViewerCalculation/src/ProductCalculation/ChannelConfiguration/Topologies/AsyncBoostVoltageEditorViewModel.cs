@@ -123,8 +123,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
         /// <summary>
         /// Replaces the working copy with the DTO's values and remembers the DTO for SetReadOnly.
-        /// Unlike the current-mode editor, t1 is not copied from the DTO here. It is set only
-        /// through SelectedT1, so if no product matches, t1 keeps its earlier value.
+        /// t1 is copied from the DTO and then replaced through SelectedT1 when a product
+        /// matches, so if no product matches, t1 keeps the DTO's value.
         /// </summary>
         public void SetData(AsyncBoostVoltageTopologyDTO topologyDTO)
         {
@@ -145,6 +145,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             this.d1Vf = topologyDTO.D1Vf;
             this.d1R = topologyDTO.D1R;
             this.d1Crt = topologyDTO.D1Crt;
+            this.t1 = topologyDTO.T1;
             // Matches products by ProductInfo.Id rather than by equality. This dereferences
             // topologyDTO.T1, so the DTO must carry a T1.
             this.SelectedT1 = this.SubProducts.FirstOrDefault(x => x.ProductInfo.Id == topologyDTO.T1.Id);
@@ -177,8 +178,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// Builds a new DTO from the working copy. T1 here is whatever the last non-null SelectedT1
-        /// set.
+        /// Builds a new DTO from the working copy. T1 here is whatever SetData or the last non-null
+        /// SelectedT1 set.
         /// </summary>
         public AsyncBoostVoltageTopologyDTO GetTopology()
         {
