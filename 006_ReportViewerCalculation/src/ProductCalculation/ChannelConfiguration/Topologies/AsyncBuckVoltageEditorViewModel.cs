@@ -156,8 +156,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             coutC = topologyDTO.CoutC;
             coutEsr = topologyDTO.CoutEsr;
 
-            // Unlike the current variant, t1 is not copied from the record here. It is set only
-            // through SelectedT1 when a matching product is found.
+            // As in the current variant, t1 is copied from the record here. SelectedT1 replaces it
+            // when a matching product is found.
+            t1 = topologyDTO.T1;
             rthjaT1 = topologyDTO.RthjaT1;
             fsw = topologyDTO.Fsw;
             rswcs = topologyDTO.Rswcs;
@@ -165,9 +166,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             d1R = topologyDTO.D1R;
 			d1Crt = topologyDTO.D1Crt;
 
-            // Products are matched by ProductInfo.Id, not by equality. topologyDTO.T1 must be
-            // non-null, otherwise the lambda throws. If nothing matches, t1 keeps its earlier
-            // value.
+            // Products are matched by ProductInfo.Id, not by equality. If nothing matches, t1
+            // keeps the value from the record.
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Id == topologyDTO.T1.Id);
             // This is written after SelectedT1 so the channel list matches the product before the
             // number is announced.
