@@ -159,8 +159,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             d1R = topologyDTO.D1R;
             d1Crt = topologyDTO.D1Crt;
             // Matches on ProductInfo.Id. If no sub product has that id, SelectedT1 becomes null,
-            // and then t1 and T1Channels keep the values from the previous product.
+            // t1 is taken from the record and T1Channels keeps the values from the previous product.
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Id == topologyDTO.T1.Id);
+            if (SelectedT1 == null)
+                t1 = topologyDTO.T1;
             // Set after SelectedT1, because the SelectedT1 setter rebuilds the channel list but
             // leaves the chosen channel number alone.
             selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
@@ -195,7 +197,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
         /// <summary>
         /// Builds a new DTO from the current fields. T1 is the ProductInfo of the last non-null
-        /// product selected, and the channel number is not checked against T1Channels.
+        /// product selected, or the record's T1 if SetData found no match, and the channel number
+        /// is not checked against T1Channels.
         /// </summary>
         public AsyncSepicVoltageTopologyDTO GetTopology()
         {
