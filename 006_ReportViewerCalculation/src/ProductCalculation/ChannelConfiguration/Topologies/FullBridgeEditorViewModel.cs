@@ -290,21 +290,19 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// Unlike the SEPIC editor, the Rthja values go through the properties, so each one keeps
-        /// the unit already in its field rather than taking the DTO's unit. On the first call those
-        /// fields still hold their defaults.
+        /// The Rthja values are copied whole from the DTO, so each one takes the DTO's unit as
+        /// well as its magnitude.
         /// </summary>
         public void SetData(FullBridgeTopologyDTO topologyDTO)
         {
             this.topologyDTO = topologyDTO;
             id = topologyDTO.Id;
 
-            // The explicit cast to double relies on a conversion that PhysicalQuantity must
-            // supply; only the magnitude is taken from the DTO.
-            RthjaT1 = (double)topologyDTO.RthjaT1;
-            RthjaT2 = (double)topologyDTO.RthjaT2;
-            RthjaT3 = (double)topologyDTO.RthjaT3;
-            RthjaT4 = (double)topologyDTO.RthjaT4;
+            // Written to the fields so the unit is kept; the notifications come from UpdateGui.
+            rthjaT1 = topologyDTO.RthjaT1;
+            rthjaT2 = topologyDTO.RthjaT2;
+            rthjaT3 = topologyDTO.RthjaT3;
+            rthjaT4 = topologyDTO.RthjaT4;
 
             // The match uses ProductInfo.Equals on the whole object, not on Id as in the SEPIC
             // editor. With no match the selection becomes null and the earlier t1 stays.
@@ -325,8 +323,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// Notifies the channel numbers that SetData wrote straight to the fields; the Rthja and
-        /// selection properties have already raised their own notifications.
+        /// Notifies the Rthja values and channel numbers that SetData wrote straight to the fields;
+        /// the selection properties have already raised their own notifications.
         /// </summary>
         private void UpdateGui()
         {
