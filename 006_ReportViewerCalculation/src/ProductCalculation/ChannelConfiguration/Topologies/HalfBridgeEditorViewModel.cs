@@ -250,11 +250,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             this.SelectedT2 = this.SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
             this.selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
 
-            // The cast depends on an explicit conversion from the stored quantity to double. The
-            // setter then keeps the current field's unit, not the stored one.
-            this.RthjaT1 = (double)topologyDTO.RthjaT1;
+            // The fields take the stored quantities whole, so the stored units are kept.
+            this.rthjaT1 = topologyDTO.RthjaT1;
 
-            this.RthjaT2 = (double)topologyDTO.RthjaT2;
+            this.rthjaT2 = topologyDTO.RthjaT2;
 
             this.UpdateGui();
         }
