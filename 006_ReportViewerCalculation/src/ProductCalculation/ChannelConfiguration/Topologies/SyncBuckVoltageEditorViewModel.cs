@@ -242,9 +242,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             coutEsr = topologyDTO.CoutEsr;
             rswcs = topologyDTO.Rswcs;
 
-            // If no sub-product matches, the selection becomes null while t1 keeps any earlier
+            // If no sub-product matches, the selection becomes null while t1 keeps the loaded
             // product.
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
+            t1 = topologyDTO.T1;
             // Set after SelectedT1 and written directly to the field, so the bound value is
             // refreshed by UpdateGui.
             selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
@@ -253,6 +254,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             fsw = topologyDTO.Fsw;
 
             SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
+            t2 = topologyDTO.T2;
             selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
 
             rthjaT2 = topologyDTO.RthjaT2;
