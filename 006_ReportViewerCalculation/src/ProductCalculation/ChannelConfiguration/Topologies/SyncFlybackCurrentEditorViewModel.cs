@@ -53,8 +53,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// A null selection updates only the backing field. T2Channels and t2 keep the values of
-        /// the previous product, so GetTopology still returns the old T2.
+        /// A null selection clears T2Channels and t2, so GetTopology returns no T2.
         /// </summary>
         public ProductDataDTO SelectedT2
         {
@@ -68,6 +67,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                     // it can name a channel the new product lacks.
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
                     t2 = selectedT2.ProductInfo;
+                }
+                else
+                {
+                    T2Channels = new List<int>();
+                    t2 = default(ProductInfo);
                 }
                 
                 OnPropertyChanged("SelectedT2");
@@ -95,7 +99,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// Same rules as SelectedT2: on null, T1Channels and t1 keep their previous values.
+        /// Same rules as SelectedT2: on null, T1Channels and t1 are cleared.
         /// </summary>
         public ProductDataDTO SelectedT1
         {
@@ -108,6 +112,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
                     t1 = selectedT1.ProductInfo;
+                }
+                else
+                {
+                    T1Channels = new List<int>();
+                    t1 = default(ProductInfo);
                 }
 
                 OnPropertyChanged("SelectedT1");
@@ -214,9 +223,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             rthjaT1 = topologyDTO.RthjaT1;
             fsw = topologyDTO.Fsw;
 
-            // FirstOrDefault gives null when no sub-product matches, and the previous t1 is then
-            // kept, as described for the setter. A sub-product whose ProductInfo is null throws
-            // here.
+            // FirstOrDefault gives null when no sub-product matches, and t1 is then cleared, as
+            // described for the setter.
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             // Set after SelectedT1 because that setter replaces T1Channels; the stored number is
             // restored even if it is outside the new list.
