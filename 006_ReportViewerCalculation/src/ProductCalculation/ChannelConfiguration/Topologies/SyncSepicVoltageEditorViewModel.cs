@@ -42,9 +42,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
         if (value != null)
         {
-          // Rebuilding the channel list does not reset SelectedT2ChannelNumber, so a channel
-          // chosen for a product with more channels can remain selected.
+          // Rebuilding the channel list moves SelectedT2ChannelNumber to the first channel when the
+          // chosen one does not exist on the new product.
           T2Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T2Channels.Contains(selectedT2ChannelNumber))
+            SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
           t2 = selectedT2.ProductInfo;
         }
 
@@ -82,6 +84,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T1Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T1Channels.Contains(selectedT1ChannelNumber))
+            SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
           t1 = selectedT1.ProductInfo;
         }
 
