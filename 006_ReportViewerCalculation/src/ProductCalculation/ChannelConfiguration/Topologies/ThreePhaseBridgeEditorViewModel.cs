@@ -36,9 +36,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
         if (value != null)
         {
-          // Replaces the channel list without touching SelectedT6ChannelNumber, which can then
-          // name a channel the new product lacks.
+          // Replaces the channel list and moves SelectedT6ChannelNumber to the first channel when
+          // the new product lacks the current one.
           T6Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T6Channels.Contains(selectedT6ChannelNumber)) SelectedT6ChannelNumber = T6Channels.FirstOrDefault();
           t6 = selectedT6.ProductInfo;
         }
 
@@ -77,6 +78,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T5Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T5Channels.Contains(selectedT5ChannelNumber)) SelectedT5ChannelNumber = T5Channels.FirstOrDefault();
           t5 = selectedT5.ProductInfo;
         }
 
@@ -115,6 +117,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T4Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T4Channels.Contains(selectedT4ChannelNumber)) SelectedT4ChannelNumber = T4Channels.FirstOrDefault();
           t4 = selectedT4.ProductInfo;
         }
 
@@ -153,6 +156,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T3Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T3Channels.Contains(selectedT3ChannelNumber)) SelectedT3ChannelNumber = T3Channels.FirstOrDefault();
           t3 = selectedT3.ProductInfo;
         }
 
@@ -191,6 +195,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T2Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
           t2 = selectedT2.ProductInfo;
         }
 
@@ -229,6 +234,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T1Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
           t1 = selectedT1.ProductInfo;
         }
 
@@ -401,21 +407,20 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
     }
 
     /// <summary>
-    /// Unlike the SEPIC editor, thermal resistances are set through the properties and keep the
-    /// unit already in the field, not the unit carried by the DTO. Products not found in
+    /// Thermal resistances are copied from the DTO with the unit it carries. Products not found in
     /// SubProducts leave the selection null.
     /// </summary>
     public void SetData(ThreePhaseBridgeTopologyDTO topologyDTO)
     {
       this.topologyDTO = topologyDTO;
       id = topologyDTO.Id;
-      // The cast is applied to the DTO value to get the double the property takes.
-      RthjaT1 = (double)topologyDTO.RthjaT1;
-      RthjaT2 = (double)topologyDTO.RthjaT2;
-      RthjaT3 = (double)topologyDTO.RthjaT3;
-      RthjaT4 = (double)topologyDTO.RthjaT4;
-      RthjaT5 = (double)topologyDTO.RthjaT5;
-      RthjaT6 = (double)topologyDTO.RthjaT6;
+      // The quantities are written to the fields whole; UpdateGui raises their notifications.
+      rthjaT1 = topologyDTO.RthjaT1;
+      rthjaT2 = topologyDTO.RthjaT2;
+      rthjaT3 = topologyDTO.RthjaT3;
+      rthjaT4 = topologyDTO.RthjaT4;
+      rthjaT5 = topologyDTO.RthjaT5;
+      rthjaT6 = topologyDTO.RthjaT6;
       SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
       // Written to the field after the product setter has rebuilt T1Channels, so the list is in
       // place before UpdateGui notifies the binding.
