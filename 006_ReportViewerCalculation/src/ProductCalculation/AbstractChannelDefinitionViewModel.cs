@@ -153,8 +153,8 @@ namespace Report_Viewer.Calculation.ProductCalculation
 		{
 			get
 			{
-				// Assumes LoadDefinition is set; HasItCurve checks for null, this getter does not.
-				return LoadTypeExtension.ToImagePath(channelDefinition.LoadDefinition.LoadType);
+				// A channel without a load definition shows the image of LoadType.None.
+				return LoadTypeExtension.ToImagePath(channelDefinition.LoadDefinition?.LoadType ?? LoadType.None);
 			}
 		}
 

@@ -140,7 +140,7 @@ namespace Report_Viewer.Calculation.ProductCalculation
         {
             get
             {
-                return channelDefinition.LoadDefinition.LoadType.ToToolTipText();
+                return channelDefinition.LoadDefinition?.LoadType.ToToolTipText() ?? "";
             }
         }
 

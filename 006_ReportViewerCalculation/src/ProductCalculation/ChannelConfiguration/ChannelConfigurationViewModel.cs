@@ -77,7 +77,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration
 
 			// Only the flag for this channel's load type is set, so GetLoadDefinition reads from
 			// that mask alone. None leaves every tab hidden, and an unknown value throws.
-			switch (channelDefinitionLoadDefinition.LoadType)
+			switch (channelDefinitionLoadDefinition?.LoadType ?? LoadType.None)
 			{
 				case LoadType.None:
 					break;
