@@ -49,9 +49,9 @@ namespace Report_Viewer.Calculation.ProductCalculation
 
         private void OnProductChannelSelected(int channelNumber)
         {
-            // First throws InvalidOperationException when no channel has this number, for example
+            // FirstOrDefault yields null when no channel has this number, for example
             // while the list is still empty.
-            SelectedChannelDefinition = ChannelDefinitions.First(x => x.ChannelNumber == channelNumber);
+            SelectedChannelDefinition = ChannelDefinitions.FirstOrDefault(x => x.ChannelNumber == channelNumber);
         }
 
         #region Private Fields
