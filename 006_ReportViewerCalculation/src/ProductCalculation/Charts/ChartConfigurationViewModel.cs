@@ -18,7 +18,17 @@ namespace Report_Viewer.Calculation.ProductCalculation.Charts
             this.calculationService = calculationService;
         }
 
-        public WorkspaceViewModel SelectedChart { get; set; }
+        private WorkspaceViewModel _selectedChart;
+
+        public WorkspaceViewModel SelectedChart
+        {
+            get { return _selectedChart; }
+            set
+            {
+                _selectedChart = value;
+                OnPropertyChanged("SelectedChart");
+            }
+        }
 
         private bool _chartType;
 
