@@ -155,6 +155,8 @@ namespace ReportViewer.Tests
             project.ChartA = new NoChartConfiguration();
             project.ChartB = projectChart;
             project.CreateOrGetResult("Project", "Total", ResultGroupLevel.Project);
+            // A product without results keeps an empty slot, here before the filled one.
+            project.SubCalculationResultsDict.Add(new CalculationResultDict("P2", null));
             project.SubCalculationResultsDict.Add(new CalculationResultDict("P1", null));
             project.AddSubCalculationResult(product);
 

@@ -130,7 +130,7 @@ namespace Report_Viewer.Calculation.Services
 
             // Until a product has been selected, _actualProduct is null and this lookup throws
             // rather than returning an empty list.
-            var calcResult = CalculationResult.SubCalculationResults.FirstOrDefault(x => x.ResultId == _actualProduct.Id);
+            var calcResult = CalculationResult.SubCalculationResults.FirstOrDefault(x => x != null && x.ResultId == _actualProduct.Id);
 
             if (calcResult == null)
                 return new List<ResultGroup>();
@@ -148,7 +148,7 @@ namespace Report_Viewer.Calculation.Services
             if (CalculationResult == null)
                 return new NoChartConfiguration();
 
-            var calcResult = CalculationResult.SubCalculationResults.FirstOrDefault(x => x.ResultId == _actualProduct.Id);
+            var calcResult = CalculationResult.SubCalculationResults.FirstOrDefault(x => x != null && x.ResultId == _actualProduct.Id);
 
             if (calcResult == null)
                 return new NoChartConfiguration();
@@ -167,7 +167,7 @@ namespace Report_Viewer.Calculation.Services
             if (CalculationResult == null)
                 return new NoChartConfiguration();
 
-            var calcResult = CalculationResult.SubCalculationResults.FirstOrDefault(x => x.ResultId == _actualProduct.Id);
+            var calcResult = CalculationResult.SubCalculationResults.FirstOrDefault(x => x != null && x.ResultId == _actualProduct.Id);
 
             if (calcResult == null)
                 return new NoChartConfiguration();

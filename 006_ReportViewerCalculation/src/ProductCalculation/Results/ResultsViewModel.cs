@@ -82,7 +82,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
                 _calcProductName = obj.Name;
                 // Product results are matched by id against the calculation's sub-results; if
                 // there is no match, the Kilis result is cleared.
-                var productLevel = _calculationService.CalculationResult.SubCalculationResults.FirstOrDefault(x => x.ResultId == obj.Id);
+                var productLevel = _calculationService.CalculationResult.SubCalculationResults.FirstOrDefault(x => x != null && x.ResultId == obj.Id);
                 GetKilisResult(productLevel, obj.Id);
             }
             

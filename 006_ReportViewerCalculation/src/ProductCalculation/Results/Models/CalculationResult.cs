@@ -196,9 +196,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
                 return new AggregatedCalculationResult(resultId, ChartA, ChartB, ResultGroups);
             }
 
-            foreach (var subCalculationResult in SubCalculationResults)
+            foreach (var subCalculationResult in SubCalculationResults.Where(x => x != null))
             {
-                // A null slot in SubCalculationResults throws a NullReferenceException here.
+                // Null slots in SubCalculationResults are skipped.
                 var aggregatedSubCalculationResult = subCalculationResult.GetAggregatedCalculationResultRecursively(resultId, currentDepth);
 
                 if (aggregatedSubCalculationResult.ResultId == resultId)
@@ -342,8 +342,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             // last. An empty collection counts as Ok.
             var ownStatus = allResults.Any() ? allResults.Max(x => x.ResultStatus) : ResultStatus.Ok;
 
-            // A null sub result slot throws here.
-            var allSubCalculations = SubCalculationResults.Any() ? SubCalculationResults.Select(x => x.GetWorstResultStatusRecursively(currentDepth)).Max() : ResultStatus.Ok;
+            // Null sub result slots are skipped.
+            var allSubCalculations = SubCalculationResults.Any(x => x != null) ? SubCalculationResults.Where(x => x != null).Select(x => x.GetWorstResultStatusRecursively(currentDepth)).Max() : ResultStatus.Ok;
 
             return new[] { ownStatus, allSubCalculations }.Max();
         }
