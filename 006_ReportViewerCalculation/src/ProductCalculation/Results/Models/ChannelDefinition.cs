@@ -235,7 +235,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
         public bool CanAddSecondary(ChannelDefinition secondaryChannelDefinition)
         {
             // Check if secondary channel supports topologies of primary channel
-            if (!secondaryChannelDefinition.SupportsTopologies(this.ChannelTypeParameter.SupportedTopologies.ToList()))
+            if (this.ChannelTypeParameter.SupportedTopologies == null || !secondaryChannelDefinition.SupportsTopologies(this.ChannelTypeParameter.SupportedTopologies.ToList()))
             {
                 return false;
             }

@@ -168,7 +168,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
 
         private bool SupportsChannelTheTopology(ChannelTypeParameterDTO channelTypeParameter, Topology topology)
         {
-            return channelTypeParameter.SupportedTopologies.Count(x => x == topology) > 0;
+            return channelTypeParameter.SupportsTopology(topology);
         }
 
         public void AddChannelDefinition(ChannelDefinition channelDefinition)
