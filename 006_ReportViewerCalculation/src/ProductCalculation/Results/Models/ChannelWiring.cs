@@ -280,7 +280,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             // products are rebuilt only for displacements.
             if (this.ParallelProducts > 0 && !this.HasChannelWiringABridge())
             {
-                this.SetParallelProducts(this.ParallelProducts);
+                var parallelProducts = this.ParallelProducts;
+                this.ParallelProducts = 0;
+                this.SetParallelProducts(parallelProducts);
             }
 
             return changedChannelNames;
@@ -329,7 +331,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             if (channelWiringType == ChannelWiringType.ParallelPrimaryDisplacement)
             {
                 // only 1 secondary is allowed
-                for (int i = 0; i < primaryDisplacement.ParallelSecondary.Count() - 1; i++)
+                while (primaryDisplacement.ParallelSecondary.Count() > 1)
                 {
                     // Removes the last secondary on each pass; with 3 secondaries it runs twice
                     // and keeps only the first.
