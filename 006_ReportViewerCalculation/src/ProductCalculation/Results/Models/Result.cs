@@ -21,9 +21,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
             // NaN == NaN is false.
             ExpectedValue = double.NaN;
             DetectedValue = double.NaN;
-            // New results start as Valid with a null EasyApePreInitializedValue. ToString and
-            // Clone then dereference that null in the Valid branch, unless a value is set first.
-            EasyApePreInitializedValueState = EasyApePreInitializedValueState.Valid;
+            // New results start as NotApplicable with a null EasyApePreInitializedValue until a
+            // value is set.
+            EasyApePreInitializedValueState = EasyApePreInitializedValueState.NotApplicable;
         }
 
         /// <summary>
