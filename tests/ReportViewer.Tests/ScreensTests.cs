@@ -84,6 +84,9 @@ namespace ReportViewer.Tests
             Assert.False(tina.IsProductContained("Switch"));
             Assert.Equal(new[] { "Switch A", "Switch A TINA model", "Switch A thermal model" }, tina.ParseTinaLinks("Switch A").Select(l => l.SimulationName));
             Assert.Equal("https://models.example/switch-a/tina-model.zip", tina.ParseTinaLinks("Switch A")[1].Link);
+            // A product link with a query string of several parameters.
+            tina.LoadTinaData("<rows><row><cell><![CDATA[<a target=\"_blank\" href=\"https://models.example/model?name=switch_c&rev=2\">Switch C</a>]]></cell></row></rows>");
+            Assert.True(tina.IsProductContained("Switch C"));
         }
 
         // Job 6: Get Support names the files the configured log appenders write.

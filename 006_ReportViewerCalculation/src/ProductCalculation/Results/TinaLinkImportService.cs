@@ -137,7 +137,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
             {
                 // The product name is escaped so characters such as dots or brackets in it match
                 // literally.
-                var reg = new Regex("<a target=\"_blank\" href=\"((https|http)\\:\\/\\/[A-Za-z0-9.\\/\\-%=?]*)?\">" + Regex.Escape(productName) + "<",
+                var reg = new Regex("<a target=\"_blank\" href=\"((https|http)\\:\\/\\/[A-Za-z0-9. \\w\\/\\-_%=&?()]*)?\">" + Regex.Escape(productName) + "<",
                     RegexOptions.IgnoreCase);
                 
                 var match = reg.Match(rowchildren);
