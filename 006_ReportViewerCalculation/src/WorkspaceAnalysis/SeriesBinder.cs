@@ -44,7 +44,7 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
         {
             if (o is XamDataChart)
             {
-                var bi = GetBindingInfo(o);
+                var bi = e.OldValue as SeriesBindingInfo;
                 // Detaches the previous info from this chart before the new one takes over.
                 if (bi != null && bi.Owner != null)
                     bi.Owner = null;
@@ -176,8 +176,8 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
 
         private void AddItem(object item)
         {
-            // Without a template no series are created, so items are silently ignored.
-            if (SeriesTemplate == null) return;
+            // Without a template or a chart no series are created, so items are silently ignored.
+            if (SeriesTemplate == null || Owner == null) return;
             var series = CreateSeries(item);
             if (series != null) Owner.Series.Add(series);
         }
