@@ -119,11 +119,15 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
 
         /// <summary>
         /// Sets the percent flag on every series, then resizes each chart, and raises one change
-        /// notification for the whole list. Before Update has run, the list is null and this loop
-        /// throws.
+        /// notification for the whole list. Before Update has run, the list is null and nothing
+        /// is set.
         /// </summary>
         private void SetValue(bool percent)
         {
+            if (WorkspaceAnalysisData == null)
+            {
+                return;
+            }
             foreach (var workspaceAnalysisViewModel in WorkspaceAnalysisData)
             {
                 foreach (var seriesData in workspaceAnalysisViewModel.AnalysisData.SeriesData)
