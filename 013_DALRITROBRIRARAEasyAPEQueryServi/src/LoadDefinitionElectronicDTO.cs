@@ -41,13 +41,10 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
             get; set;
         } = InitialPwmState;
 
-        /// <summary>
-        /// Default unit is "C", unlike the other quantities, which use their usual unit symbols.
-        /// </summary>
         public PhysicalQuantity EquivalentCapacitance
         {
             get; set;
-        } = new PhysicalQuantity(0, "C");
+        } = new PhysicalQuantity(0, "F");
 
         public PhysicalQuantity Esr
         {

@@ -46,7 +46,7 @@ namespace ReportViewerRTOs.RTOs.LoadDefinitions
         public Double PowerExponent { get; set; }
 
         [ProtoMember(8)]
-        public PhysicalQuantityRTO EquivalentCapacitance{ get; set; } = new PhysicalQuantityRTO(0, "C");
+        public PhysicalQuantityRTO EquivalentCapacitance{ get; set; } = new PhysicalQuantityRTO(0, "F");
 
         [ProtoMember(9)]
         public PhysicalQuantityRTO Esr{ get; set; } = new PhysicalQuantityRTO(0, "mOhm");
