@@ -115,7 +115,7 @@ namespace ReportViewerRTOs.RTOs.Results.Models
         /// <summary>
         /// Used for the QA Results excel
         /// </summary>
-        public string InfoText => string.Join(System.Environment.NewLine, InfoTextField);
+        public string InfoText => string.Join(System.Environment.NewLine, InfoTextField ?? Enumerable.Empty<string>());
 
 
         /// <summary>
