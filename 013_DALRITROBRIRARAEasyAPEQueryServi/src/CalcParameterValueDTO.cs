@@ -6,6 +6,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
     ///     DTO (Data Transfer Object) for a CalcProduct's ParameterValue with ParameterValueUsage CALC (i.e. containing a
     ///     calculated value)
     /// </summary>
+    [System.Serializable]
     public class CalcParameterValueDTO
     {
         public ProductParameterValueDetailDTO ProductParameterValueDetail { get; set; }

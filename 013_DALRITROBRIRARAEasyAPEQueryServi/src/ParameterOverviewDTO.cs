@@ -7,6 +7,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
     /// Identity is Id alone: two overviews with the same Id are equal even when name, unit or other
     /// fields differ.
     /// </summary>
+    [System.Serializable]
     public class ParameterOverviewDTO : System.IEquatable<ParameterOverviewDTO>
     {
         public string Id { get; set; }

@@ -5,6 +5,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
     /// <summary>
     /// Max, min and typical values each carry their own usage setting.
     /// </summary>
+    [System.Serializable]
     public class ProductParameterValueDetailDTO
     {
         public string Id { get; set; }
