@@ -48,6 +48,20 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs
         {
             var secondaryIds = new List<string>();
 
+            // Secondaries removed by an earlier pass, also those linked below another secondary,
+            // are put back into Channels so they can be linked again.
+            for (var i = 0; i < availableScp.Channels.Count; i++)
+            {
+                var channel = availableScp.Channels[i];
+                foreach (var mappedSecondary in channel.ParallelSecondary.Concat(channel.SharedCurrentPathChannels).ToList())
+                {
+                    if (availableScp.Channels.All(c => c.Id != mappedSecondary.Id))
+                    {
+                        availableScp.Channels.Add(mappedSecondary);
+                    }
+                }
+            }
+
             // Remove all references to secondaries
             foreach (var channel in availableScp.Channels)
             {

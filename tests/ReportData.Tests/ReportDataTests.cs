@@ -127,14 +127,18 @@ public class ReportDataTests : IDisposable
         var master = new SCPChannelDTO { Id = "m", ItCurve = { new ItCurveValueDTO(2, 5, 0) } };
         var parallel = new SCPChannelDTO { Id = "p", MasterChannel = new SCPChannelDTO { Id = "m" } };
         var shared = new SCPChannelDTO { Id = "s", MasterSCPChannel = new SCPChannelDTO { Id = "m" } };
-        var scp = new SCPDTO { Name = "SCP", Channels = { master, parallel, shared } };
+        var nested = new SCPChannelDTO { Id = "t", MasterSCPChannel = new SCPChannelDTO { Id = "s" } };
+        var scp = new SCPDTO { Name = "SCP", Channels = { master, parallel, shared, nested } };
         var scenario = new ScenarioDTO { SCPs = new List<SCPInstanceDTO> { new SCPInstanceDTO { Type = scp } } };
 
         Assert.Same(scenario, scenario.MapSecondaries());
+        // Every GetScenarios call maps the cached scenario again; the links stay.
+        scenario.MapSecondaries();
 
         Assert.Equal(new[] { master }, scp.Channels);
         Assert.Equal(new[] { parallel }, master.ParallelSecondary);
         Assert.Equal(new[] { shared }, master.SharedCurrentPathChannels);
+        Assert.Equal(new[] { nested }, shared.SharedCurrentPathChannels);
         Assert.Same(master, parallel.MasterChannel);
         Assert.Same(master, shared.MasterSCPChannel);
         Assert.Equal(5, shared.ActiveItCurve.Single().AbsoluteMilliSeconds);
