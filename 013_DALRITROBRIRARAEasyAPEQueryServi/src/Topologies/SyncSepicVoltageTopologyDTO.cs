@@ -35,11 +35,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
         /// </summary>
         public PhysicalQuantity LL { get; set; } = new PhysicalQuantity(0, "µH");
         public PhysicalQuantity LEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
-        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µF");
         public PhysicalQuantity CinEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
-        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µF");
         public PhysicalQuantity CoutEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
-        public PhysicalQuantity CSepicC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CSepicC { get; set; } = new PhysicalQuantity(0, "µF");
         public PhysicalQuantity CSepicEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
         /// <summary>
         /// RthjaT1 and RthjaT2 come in pairs with T1 and T2. Adding a T part means adding its
