@@ -196,7 +196,10 @@ namespace DALRITRO.Services.Authorization
             {
                 String userId = DALDAREL.Core.Base.ServiceApi.UserContext.GetUserOfCurrentContext();
 
-                if (_dictUserNameUser.ContainsKey(userId)) return _dictUserNameUser[userId];
+                lock (_lockObject)
+                {
+                    if (_dictUserNameUser.ContainsKey(userId)) return _dictUserNameUser[userId];
+                }
 
 
                 QueryDefinition q = new QueryDefinition().Add(new PropertyExpression("Username", QueryOperatorEnum.Equal, userId));
@@ -206,7 +209,10 @@ namespace DALRITRO.Services.Authorization
                 if (list.Count == 0) throw new AuthorizationServiceException(AuthorizationServiceException.ExceptionType.UserNotFound);
                 var user = list[0];
 
-                _dictUserNameUser[userId] = user;
+                lock (_lockObject)
+                {
+                    _dictUserNameUser[userId] = user;
+                }
 
                 return user;
             }

@@ -180,13 +180,19 @@ namespace DALRITRO.Services.Authorization
                 var userName = UserContext.GetUserOfCurrentContext();
                 // Only a user found exactly once is cached, so failed lookups are repeated on the
                 // next call.
-                if (_dictUserNameUser.ContainsKey(userName)) return _dictUserNameUser[userName];
+                lock (_lockObject)
+                {
+                    if (_dictUserNameUser.ContainsKey(userName)) return _dictUserNameUser[userName];
+                }
                 var queryDef = new QueryDefinition().Add(new PropertyExpression("Username", QueryOperatorEnum.Equal, userName));
                 IList<User> result = BOUtility.Instance.GetObjects<User, DALRITRO.Core.Data.User>(new ActivationFilter(), queryDef);
                 if (result.Count > 1) throw new AuthorizationServiceException(AuthorizationServiceException.ExceptionType.MoreThanOneUserFound);
                 if (result.Count == 0) throw new AuthorizationServiceException(AuthorizationServiceException.ExceptionType.UserNotFound);
                 User current = result[0];
-                _dictUserNameUser[userName] = current;
+                lock (_lockObject)
+                {
+                    _dictUserNameUser[userName] = current;
+                }
                 return current;
             }
             catch (AuthorizationServiceException)
