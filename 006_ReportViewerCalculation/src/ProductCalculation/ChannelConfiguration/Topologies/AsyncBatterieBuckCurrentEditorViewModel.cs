@@ -290,9 +290,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 selectedT1 = value;
                 if (value != null)
                 {
-                    // Rebuilds the channel list from the product's channel count, e.g. 3 gives 1,
-                    // 2, 3; the selected channel number is not checked against it.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");

@@ -333,9 +333,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 selectedT1 = value;
                 if (value != null)
                 {
-                    // The channel list runs from 1 to the product's channel count. A previously
-                    // chosen channel number is not reset, even if it falls outside the new list.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");

@@ -276,6 +276,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if(value!=null)
                 {
                     T1Channels = this.GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     this.t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged(nameof(this.SelectedT1));

@@ -349,6 +349,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");

@@ -284,6 +284,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 {
                     // Channels are numbered from 1, so a channel count of 4 yields [1, 2, 3, 4].
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(_selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     // A null selection leaves _t1 unchanged, so GetTopology still writes the
                     // previous component.
                     _t1 = _selectedT1.ProductInfo;

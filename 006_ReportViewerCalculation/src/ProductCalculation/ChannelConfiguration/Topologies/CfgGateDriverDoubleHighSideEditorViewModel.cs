@@ -249,6 +249,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(_selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     _t1 = _selectedT1.ProductInfo;
                 }
 
@@ -267,6 +268,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(_selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     _t2 = _selectedT2.ProductInfo;
                 }
 

@@ -102,6 +102,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T4Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T4Channels.Contains(selectedT4ChannelNumber)) SelectedT4ChannelNumber = T4Channels.FirstOrDefault();
                     t4 = selectedT4.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT4");
@@ -151,6 +152,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T3Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T3Channels.Contains(selectedT3ChannelNumber)) SelectedT3ChannelNumber = T3Channels.FirstOrDefault();
                     t3 = selectedT3.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT3");
@@ -200,6 +202,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     t2 = selectedT2.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT2");
@@ -249,6 +252,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");
@@ -305,18 +309,22 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             rthjaT4 = topologyDTO.RthjaT4;
 
             // The match uses ProductInfo.Equals on the whole object, not on Id as in the SEPIC
-            // editor. With no match the selection becomes null and the earlier t1 stays.
+            // editor. With no match the selection becomes null and the record's t1 stays.
+            t1 = topologyDTO.T1;
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             // Written to the field after the product is selected, so rebuilding the channel list
             // does not disturb it. The notification for it comes later, from UpdateGui.
             selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
 
+            t2 = topologyDTO.T2;
             SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
             selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
 
+            t3 = topologyDTO.T3;
             SelectedT3 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T3));
             selectedT3ChannelNumber = topologyDTO.T3ChannelNumber;
 
+            t4 = topologyDTO.T4;
             SelectedT4 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T4));
             selectedT4ChannelNumber = topologyDTO.T4ChannelNumber;
             UpdateGui();

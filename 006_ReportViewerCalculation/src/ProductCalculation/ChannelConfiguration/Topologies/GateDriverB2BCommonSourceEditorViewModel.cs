@@ -217,6 +217,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 {
                     // Channels are numbered from 1, so a channel count of 2 yields [1, 2].
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(_selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     // A null selection leaves _t1 unchanged, so GetTopology still writes the
                     // previous component.
                     _t1 = _selectedT1.ProductInfo;
@@ -233,6 +234,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(_selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     // A null selection leaves _t2 unchanged, so GetTopology still writes the
                     // previous component.
                     _t2 = _selectedT2.ProductInfo;

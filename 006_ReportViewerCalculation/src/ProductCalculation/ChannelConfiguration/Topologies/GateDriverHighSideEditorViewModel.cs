@@ -190,6 +190,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                     // Channels are numbered from 1, so a channel count of 3 yields [1, 2, 3]; a
                     // count of 0 or less yields an empty list.
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(_selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     // Clearing the selection with null leaves _t1 unchanged, so the previous
                     // component is still written by GetTopology.
                     _t1 = _selectedT1.ProductInfo;

@@ -107,8 +107,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                     // less yields an empty list.
                     this.T2Channels = this.GetChannelsOfProduct(value.ChannelCount);
 
-                    // t1 and t2 are set here and not from the stored DTO. If no sub-product
-                    // matches, the selection becomes null and t2 keeps its earlier value.
+                    // t1 and t2 are set here and from the stored DTO. If no sub-product
+                    // matches, the selection becomes null and t2 keeps the DTO's value.
                     this.t2 = this.selectedT2.ProductInfo;
 
                     // Zero means no channel is chosen. The first channel is picked only then, and
@@ -240,6 +240,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
             // The match uses ProductInfo.Equals. If nothing matches, SelectedT1 becomes null and
             // the channel list stays as it was.
+            this.t1 = topologyDTO.T1;
             this.SelectedT1 = this.SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             // This writes the field directly so the stored channel is kept without raising an
             // event. UpdateGui raises the events afterwards.
@@ -247,6 +248,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
             // SelectedT2 may pick channel 1 by default when the stored channel is 0. The next line
             // then puts back the stored value.
+            this.t2 = topologyDTO.T2;
             this.SelectedT2 = this.SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
             this.selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
 

@@ -111,12 +111,13 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
                 if (value != null)
                 {
-                    // Unlike the half-bridge editor, no default channel is picked here. A stored
-                    // channel of 0 stays 0.
+                    // A chosen channel number that the new product lacks moves to its first
+                    // channel; SetData writes the stored number back afterwards.
                     this.T2Channels = this.GetChannelsOfProduct(value.ChannelCount);
+                    if (!this.T2Channels.Contains(this.selectedT2ChannelNumber)) this.SelectedT2ChannelNumber = this.T2Channels.FirstOrDefault();
 
                     // t2 changes only for a non-null product. If SubProducts has no match,
-                    // GetTopology still returns the previous t2.
+                    // GetTopology returns the t2 that SetData took from the record.
                     this.t2 = this.selectedT2.ProductInfo;
                 }
 
@@ -166,6 +167,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     this.T1Channels = this.GetChannelsOfProduct(value.ChannelCount);
+                    if (!this.T1Channels.Contains(this.selectedT1ChannelNumber)) this.SelectedT1ChannelNumber = this.T1Channels.FirstOrDefault();
 
                     this.t1 = this.selectedT1.ProductInfo;
                 }
@@ -334,6 +336,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
             // The setter rebuilds the channel list. The stored channel number is then written to
             // the field so no event fires, and UpdateGui raises it later.
+            this.t1 = topologyDTO.T1;
             this.SelectedT1 = this.SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             this.selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
             // rthjaT1 was already set above from the same DTO, so this second assignment changes
@@ -341,6 +344,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             this.rthjaT1 = topologyDTO.RthjaT1;
 
 
+            this.t2 = topologyDTO.T2;
             this.SelectedT2 = this.SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
             this.selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
             this.rthjaT2 = topologyDTO.RthjaT2;

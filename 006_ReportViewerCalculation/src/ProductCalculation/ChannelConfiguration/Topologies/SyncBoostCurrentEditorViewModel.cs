@@ -92,9 +92,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 selectedT2 = value;
                 if (value != null)
                 {
-                    // Replacing the channel list does not reset SelectedT2ChannelNumber, which may
-                    // then lie outside the new range.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     t2 = selectedT2.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT2");
@@ -140,6 +141,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");
@@ -260,6 +262,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             fsw = topologyDTO.Fsw;
 
             // t1
+            t1 = topologyDTO.T1;
             SelectedT1 = (from x in SubProducts
                           where x.ProductInfo.Equals(topologyDTO.T1)
                           select x).FirstOrDefault();
@@ -270,6 +273,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             rthjaT1 = topologyDTO.RthjaT1;
 
             //t2
+            t2 = topologyDTO.T2;
             SelectedT2 = (from x in SubProducts
                           where x.ProductInfo.Equals(topologyDTO.T2)
                           select x).FirstOrDefault();

@@ -60,9 +60,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 selectedT2 = value;
                 if (value != null)
                 {
-                    // The channel number is not checked against the new list and can point past
-                    // its end.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     t2 = selectedT2.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT2");
@@ -108,6 +109,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");
@@ -241,6 +243,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             rswcs = topologyDTO.Rswcs;
 
             // t1
+            t1 = topologyDTO.T1;
             SelectedT1 = (from x in SubProducts
                           where x.ProductInfo.Equals(topologyDTO.T1)
                           select x).FirstOrDefault();
@@ -251,6 +254,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             fsw = topologyDTO.Fsw;
 
             //t2
+            t2 = topologyDTO.T2;
             SelectedT2 = (from x in SubProducts
                           where x.ProductInfo.Equals(topologyDTO.T2)
                           select x).FirstOrDefault();

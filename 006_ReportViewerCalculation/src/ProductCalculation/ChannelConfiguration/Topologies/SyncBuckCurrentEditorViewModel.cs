@@ -88,9 +88,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 this.selectedT2 = value;
                 if (value != null)
                 {
-                    // Replacing the channel list does not reset SelectedT2ChannelNumber, which can
-                    // then point past the new product's channel count.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     t2 = selectedT2.ProductInfo;
                 }                
                 OnPropertyChanged("SelectedT2");
@@ -135,6 +136,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
                 OnPropertyChanged("SelectedT1");
@@ -262,7 +264,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             fsw = topologyDTO.Fsw;
 
             // Goes through the setter so the channel list and t1 are rebuilt. If no sub-product
-            // matches, the selection becomes null and t1 keeps its previous value.
+            // matches, the selection becomes null and t1 keeps the record's value.
+            t1 = topologyDTO.T1;
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             // Assigned after SelectedT1 so the stored channel number is not overwritten; it is
             // written to the field directly, so its notification comes from UpdateGui.
@@ -271,6 +274,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             // Repeats the assignment made above; the value is the same.
             rthjaT1 = topologyDTO.RthjaT1;
 
+            t2 = topologyDTO.T2;
             SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
             selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
 

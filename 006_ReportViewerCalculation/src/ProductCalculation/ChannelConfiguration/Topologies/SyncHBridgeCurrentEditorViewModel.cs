@@ -61,9 +61,10 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 selectedT4 = value;
                 if (value != null)
                 {
-                    // The channel number is not reset, so it can name a channel the new product
-                    // does not have.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T4Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T4Channels.Contains(selectedT4ChannelNumber)) SelectedT4ChannelNumber = T4Channels.FirstOrDefault();
                     t4 = selectedT4.ProductInfo;
                 }
 
@@ -103,6 +104,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T3Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T3Channels.Contains(selectedT3ChannelNumber)) SelectedT3ChannelNumber = T3Channels.FirstOrDefault();
                     t3 = selectedT3.ProductInfo;
                 }
 
@@ -142,6 +144,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     t2 = selectedT2.ProductInfo;
                 }
 
@@ -182,6 +185,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
                 }
 
@@ -311,20 +315,24 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             rthjaT1 = topologyDTO.RthjaT1;
             fsw = topologyDTO.Fsw;
 
-            // FirstOrDefault gives null when no sub-product matches, and the previous transistor
-            // is then kept. A sub-product whose ProductInfo is null throws here.
+            // FirstOrDefault gives null when no sub-product matches, and the record's transistor
+            // is then kept.
+            t1 = topologyDTO.T1;
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
             rthjaT1 = topologyDTO.RthjaT1;
 
+            t2 = topologyDTO.T2;
             SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
             selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
             rthjaT2 = topologyDTO.RthjaT2;
 
+            t3 = topologyDTO.T3;
             SelectedT3 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T3));
             selectedT3ChannelNumber = topologyDTO.T3ChannelNumber;
             rthjaT3 = topologyDTO.RthjaT3;
 
+            t4 = topologyDTO.T4;
             SelectedT4 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T4));
             selectedT4ChannelNumber = topologyDTO.T4ChannelNumber;
             rthjaT4 = topologyDTO.RthjaT4;

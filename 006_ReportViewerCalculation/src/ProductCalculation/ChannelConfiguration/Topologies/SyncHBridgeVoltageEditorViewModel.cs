@@ -66,6 +66,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 this.selectedT4 = value;
                 if (value != null) {
                     T4Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T4Channels.Contains(selectedT4ChannelNumber)) SelectedT4ChannelNumber = T4Channels.FirstOrDefault();
                     this.t4 = this.selectedT4.ProductInfo;
                 }
                 this.OnPropertyChanged("SelectedT4");
@@ -99,6 +100,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 this.selectedT3 = value;
                 if (value != null) {
                     T3Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T3Channels.Contains(selectedT3ChannelNumber)) SelectedT3ChannelNumber = T3Channels.FirstOrDefault();
                     this.t3 = this.selectedT3.ProductInfo;
                 }
                 this.OnPropertyChanged("SelectedT3");
@@ -128,6 +130,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 this.selectedT2 = value;
                 if (value != null) {
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     this.t2 = this.selectedT2.ProductInfo;
                 }
                 this.OnPropertyChanged("SelectedT2");
@@ -157,6 +160,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 this.selectedT1 = value;
                 if (value != null) {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     this.t1 = this.selectedT1.ProductInfo;
                 }
                 this.OnPropertyChanged("SelectedT1");
@@ -277,19 +281,23 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
              this.coutEsr = topologyDTO.CoutEsr;
              this.rswcs = topologyDTO.Rswcs;
              // A product is matched by ProductInfo equality against SubProducts. If there is no
-             // match, the selection becomes null and t1 keeps its earlier value.
+             // match, the selection becomes null and t1 keeps the record's value.
+             this.t1 = topologyDTO.T1;
              this.SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
              // Must follow SelectedT1: the setter rebuilds T1Channels, and the saved channel
              // number should be chosen from the new list.
              this.selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
              this.rthjaT1 = topologyDTO.RthjaT1;
              this.fsw = topologyDTO.Fsw;
+             this.t2 = topologyDTO.T2;
              this.SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
              this.selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
              this.rthjaT2 = topologyDTO.RthjaT2;
+             this.t3 = topologyDTO.T3;
              this.SelectedT3 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T3));
              this.selectedT3ChannelNumber = topologyDTO.T3ChannelNumber;
              this.rthjaT3 = topologyDTO.RthjaT3;
+             this.t4 = topologyDTO.T4;
              this.SelectedT4 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T4));
              this.selectedT4ChannelNumber = topologyDTO.T4ChannelNumber;
              this.rthjaT4 = topologyDTO.RthjaT4;

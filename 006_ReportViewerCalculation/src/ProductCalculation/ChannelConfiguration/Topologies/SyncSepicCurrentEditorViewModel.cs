@@ -80,6 +80,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                  this.selectedT2 = value;
                  if(value != null) {
                      T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                     if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                      this.t2 = this.selectedT2.ProductInfo;
                  }
                  this.OnPropertyChanged("SelectedT2");
@@ -113,6 +114,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 this.selectedT1 = value;
                 if(value != null) {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     this.t1 = this.selectedT1.ProductInfo;
                 }
                 this.OnPropertyChanged("SelectedT1");
@@ -201,11 +203,13 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
              this.fsw = topologyDTO.Fsw;
              // ProductInfo equality against SubProducts decides the selection; a product that is
              // not listed leaves the selection null.
+             this.t1 = topologyDTO.T1;
              this.SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
              // Set after SelectedT1 so the number refers to the channel list the setter has just
              // built.
              this.selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
              this.rthjaT1 = topologyDTO.RthjaT1;
+             this.t2 = topologyDTO.T2;
              this.SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
              this.selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
              this.rthjaT2 = topologyDTO.RthjaT2;

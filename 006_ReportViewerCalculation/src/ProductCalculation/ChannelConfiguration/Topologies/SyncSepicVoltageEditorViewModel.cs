@@ -204,7 +204,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
     /// <summary>
     /// Replaces the whole editor state from the DTO. A T1 or T2 product that is not among
-    /// SubProducts gives a null selection, and the matching product field keeps its earlier value.
+    /// SubProducts gives a null selection, and the matching product field keeps the record's value.
     /// </summary>
     public void SetData(SyncSepicVoltageTopologyDTO topologyDTO)
     {
@@ -221,10 +221,12 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
       rswcs = topologyDTO.Rswcs;
       // Goes through the property so the channel list is rebuilt before the stored channel number
       // is set on the field directly; UpdateGui then raises the change notice for it.
+      t1 = topologyDTO.T1;
       SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
       selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
       rthjaT1 = topologyDTO.RthjaT1;
       fsw = topologyDTO.Fsw;
+      t2 = topologyDTO.T2;
       SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
       selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
       rthjaT2 = topologyDTO.RthjaT2;

@@ -421,18 +421,24 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
       rthjaT4 = topologyDTO.RthjaT4;
       rthjaT5 = topologyDTO.RthjaT5;
       rthjaT6 = topologyDTO.RthjaT6;
+      t1 = topologyDTO.T1;
       SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
       // Written to the field after the product setter has rebuilt T1Channels, so the list is in
       // place before UpdateGui notifies the binding.
       selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
+      t2 = topologyDTO.T2;
       SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
       selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
+      t3 = topologyDTO.T3;
       SelectedT3 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T3));
       selectedT3ChannelNumber = topologyDTO.T3ChannelNumber;
+      t4 = topologyDTO.T4;
       SelectedT4 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T4));
       selectedT4ChannelNumber = topologyDTO.T4ChannelNumber;
+      t5 = topologyDTO.T5;
       SelectedT5 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T5));
       selectedT5ChannelNumber = topologyDTO.T5ChannelNumber;
+      t6 = topologyDTO.T6;
       SelectedT6 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T6));
       selectedT6ChannelNumber = topologyDTO.T6ChannelNumber;
       // Notifications for the channel numbers are raised here because those fields were assigned
