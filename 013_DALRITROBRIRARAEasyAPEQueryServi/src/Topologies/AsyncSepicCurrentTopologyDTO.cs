@@ -21,11 +21,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
 
         public PhysicalQuantity LEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
-        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CinEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
-        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CoutEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
@@ -33,7 +33,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
         /// Each quantity keeps its unit beside its value; converting the number without updating
         /// the unit string would change what the design means.
         /// </summary>
-        public PhysicalQuantity CSepicC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CSepicC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CSepicEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 

@@ -22,11 +22,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
 
         public PhysicalQuantity LEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
-        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CinEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
-        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CoutEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
@@ -34,7 +34,7 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
         /// The coupling capacitor fields CSepicC and CSepicEsr appear only in the SEPIC DTOs of
         /// this folder.
         /// </summary>
-        public PhysicalQuantity CSepicC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CSepicC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CSepicEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 

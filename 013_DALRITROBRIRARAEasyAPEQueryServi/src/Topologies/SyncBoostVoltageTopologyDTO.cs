@@ -27,9 +27,9 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
         /// </summary>
         public PhysicalQuantity LL { get; set; } = new PhysicalQuantity(0, "µH");
         public PhysicalQuantity LEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
-        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µF");
         public PhysicalQuantity CinEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
-        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µF");
         public PhysicalQuantity CoutEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
         public PhysicalQuantity RthjaT1 { get; set; } = new PhysicalQuantity(0, "K/W");
         public PhysicalQuantity Fsw { get; set; } = new PhysicalQuantity(0, "kHz");

@@ -25,11 +25,11 @@ namespace DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies
         /// </summary>
         public PhysicalQuantity LTurnsRatioN { get; set; } = new PhysicalQuantity(0, "1");
 
-        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CinC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CinEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 
-        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µH");
+        public PhysicalQuantity CoutC { get; set; } = new PhysicalQuantity(0, "µF");
 
         public PhysicalQuantity CoutEsr { get; set; } = new PhysicalQuantity(0, "mOhm");
 

@@ -19,16 +19,16 @@ namespace ReportViewerRTOs.RTOs.Topologies
         public Structs.PhysicalQuantityRTO LEsr { get; set; } = new Structs.PhysicalQuantityRTO(0, "mOhm");
 
         /// <summary>
-        /// Capacitances here are given the unit "µH"; readers get the unit from the stored value.
+        /// Capacitances here are given the unit "µF"; readers get the unit from the stored value.
         /// </summary>
         [ProtoMember(3)]
-        public Structs.PhysicalQuantityRTO CinC { get; set; } = new Structs.PhysicalQuantityRTO(0, "µH");
+        public Structs.PhysicalQuantityRTO CinC { get; set; } = new Structs.PhysicalQuantityRTO(0, "µF");
 
         [ProtoMember(4)]
         public Structs.PhysicalQuantityRTO CinEsr { get; set; } = new Structs.PhysicalQuantityRTO(0, "mOhm");
 
         [ProtoMember(5)]
-        public Structs.PhysicalQuantityRTO CoutC { get; set; } = new Structs.PhysicalQuantityRTO(0, "µH");
+        public Structs.PhysicalQuantityRTO CoutC { get; set; } = new Structs.PhysicalQuantityRTO(0, "µF");
 
         [ProtoMember(6)]
         public Structs.PhysicalQuantityRTO CoutEsr { get; set; } = new Structs.PhysicalQuantityRTO(0, "mOhm");

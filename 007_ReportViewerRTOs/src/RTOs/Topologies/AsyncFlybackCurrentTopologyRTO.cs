@@ -24,11 +24,11 @@ namespace ReportViewerRTOs.RTOs.Topologies
         [ProtoMember(3)]
         public PhysicalQuantityRTO LTurnsRatioN { get; set; } = new PhysicalQuantityRTO(0.0, "1");
         [ProtoMember(4)]
-        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
         [ProtoMember(5)]
         public PhysicalQuantityRTO CinEsr { get; set; } = new PhysicalQuantityRTO(0.0, "mOhm");
         [ProtoMember(6)]
-        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
         [ProtoMember(7)]
         public PhysicalQuantityRTO CoutEsr { get; set; } = new PhysicalQuantityRTO(0.0, "mOhm");
         [ProtoMember(8)]

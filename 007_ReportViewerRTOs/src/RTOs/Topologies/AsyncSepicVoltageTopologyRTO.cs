@@ -23,15 +23,15 @@ namespace ReportViewerRTOs.RTOs.Topologies
         [ProtoMember(2)]
         public PhysicalQuantityRTO LEsr { get; set; } = new PhysicalQuantityRTO(0.0, "mOhm");
         [ProtoMember(3)]
-        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
         [ProtoMember(4)]
         public PhysicalQuantityRTO CinEsr { get; set; } = new PhysicalQuantityRTO(0.0, "mOhm");
         [ProtoMember(5)]
-        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
         [ProtoMember(6)]
         public PhysicalQuantityRTO CoutEsr { get; set; } = new PhysicalQuantityRTO(0.0, "mOhm");
         [ProtoMember(7)]
-        public PhysicalQuantityRTO CSepicC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CSepicC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
         [ProtoMember(8)]
         public PhysicalQuantityRTO CSepicEsr { get; set; } = new PhysicalQuantityRTO(0.0, "mOhm");
         /// <summary>

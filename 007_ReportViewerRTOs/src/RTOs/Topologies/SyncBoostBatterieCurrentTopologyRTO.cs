@@ -27,7 +27,7 @@ namespace ReportViewerRTOs.RTOs.Topologies
         /// <para>Gets or sets the input capacitance</para>
         /// </summary>
         [ProtoMember(3)]
-        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
 
         /// <summary>
         /// <para>Gets or sets the ESR of the input capacitance</para>
@@ -39,7 +39,7 @@ namespace ReportViewerRTOs.RTOs.Topologies
         /// <para>Gets or sets the output capacitance</para>
         /// </summary>
         [ProtoMember(5)]
-        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0.0, "µH");
+        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0.0, "µF");
 
         /// <summary>
         /// <para>Gets or sets the ESR of the output capacitance</para>

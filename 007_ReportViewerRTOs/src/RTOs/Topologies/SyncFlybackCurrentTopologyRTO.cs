@@ -44,17 +44,17 @@ namespace ReportViewerRTOs.RTOs.Topologies
         public PhysicalQuantityRTO LTurnsRatioN { get; set; } = new PhysicalQuantityRTO(0, "1");
 
         /// <summary>
-        /// The capacitance carries the unit "µH" by default; the string is stored with the value,
+        /// The capacitance carries the unit "µF" by default; the string is stored with the value,
         /// so anything reading the unit gets this label.
         /// </summary>
         [ProtoMember(4)]
-        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0, "µH");
+        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0, "µF");
 
         [ProtoMember(5)]
         public PhysicalQuantityRTO CinEsr { get; set; } = new PhysicalQuantityRTO(0, "mOhm");
 
         [ProtoMember(6)]
-        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0, "µH");
+        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0, "µF");
 
         [ProtoMember(7)]
         public PhysicalQuantityRTO CoutEsr { get; set; } = new PhysicalQuantityRTO(0, "mOhm");

@@ -40,16 +40,16 @@ namespace ReportViewerRTOs.RTOs.Topologies
         public PhysicalQuantityRTO LEsr { get; set; } = new PhysicalQuantityRTO(0, "mOhm");
 
         /// <summary>
-        /// Capacitances default to the "µH" label, and that string is kept alongside the value.
+        /// Capacitances default to the "µF" label, and that string is kept alongside the value.
         /// </summary>
         [ProtoMember(3)]
-        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0, "µH");
+        public PhysicalQuantityRTO CinC { get; set; } = new PhysicalQuantityRTO(0, "µF");
 
         [ProtoMember(4)]
         public PhysicalQuantityRTO CinEsr { get; set; } = new PhysicalQuantityRTO(0, "mOhm");
 
         [ProtoMember(5)]
-        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0, "µH");
+        public PhysicalQuantityRTO CoutC { get; set; } = new PhysicalQuantityRTO(0, "µF");
 
         [ProtoMember(6)]
         public PhysicalQuantityRTO CoutEsr { get; set; } = new PhysicalQuantityRTO(0, "mOhm");
