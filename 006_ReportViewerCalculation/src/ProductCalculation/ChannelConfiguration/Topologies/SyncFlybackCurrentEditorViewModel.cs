@@ -53,8 +53,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// A null selection updates only the backing field. T2Channels and t2 keep the values of
-        /// the previous product, so GetTopology still returns the old T2.
+        /// A null selection clears T2Channels and t2, so GetTopology returns no T2.
         /// </summary>
         public ProductDataDTO SelectedT2
         {
@@ -64,10 +63,16 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 selectedT2 = value;
                 if (value != null)
                 {
-                    // Replaces the channel list but leaves SelectedT2ChannelNumber as it was, so
-                    // it can name a channel the new product lacks.
+                    // The channel list is rebuilt from the product; a chosen channel number that the
+                    // new product lacks moves to its first channel.
                     T2Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T2Channels.Contains(selectedT2ChannelNumber)) SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
                     t2 = selectedT2.ProductInfo;
+                }
+                else
+                {
+                    T2Channels = new List<int>();
+                    t2 = default(ProductInfo);
                 }
                 
                 OnPropertyChanged("SelectedT2");
@@ -95,7 +100,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         }
 
         /// <summary>
-        /// Same rules as SelectedT2: on null, T1Channels and t1 keep their previous values.
+        /// Same rules as SelectedT2: on null, T1Channels and t1 are cleared.
         /// </summary>
         public ProductDataDTO SelectedT1
         {
@@ -107,7 +112,13 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
                 if (value != null)
                 {
                     T1Channels = GetChannelsOfProduct(value.ChannelCount);
+                    if (!T1Channels.Contains(selectedT1ChannelNumber)) SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
                     t1 = selectedT1.ProductInfo;
+                }
+                else
+                {
+                    T1Channels = new List<int>();
+                    t1 = default(ProductInfo);
                 }
 
                 OnPropertyChanged("SelectedT1");
@@ -214,9 +225,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
             rthjaT1 = topologyDTO.RthjaT1;
             fsw = topologyDTO.Fsw;
 
-            // FirstOrDefault gives null when no sub-product matches, and the previous t1 is then
-            // kept, as described for the setter. A sub-product whose ProductInfo is null throws
-            // here.
+            // FirstOrDefault gives null when no sub-product matches, and t1 is then cleared, as
+            // described for the setter.
             SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
             // Set after SelectedT1 because that setter replaces T1Channels; the stored number is
             // restored even if it is outside the new list.

@@ -42,9 +42,11 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
         if (value != null)
         {
-          // Rebuilding the channel list does not reset SelectedT2ChannelNumber, so a channel
-          // chosen for a product with more channels can remain selected.
+          // Rebuilding the channel list moves SelectedT2ChannelNumber to the first channel when the
+          // chosen one does not exist on the new product.
           T2Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T2Channels.Contains(selectedT2ChannelNumber))
+            SelectedT2ChannelNumber = T2Channels.FirstOrDefault();
           t2 = selectedT2.ProductInfo;
         }
 
@@ -82,6 +84,8 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         if (value != null)
         {
           T1Channels = GetChannelsOfProduct(value.ChannelCount);
+          if (!T1Channels.Contains(selectedT1ChannelNumber))
+            SelectedT1ChannelNumber = T1Channels.FirstOrDefault();
           t1 = selectedT1.ProductInfo;
         }
 
@@ -200,7 +204,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
     /// <summary>
     /// Replaces the whole editor state from the DTO. A T1 or T2 product that is not among
-    /// SubProducts gives a null selection, and the matching product field keeps its earlier value.
+    /// SubProducts gives a null selection, and the matching product field keeps the record's value.
     /// </summary>
     public void SetData(SyncSepicVoltageTopologyDTO topologyDTO)
     {
@@ -217,10 +221,12 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
       rswcs = topologyDTO.Rswcs;
       // Goes through the property so the channel list is rebuilt before the stored channel number
       // is set on the field directly; UpdateGui then raises the change notice for it.
+      t1 = topologyDTO.T1;
       SelectedT1 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T1));
       selectedT1ChannelNumber = topologyDTO.T1ChannelNumber;
       rthjaT1 = topologyDTO.RthjaT1;
       fsw = topologyDTO.Fsw;
+      t2 = topologyDTO.T2;
       SelectedT2 = SubProducts.FirstOrDefault(x => x.ProductInfo.Equals(topologyDTO.T2));
       selectedT2ChannelNumber = topologyDTO.T2ChannelNumber;
       rthjaT2 = topologyDTO.RthjaT2;
