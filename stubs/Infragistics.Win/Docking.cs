@@ -1,6 +1,6 @@
 // Stand-in for Infragistics Windows Forms (not served by any registry): docking panes and the
 // tabbed MDI manager, on plain Windows Forms panels and MDI children. Only what
-// 004_DALDARELGuiInfragistic calls.
+// DALDAREL.Gui.Infragistic calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 // Stand-in for Infragistics Windows Forms (not served by any registry): the status bar and its
 // panels, on a plain StatusStrip; panels show their text, date/time or progress. Only what
-// 004_DALDARELGuiInfragistic calls.
+// DALDAREL.Gui.Infragistic calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,6 @@
 // Stand-in for Infragistics Windows Forms (not served by any registry): the toolbars manager,
 // its toolbars, menus and tools, on plain Windows Forms strips. Only what
-// 004_DALDARELGuiInfragistic calls; the ribbon only holds its values.
+// DALDAREL.Gui.Infragistic calls; the ribbon only holds its values.
 using System;
 using System.Collections;
 using System.Collections.Generic;

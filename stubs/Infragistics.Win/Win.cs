@@ -1,6 +1,6 @@
 // Stand-in for Infragistics Windows Forms (not served by any registry): the shared types, editors,
 // buttons, labels, tree, app styling and the grid helpers, on plain Windows Forms. Only what
-// 004_DALDARELGuiInfragistic calls; styling and the grid do nothing.
+// DALDAREL.Gui.Infragistic calls; styling and the grid do nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
