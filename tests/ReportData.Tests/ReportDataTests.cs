@@ -25,7 +25,7 @@ public class ReportDataTests : IDisposable
 
     public void Dispose() => Directory.Delete(dir, true);
 
-    // Job 1: Data.proto written and read back as the import reads it.
+    // Data.proto written and read back as the import reads it.
     // Not exercised: CalculationResults (CalculationResultRTO reaches BarChartItemRTO.Color, a
     // System.Windows.Media type that cannot load without WPF) and the project's products, BOMs,
     // load list items, block diagrams and TTM data (left empty).
@@ -73,7 +73,7 @@ public class ReportDataTests : IDisposable
         Assert.Equal(new[] { "HighSide" }, read.TopologyTypes);
     }
 
-    // Job 2: Version.xml as written by XmlSerializerService and read by ImportService.
+    // Version.xml as written by XmlSerializerService and read by ImportService.
     [Fact]
     public void Version_file_reads_back_as_the_import_reads_it()
     {
@@ -97,7 +97,7 @@ public class ReportDataTests : IDisposable
         Assert.Contains("DTD", exception.InnerException.Message);
     }
 
-    // Job 3: DTO rules the viewer rests on.
+    // DTO rules the viewer rests on.
     [Fact]
     public void Global_variables_are_read_and_set_by_name_in_invariant_culture()
     {

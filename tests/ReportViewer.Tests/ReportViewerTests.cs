@@ -93,7 +93,7 @@ namespace ReportViewer.Tests
             aggregator.GetEvent<CalcProjectSelectionChangedEvent>().Publish(new CalcProjectSelectionPayload(id, id));
 
         [Fact]
-        public void Job1_OpenReport_ExtractsIntoOwnProcessFolderAndChecksVersion()
+        public void OpenReport_ExtractsIntoOwnProcessFolderAndChecksVersion()
         {
             // ReportViewerPlugin (CanHandleFileType ".BRIRARARep", then ImportService) implements
             // GetResourceDictionary, a WPF type: its acceptance of the file is left to reading.
@@ -128,7 +128,7 @@ namespace ReportViewer.Tests
         }
 
         [Fact]
-        public void Job2_SelectProject_SwitchesCalculationResult()
+        public void SelectProject_SwitchesCalculationResult()
         {
             var (aggregator, service, _, two) = Service();
 
@@ -141,7 +141,7 @@ namespace ReportViewer.Tests
         }
 
         [Fact]
-        public void Job3_ChannelResults_AggregateChannelProductProject_WorstStatus()
+        public void ChannelResults_AggregateChannelProductProject_WorstStatus()
         {
             var (aggregator, service, project, _) = Service();
             var channelChart = new LineChartConfiguration(new List<LineChartItem>(), 0, "A", "ms");
@@ -173,7 +173,7 @@ namespace ReportViewer.Tests
         }
 
         [Fact]
-        public void Job4_AnalysisData_PerProjectNamedByProject()
+        public void AnalysisData_PerProjectNamedByProject()
         {
             var (aggregator, service, one, _) = Service();
             var analysis = new WorkspaceAnalysisData("x", "y", new List<WorkspaceAnalysisBarChartSeriesData>());
@@ -218,7 +218,7 @@ namespace ReportViewer.Tests
         }
 
         [Fact]
-        public void Job5_BomTotals_LoadListRows_TtmFilesOfChannel()
+        public void BomTotals_LoadListRows_TtmFilesOfChannel()
         {
             var query = Query();
 
@@ -245,7 +245,7 @@ namespace ReportViewer.Tests
         [InlineData(new double[0], 0)]
         [InlineData(new[] { 0.0, 3.0 }, 3)]
         [InlineData(new[] { 0.0, 0.0, 10.0, 2.0 }, 1.155)]
-        public void Job5_ItCurve_GivesRmsCurrent(double[] timeAmpere, double rms)
+        public void ItCurve_GivesRmsCurrent(double[] timeAmpere, double rms)
         {
             var points = Enumerable.Range(0, timeAmpere.Length / 2)
                 .Select(i => new ItCurveValueDTO(timeAmpere[2 * i + 1], timeAmpere[2 * i], i));
@@ -265,7 +265,7 @@ namespace ReportViewer.Tests
         [InlineData("", 0, ParameterValueUsage.Empty, "")]
         [InlineData("abc", 0, ParameterValueUsage.Empty, "")]
         [InlineData("x%", 0, ParameterValueUsage.Empty, "")]
-        public void Job6_ParameterValueText_ParsesAndFormats(string text, double value, ParameterValueUsage usage, string shown)
+        public void ParameterValueText_ParsesAndFormats(string text, double value, ParameterValueUsage usage, string shown)
         {
             text.SetParameterValue(out var parsed, out var parsedUsage);
 
@@ -275,7 +275,7 @@ namespace ReportViewer.Tests
         }
 
         [Fact]
-        public void Job6_PresetOfProject_HoldsItsGlobalVariables()
+        public void PresetOfProject_HoldsItsGlobalVariables()
         {
             var preset = Query().GetCalculationPresetViaProjectId("Pr1");
 

@@ -35,7 +35,7 @@ namespace ReportViewer.Tests
             m.Add(typeof(AbstractResultRTO), false).Add(1, "Name").Add(2, "ResultStatus").AddSubType(53, typeof(ResultRTO));
         }
 
-        // Job 3: the example report OpenExampleReportCommand opens, read back by the import's steps
+        // The example report OpenExampleReportCommand opens, read back by the import's steps
         // (extract, version, Data.proto) as far as Mono loads it; the DTO mapping needs WPF.
         [Fact]
         public void Example_report_reads_back_as_the_import_reads_it()
@@ -89,7 +89,7 @@ namespace ReportViewer.Tests
             Assert.True(tina.IsProductContained("Switch C"));
         }
 
-        // Job 6: Get Support names the files the configured log appenders write.
+        // Get Support names the files the configured log appenders write.
         [Fact]
         public void Get_support_names_the_log_files()
         {
