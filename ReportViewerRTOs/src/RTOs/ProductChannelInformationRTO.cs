@@ -6,8 +6,8 @@ using ProtoBuf;
 namespace ReportViewerRTOs.RTOs
 {
     /// <summary>
-    /// SubChannelType has only a getter, so nothing can set it. Protobuf-net cannot assign it on
-    /// read, and it stays at its enum default.
+    /// SubChannelType has only a getter, so no code sets it; protobuf-net fills its backing field
+    /// on read.
     /// </summary>
     [Serializable]
     [ProtoContract]
