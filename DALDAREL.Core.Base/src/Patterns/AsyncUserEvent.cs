@@ -13,7 +13,7 @@ namespace DALDAREL.Core.Base.Patterns
 
         private void NotifyCurrentUser(AbstractUserEventArg args) {
             string currentUser = UserContext.GetUserOfCurrentContext();
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try {
                 if (!_userHandlers.ContainsKey(currentUser)) return;
                 Dictionary<String, EventHandler> handlers = _userHandlers[currentUser];
@@ -39,7 +39,7 @@ namespace DALDAREL.Core.Base.Patterns
 
         private void NotifyOtherUsers(AbstractUserEventArg args) {
             string currentUser = UserContext.GetUserOfCurrentContext();
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try {
                 foreach (var o in _userHandlers) {
                     var user = o.Key;
@@ -69,7 +69,7 @@ namespace DALDAREL.Core.Base.Patterns
 
         private void NotifyAllUsers(AbstractUserEventArg args) {            
 
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try {
                 foreach (var o in _userHandlers) {
                     var handlers = o.Value;

@@ -102,7 +102,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         {
             // A reader lock is taken first because RegisterNewTransaction upgrades it to a writer
             // lock and then downgrades it back, so the caller must already hold the reader lock.
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 // get the current user
@@ -136,7 +136,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             if (String.IsNullOrEmpty(stackRoot))
                 throw new TransactionException(TransactionException.ExceptionType.ParentIdMissing);
 
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 // This is checked before GetTransaction so that an unknown id is reported as a
@@ -174,30 +174,28 @@ namespace DALDAREL.Core.Base.Services.Transaction
             string stackRoot = UserContext.GetTransactionOfCurrentContext();
             UserContext.GetUserOfCurrentContext();// just check
             
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
-                TransactionClass parentTransaction = null;
+                TransactionClass newTransaction = null;
 
                 if (!String.IsNullOrEmpty(stackRoot))
                 {
                     if (_transactions.ContainsKey(stackRoot))
                     {
-                        var aktransaction = GetTransaction(stackRoot, true);
-                        // Despite its name, this variable holds the new child transaction, not the
-                        // parent.
-                        parentTransaction = new TransactionClass(aktransaction);
+                        var parentTransaction = GetTransaction(stackRoot, true);
+                        newTransaction = new TransactionClass(parentTransaction);
                     }
                 }
 
-                if (parentTransaction == null)
-                    parentTransaction = new TransactionClass(null);
+                if (newTransaction == null)
+                    newTransaction = new TransactionClass(null);
               
                 // The new transaction's ID, not its parent's, is what the caller gets back.
-                RegisterNewTransaction(parentTransaction);
+                RegisterNewTransaction(newTransaction);
 
                 // return id
-                return parentTransaction.ID;
+                return newTransaction.ID;
             }
             finally
             {
@@ -218,7 +216,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             string currentUser = UserContext.GetUserOfCurrentContext();
 
             // upgrade lock
-            LockCookie lc = _rwLock.UpgradeToWriterLock(-1);
+            LockCookie lc = _rwLock.UpgradeToWriterLock(Timeout.Infinite);
             // The try begins only after the upgrade succeeds, so the finally block downgrades only
             // a lock that was really upgraded.
             try
@@ -254,7 +252,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// </summary>
         private TransactionClass GetTransactionInternal(TXObject txO, bool bCheckOwner)
         {
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 if (!_aktualObjectTransactions.ContainsKey(txO))
@@ -284,7 +282,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// <returns></returns>
         public string GetTransaction(object obj, bool checkOwner)
         {
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 // Objektsuche
@@ -316,7 +314,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// <returns></returns>
         public List<string> AddTransactionObject(object transactionObject)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 // The caller already holds the writer lock; the reader locks taken inside are
@@ -341,10 +339,9 @@ namespace DALDAREL.Core.Base.Services.Transaction
                         throw new TransactionException(TransactionException.ExceptionType.ObjectInOtherTransaction);            
                 
                     // update the state
-                    var ktx = findTransaction.FindTXObject(txo);
                     // A sub-transaction inherits the holder's state, so an exclusive object stays
                     // exclusive when it is re-added as normal.
-                    txo.TXState = ktx.TXState;
+                    txo.TXState = findTransaction.FindTXObject(txo).TXState;
                 }
                 
                 currentTransaction.AddTransactionObject(txo);
@@ -364,7 +361,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// <returns></returns>
         public List<string> AddExclusiveTransactionObject(object transactionObject)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 var txo = new TXObject(transactionObject, TXObject.State.Exclusive);
@@ -412,7 +409,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// <returns></returns>
         public List<string> AddCrossTransactionObject(object transactionObject)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 var txo = new TXObject(transactionObject, TXObject.State.Shared);
@@ -434,8 +431,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
                     // check below is skipped.
                     if (currentTransaction.IsParentTransaction(lastTransaction))
                     {
-                        var ttxo = lastTransaction.FindTXObject(txo);
-                        txo.TXState = ttxo.TXState; 
+                        txo.TXState = lastTransaction.FindTXObject(txo).TXState; 
                         currentTransaction.AddTransactionObject(txo);
 
                         return currentTransaction.TransactionHierarchy;
@@ -462,7 +458,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// <returns></returns>
         public List<string> GetTransactionHierarchy()
         {
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 var currentTransaction = GetCurrentTransaction();
@@ -488,7 +484,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         public List<object> GetUserObjects()
         {
             var objs = new List<object>();
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 string currentUser = UserContext.GetUserOfCurrentContext();
@@ -576,7 +572,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// </summary>
         private void ReseveAffectedTransactions(TransactionClass tc)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 CanReseveAffectedTransactions(tc);
@@ -633,7 +629,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
         private void CleanUpTxLists(string txId)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 // The user comes from the calling context; if that context has no list for this
@@ -672,7 +668,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
         private TransactionClass GetTransaction(string txID, bool checkOwner)
         {
-            _rwLock.AcquireReaderLock(-1);
+            _rwLock.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 // fast exit
@@ -762,7 +758,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
         private void TxObjectsRemoved(string id, List<TXObject> txObjects)
         {
-            _rwLock.AcquireWriterLock(-1);            
+            _rwLock.AcquireWriterLock(Timeout.Infinite);            
             try
             {
                 foreach (TXObject txO in txObjects)
@@ -815,7 +811,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
         private void newTransaction_TxObjectUpdated(string id, TXObject txObject)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
 
             try
             {
@@ -857,7 +853,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
         private void newTransaction_TxObjectAdded(string id, TXObject txObject)
         {
-            _rwLock.AcquireWriterLock(-1);
+            _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 if (txObject.TXState == TXObject.State.Normal ||
