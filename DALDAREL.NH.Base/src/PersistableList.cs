@@ -106,8 +106,8 @@ namespace DALDAREL.NH.Base
     {
       int dataListIndex = GetDataListIndex(index);
       
-      PT persistentChile = (PT) persistentList[dataListIndex];
-      UpdateParentObject(false, persistentChile.Id);
+      PT persistentChild = persistentList[dataListIndex];
+      UpdateParentObject(false, persistentChild.Id);
       member_list.RemoveAt(index);
       persistentList.RemoveAt(dataListIndex);
     }

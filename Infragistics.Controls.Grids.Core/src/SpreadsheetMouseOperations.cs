@@ -400,18 +400,18 @@ namespace Infragistics.Controls.Grids.Core
             // The row region is used here without a null check. When only a column region is
             // given, its AdjacentRowColumn must be a row region.
             ISpreadsheetPaneOwner owner = rowScrollRegion.SheetPaneOwner;
-            SpreadsheetPane pane1 = owner.GetPane(rowScrollRegion, columnScrollRegion);
-            if (pane1 == null)
+            SpreadsheetPane pane = owner.GetPane(rowScrollRegion, columnScrollRegion);
+            if (pane == null)
                 return false;
 
-            if (!owner.CanActivatePane(pane1))
+            if (!owner.CanActivatePane(pane))
             {
                 // If the pane cannot be activated, the result still counts as success when another
                 // pane is active and one of the regions is frozen.
                 return (owner.ActivePane != null && (rowScrollRegion.IsFrozen || columnScrollRegion.IsFrozen));
             }
 
-            return owner.ActivatePane(pane1);
+            return owner.ActivatePane(pane);
         }
 
         protected virtual void OnAttached(T newView)

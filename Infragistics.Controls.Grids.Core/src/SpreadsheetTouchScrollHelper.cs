@@ -97,9 +97,9 @@ namespace Infragistics.Controls.Grids.Core
                 SpreadsheetScrollRegion scrollRegion = _columnScrollRegion ?? (SpreadsheetScrollRegion)_rowScrollRegion;
                 if (scrollRegion != null)
                 {
-                    SpreadsheetSelection as_native_activeSelection = scrollRegion.ActiveSelection;
-                    if (null != as_native_activeSelection)
-                        as_native_activeSelection.Spreadsheet.ViewResolved.CloseMenu();
+                    SpreadsheetSelection activeSelection = scrollRegion.ActiveSelection;
+                    if (null != activeSelection)
+                        activeSelection.Spreadsheet.ViewResolved.CloseMenu();
                 }
 			}
 

@@ -26,24 +26,24 @@ namespace DALDAREL.Gui.Base.UITypeEditors
                 // and the grid is cleared.
                 if (_isMultiValue)
                 {
-                    string selIndex = (string)memberListBox.SelectedItem;
+                    string selItem = (string)memberListBox.SelectedItem;
 
-                    memberListBox.Items.Remove(selIndex);
+                    memberListBox.Items.Remove(selItem);
 
-                    ((IList)_propertyValue).Remove(dict_stringValue[selIndex]);
-                    dict_stringValue.Remove(selIndex);
+                    ((IList)_propertyValue).Remove(dict_stringValue[selItem]);
+                    dict_stringValue.Remove(selItem);
                     memberPropertyGrid.SelectedObject = null;                 
                 }
                 else
                 {
-                    string selIndex = (string)memberListBox.SelectedItem;
+                    string selItem = (string)memberListBox.SelectedItem;
 
-                    memberListBox.Items.Remove(selIndex);
+                    memberListBox.Items.Remove(selItem);
 
                     // Single-value removal empties the value and turns Add back on; _removed lets
                     // the next Add turn it off again.
                     _propertyValue = null;
-                    dict_stringValue.Remove(selIndex);                    
+                    dict_stringValue.Remove(selItem);                    
                     memberPropertyGrid.SelectedObject = null;
                     
                     addBtn.Enabled = true;

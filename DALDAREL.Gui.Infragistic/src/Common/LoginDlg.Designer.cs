@@ -6,8 +6,8 @@ namespace DALDAREL.Gui.Infragistic.Common
         private Infragistics.Win.Misc.UltraLabel ultraLabel2;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor userText;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor pwdText;
-        private Infragistics.Win.Misc.UltraButton chB;
-        private Infragistics.Win.Misc.UltraButton okB2;
+        private Infragistics.Win.Misc.UltraButton cancelBtn;
+        private Infragistics.Win.Misc.UltraButton okBtn;
         private System.Windows.Forms.Panel panel1;
 
         private void InitializeComponent()
@@ -17,8 +17,8 @@ namespace DALDAREL.Gui.Infragistic.Common
             this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
             this.userText = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.pwdText = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
-            this.chB = new Infragistics.Win.Misc.UltraButton();
-            this.okB2 = new Infragistics.Win.Misc.UltraButton();
+            this.cancelBtn = new Infragistics.Win.Misc.UltraButton();
+            this.okBtn = new Infragistics.Win.Misc.UltraButton();
             this.panel1 = new System.Windows.Forms.Panel();
             ((System.ComponentModel.ISupportInitialize)(this.userText)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pwdText)).BeginInit();
@@ -59,25 +59,25 @@ namespace DALDAREL.Gui.Infragistic.Common
             this.pwdText.Size = new System.Drawing.Size(216, 21);
             this.pwdText.TabIndex = 4;
             // 
-            // chB
+            // cancelBtn
             // 
-            this.chB.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.chB.Location = new System.Drawing.Point(331, 110);
-            this.chB.Name = "chB";
-            this.chB.Size = new System.Drawing.Size(76, 26);
-            this.chB.TabIndex = 7;
-            this.chB.Text = "Cancel";
-            this.chB.Click += new System.EventHandler(this.chB_Click);
+            this.cancelBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cancelBtn.Location = new System.Drawing.Point(331, 110);
+            this.cancelBtn.Name = "cancelBtn";
+            this.cancelBtn.Size = new System.Drawing.Size(76, 26);
+            this.cancelBtn.TabIndex = 7;
+            this.cancelBtn.Text = "Cancel";
+            this.cancelBtn.Click += new System.EventHandler(this.cancelBtn_Click);
             // 
-            // okB2
+            // okBtn
             // 
-            this.okB2.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.okB2.Location = new System.Drawing.Point(249, 110);
-            this.okB2.Name = "okB2";
-            this.okB2.Size = new System.Drawing.Size(76, 26);
-            this.okB2.TabIndex = 5;
-            this.okB2.Text = "Ok";
-            this.okB2.Click += new System.EventHandler(this.okB2_Click);
+            this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okBtn.Location = new System.Drawing.Point(249, 110);
+            this.okBtn.Name = "okBtn";
+            this.okBtn.Size = new System.Drawing.Size(76, 26);
+            this.okBtn.TabIndex = 5;
+            this.okBtn.Text = "Ok";
+            this.okBtn.Click += new System.EventHandler(this.okBtn_Click);
             // 
             // panel1
             // 
@@ -92,8 +92,8 @@ namespace DALDAREL.Gui.Infragistic.Common
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(419, 148);
-            this.Controls.Add(this.okB2);
-            this.Controls.Add(this.chB);
+            this.Controls.Add(this.okBtn);
+            this.Controls.Add(this.cancelBtn);
             this.Controls.Add(this.pwdText);
             this.Controls.Add(this.userText);
             this.Controls.Add(this.ultraLabel2);

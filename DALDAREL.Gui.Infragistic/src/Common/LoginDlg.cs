@@ -30,14 +30,14 @@ namespace DALDAREL.Gui.Infragistic.Common
         {
             InitializeComponent();
             // Disable the ubutton untill the values are typed. 
-            okB2.Enabled = false;
+            okBtn.Enabled = false;
             // Hidden until StartSplashing has moved the picture to its starting offset, so it does
             // not show at its designer position first.
             panel1.Visible = false;
             // Both fields use the same KeyUp handler, so the OK state is checked again after every
             // key in either field.
-            this.pwdText.KeyUp += new KeyEventHandler(pwdText_KeyDown);
-            this.userText.KeyUp += new KeyEventHandler(pwdText_KeyDown);
+            this.pwdText.KeyUp += new KeyEventHandler(loginText_KeyUp);
+            this.userText.KeyUp += new KeyEventHandler(loginText_KeyUp);
         }
         
         /// <summary>
@@ -80,13 +80,13 @@ namespace DALDAREL.Gui.Infragistic.Common
         /// <summary>
         /// Event raised on PwdText key down
         /// </summary>
-        private void pwdText_KeyDown(Object sender,KeyEventArgs e)
+        private void loginText_KeyUp(Object sender,KeyEventArgs e)
         {
             // Return only confirms the dialog when both fields are filled; otherwise it does
             // nothing.
             if(!string.IsNullOrEmpty(userText.Text) && !string.IsNullOrEmpty(pwdText.Text))
             {
-                okB2.Enabled = true;
+                okBtn.Enabled = true;
                 if(e.KeyCode == Keys.Return)
                 {
                     this.DialogResult = DialogResult.OK;
@@ -95,7 +95,7 @@ namespace DALDAREL.Gui.Infragistic.Common
             }
             else
             {
-                okB2.Enabled = false;
+                okBtn.Enabled = false;
             }
         }
         
@@ -130,7 +130,7 @@ namespace DALDAREL.Gui.Infragistic.Common
         /// <summary>
         /// Called on ok button close
         /// </summary>
-        private void okB2_Click(object sender, EventArgs e)
+        private void okBtn_Click(object sender, EventArgs e)
         {
             
         }
@@ -138,7 +138,7 @@ namespace DALDAREL.Gui.Infragistic.Common
         /// <summary>
         /// Called on cancel close
         /// </summary>
-        private void chB_Click(object sender, EventArgs e)
+        private void cancelBtn_Click(object sender, EventArgs e)
         {
             
         }

@@ -151,7 +151,7 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
 			// Add the new item to the sending list.
 			if (dict_stringType.ContainsKey(selectedText))
 			{
-				Type type = (Type) dict_stringType[selectedText];
+				Type type = dict_stringType[selectedText];
 
 				obj = Activator.CreateInstance(type) as IConfig;
 
@@ -310,19 +310,19 @@ namespace DALDAREL.Gui.Infragistic.UITypeEditors
 					// holds clones so Cancel leaves the caller's list unchanged.
 					IList param = (IList)Activator.CreateInstance(value.GetType());
 
-					foreach (object value1 in (IList)value)
+					foreach (object item in (IList)value)
 					{
-						if (value1 is IConfig)
+						if (item is IConfig)
 						{
-							param.Add(((IConfig)value1).Clone());
+							param.Add(((IConfig)item).Clone());
 						}
 						else
 						{
-							param.Add(value1);
+							param.Add(item);
 						}
 					}
 
-					this.propertyValue = param as IList;
+					this.propertyValue = param;
 
 					ShowPropertyValue();
 				}

@@ -49,11 +49,11 @@ namespace DALDAREL.Core.Base.Services.Configuration
 					if (Directory.Exists(addInDir))
 					{
 
-						string[] pluginCfgFilePath = Directory.GetFiles(addInDir, "*.dll");
+						string[] dllFilePaths = Directory.GetFiles(addInDir, "*.dll");
 
                         //No DLL found ... so possibly add-in's are running on mono
                         //What we actually do instead is load the default add-in
-                        if (pluginCfgFilePath.Length == 0)
+                        if (dllFilePaths.Length == 0)
                         {
                             DefaultConfigurationLoader dcfgl = new DefaultConfigurationLoader();
                             dcfgl.LoadConfigurationTree(ref _configTree);
@@ -62,18 +62,18 @@ namespace DALDAREL.Core.Base.Services.Configuration
                         {
 
     						// Iterate through the directory and create add-ins
-    						foreach (string dllfilepath in pluginCfgFilePath)
+    						foreach (string dllfilepath in dllFilePaths)
     						{
     							string fullPath = Path.GetFullPath(dllfilepath);
-    							Assembly assmblxy = Assembly.LoadFrom(fullPath);
-    							Type[]types = assmblxy.GetTypes();
+    							Assembly assembly = Assembly.LoadFrom(fullPath);
+    							Type[]types = assembly.GetTypes();
 
     							foreach (Type type in types)
     							{
     								Type myinterface = type.GetInterface("IConfigurationLoader");
     								if (myinterface == typeof(IConfigurationLoader))
     								{
-    									IConfigurationLoader instance = assmblxy.CreateInstance(type.FullName) as IConfigurationLoader;
+    									IConfigurationLoader instance = assembly.CreateInstance(type.FullName) as IConfigurationLoader;
     									if (instance == null)
     									{
     										continue;

@@ -22,9 +22,9 @@ namespace DALDAREL.Core.Base.Services.Reporting
 		{
 			try
 			{
-				var ctSerivce = new ConfigTreeService();
+				var configTreeService = new ConfigTreeService();
 
-				var node = ctSerivce.Tree.GetNode("/StandardServices/StandardReportService", false);
+				var node = configTreeService.Tree.GetNode("/StandardServices/StandardReportService", false);
 				var reportConfig = node?.Config as StandardReportServiceConfig;
 				if (reportConfig == null)
 					return;
@@ -51,10 +51,10 @@ namespace DALDAREL.Core.Base.Services.Reporting
 		{
 			try
 			{
-				var ctSerivce = new ConfigTreeService();
+				var configTreeService = new ConfigTreeService();
 				// Sinks are added in SortedChildNodes order and are added on top of any existing
 				// sinks. Calling this twice registers them twice.
-				var node = ctSerivce.Tree.GetNode(configTreePath);
+				var node = configTreeService.Tree.GetNode(configTreePath);
 
 				foreach (DALDAREL.Core.Base.Configuration.ConfigTreeNode childNode in node.SortedChildNodes)
 				{

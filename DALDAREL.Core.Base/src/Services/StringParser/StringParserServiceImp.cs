@@ -149,15 +149,15 @@ namespace DALDAREL.Core.Base.Services.StringParser
                     // so "$[:x]" is not split.
                     if (seperator > 0)
                     {
-                        string tokenT = tokenTagWithPar.Substring(0, seperator).ToUpper();
-                        string tokenTPar = tokenTagWithPar.Substring(seperator + 1);
+                        string token = tokenTagWithPar.Substring(0, seperator).ToUpper();
+                        string tokenParameter = tokenTagWithPar.Substring(seperator + 1);
 
-                        if (_tokenHandlers.ContainsKey(tokenT))
+                        if (_tokenHandlers.ContainsKey(token))
                         {
-                            var handler = _tokenHandlers[tokenT];
+                            var handler = _tokenHandlers[token];
                             if (handler != null)
                             {
-                                value = handler.Convert(tokenT, tokenTPar);
+                                value = handler.Convert(token, tokenParameter);
                             }
                         }
                     }
