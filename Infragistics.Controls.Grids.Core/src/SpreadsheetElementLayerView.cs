@@ -17,8 +17,7 @@ namespace Infragistics.Controls.Grids.Core
         /// </summary>
         public virtual ILayerRenderer CreateRenderer()
         {
-            var tmp = new SpreadsheetLayerRenderer<TViewModel>((SpreadsheetRendererElementLayer<TViewModel>)this.Layer);
-            return tmp;
+            return new SpreadsheetLayerRenderer<TViewModel>((SpreadsheetRendererElementLayer<TViewModel>)this.Layer);
         }
         #endregion // CreateRenderer
         

@@ -158,10 +158,9 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 
 			if (File.Exists(assemblyName))
 			{
-                var assemblynNewPath = assemblyName;
                 // LoadFrom also raises AssemblyLoad, which registers the assembly a second time
                 // under the lock.
-                var assembly = Assembly.LoadFrom(assemblynNewPath);
+                var assembly = Assembly.LoadFrom(assemblyName);
                 RegisterAssembly(assembly);
 			}
 			else

@@ -32,7 +32,7 @@ namespace DALDAREL.Gui.Infragistic.Services.StatusBar
         /// create such an instance by it self.
         /// </remarks>
         public StatusBarService() :
-            base(new ServiceIdentification(typeof(StatusBarServiceWrapper).FullName, (string)null))
+            base(new ServiceIdentification(typeof(StatusBarServiceWrapper).FullName, null))
         {
         }
 
