@@ -108,13 +108,13 @@ namespace DALRITRO.BRIRARA.EasyAPE.Plugins
                 if (string.IsNullOrEmpty(highestVersion)) return;
                 // First is used because several folders can share a version after the first three
                 // parts; SingleOrDefault throws if more than one subfolder is named application.
-                DirectoryInfo directoryInfo1 = directoryInfo.GetDirectories().First(x => x.Name.StartsWith(pluginPrefix + "_" + highestVersion)).GetDirectories().SingleOrDefault(x => x.Name == ApplicationDirectory);
-                if (directoryInfo1 == null) return;
-                foreach (FileInfo files in directoryInfo1.GetFiles("*.exe"))
+                DirectoryInfo applicationDirectory = directoryInfo.GetDirectories().First(x => x.Name.StartsWith(pluginPrefix + "_" + highestVersion)).GetDirectories().SingleOrDefault(x => x.Name == ApplicationDirectory);
+                if (applicationDirectory == null) return;
+                foreach (FileInfo file in applicationDirectory.GetFiles("*.exe"))
                 {
                     // LoadFile loads each executable by full path, so the same file loaded twice
                     // gives a separate assembly with distinct types.
-                    Assembly assembly = Assembly.LoadFile(files.FullName);
+                    Assembly assembly = Assembly.LoadFile(file.FullName);
                     foreach (Type exportedType in assembly.ExportedTypes)
                     {
                         // Matches the interface by simple name only, so a type implementing a
@@ -154,20 +154,20 @@ namespace DALRITRO.BRIRARA.EasyAPE.Plugins
         /// <returns>Returns the most up to date version as string.</returns>
         private string GetHighestVersion(IEnumerable<DirectoryInfo> directories)
         {
-            Version x = null;
+            Version maxVersion = null;
             foreach (DirectoryInfo directory in directories)
             {
-                string[] strArray = directory.Name.Split('_')[1].Split('.');
-                string input = strArray[0] + "." + strArray[1] + "." + strArray[2];
+                string[] versionParts = directory.Name.Split('_')[1].Split('.');
+                string formattedVersion = versionParts[0] + "." + versionParts[1] + "." + versionParts[2];
                 Version version;
                 // Names that do not parse as a version are skipped; if none parse, null is
                 // returned and no plugin is loaded.
-                if (Version.TryParse(input, out version) && (x == null || version > x))
-                    x = version;
+                if (Version.TryParse(formattedVersion, out version) && (maxVersion == null || version > maxVersion))
+                    maxVersion = version;
             }
             // Version.ToString gives only the parsed parts, so 2.04.1 comes back as 2.4.1 and the
             // folder lookup by prefix_2.4.1 then fails to match.
-            return x?.ToString();
+            return maxVersion?.ToString();
         }
 
         /// <summary>

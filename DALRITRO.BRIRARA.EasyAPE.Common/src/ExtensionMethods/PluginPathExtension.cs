@@ -47,16 +47,16 @@ public static class PluginPathExtension
         var directory = Path.Combine(Directory.GetCurrentDirectory(), @"..\");
         directory = Path.Combine(directory, @"..\");
         directory = Path.Combine(directory, @"..\");
-        var pluginsDictionary = new DirectoryInfo(directory);
+        var pluginsDirectory = new DirectoryInfo(directory);
 
-        var viewerDirectories = pluginsDictionary.GetDirectories().Where(x => x.Name.StartsWith(pluginPrefix));
+        var viewerDirectories = pluginsDirectory.GetDirectories().Where(x => x.Name.StartsWith(pluginPrefix));
         var version = GetHighestVersion(viewerDirectories);
 
         if (version == null)
             throw new Exception("Easy APE Pro Viewer is not installed!");
 
         // Prefix match, so the first folder starting with the prefix and version is taken.
-        var highestVersionViewer = pluginsDictionary.GetDirectories().First(x => x.Name.StartsWith(pluginPrefix + "_" + version));
+        var highestVersionViewer = pluginsDirectory.GetDirectories().First(x => x.Name.StartsWith(pluginPrefix + "_" + version));
         directory = Path.Combine(highestVersionViewer.FullName, "Application");
         if (!Directory.Exists(directory))
             throw new Exception("Easy APE Pro Viewer is not installed!");
@@ -83,8 +83,8 @@ public static class PluginPathExtension
         {
             // Expects a part after '_' holding at least three dot-separated pieces; a folder name
             // without one throws here.
-            var versionString = dir.Name.Split('_')[1].Split('.');
-            var formatedVersionString = versionString[0] + "." + versionString[1] + "." + versionString[2];
+            var versionParts = dir.Name.Split('_')[1].Split('.');
+            var formatedVersionString = versionParts[0] + "." + versionParts[1] + "." + versionParts[2];
             if (!Version.TryParse(formatedVersionString, out var version))
                 continue;
             // wenn die Version im version String höher ist, als die gespeicherte höchste

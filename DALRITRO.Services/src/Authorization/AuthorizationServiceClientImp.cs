@@ -312,7 +312,7 @@ namespace DALRITRO.Services.Authorization
                 activationFilter.Add("RightObjectType", new ActivationFilter());
                 List<RightObject> rightObjectsFromDb = BOUtility.Instance.GetObjects<RightObject, DALRITRO.Core.Rights.Data.RightObject>(activationFilter);
                 // ToDictionary throws if the database holds two items with the same system key.
-                Dictionary<String, RightObject> filedbByKey = rightObjectsFromDb.ToDictionary(x => x.SystemKey);
+                Dictionary<String, RightObject> dbRightObjectsByKey = rightObjectsFromDb.ToDictionary(x => x.SystemKey);
 
                 Dictionary<String, RightObject> createdRightObject = new Dictionary<string, RightObject>();
 
@@ -324,11 +324,11 @@ namespace DALRITRO.Services.Authorization
                         throw new AuthorizationServiceException(AuthorizationServiceException.ExceptionType.RightObjectTypeDoesNotExist, new Dictionary<string, string> { { "name", rightObject.RightObjectType } });
 
                     RightObjectType right_type = rightObjectTypes[rightObject.RightObjectType];
-                    if (filedbByKey.ContainsKey(rightObject.Key))
+                    if (dbRightObjectsByKey.ContainsKey(rightObject.Key))
                     {
                         bool save = false;
                         var updateReportmessage = "";
-                        RightObject dbRightObject = filedbByKey[rightObject.Key];
+                        RightObject dbRightObject = dbRightObjectsByKey[rightObject.Key];
                         // Compared by id against the loaded type object.
                         if (!Equals(dbRightObject.RightObjectType, right_type))
                         {

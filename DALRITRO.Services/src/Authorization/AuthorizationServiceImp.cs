@@ -141,8 +141,8 @@ namespace DALRITRO.Services.Authorization
                 IRightsQueryService service = IocEnvironment.Container.ResolveNhibernateUsingService<IRightsQueryService>(NHibernateFactory.GetNHibernateService());
                 // The query reads the rights of the user of the current context, not of the id
                 // passed in, so the key must be that same user's id.
-                List<RightCacheDTO> ts = service.GetRightsOfCurrentUser();
-                foreach (var rightCacheDto in ts)
+                List<RightCacheDTO> groupRights = service.GetRightsOfCurrentUser();
+                foreach (var rightCacheDto in groupRights)
                 {
                     OwnedGroupRights[currentUserId].Add(rightCacheDto.SystemKey);
                 }
@@ -291,9 +291,9 @@ namespace DALRITRO.Services.Authorization
             {
                 ActivationFilter actFilter = new ActivationFilter();
                 actFilter.Add("RightObjectType", new ActivationFilter());
-                var ts = BOUtility.Instance.GetObjects<RightObject, DALRITRO.Core.Rights.Data.RightObject>(actFilter);
+                var storedRightObjects = BOUtility.Instance.GetObjects<RightObject, DALRITRO.Core.Rights.Data.RightObject>(actFilter);
                 // ToDictionary throws if two stored right objects share a system key.
-                var conceptDomainObjectDictionary = ts.ToDictionary(x => x.SystemKey);
+                var conceptDomainObjectDictionary = storedRightObjects.ToDictionary(x => x.SystemKey);
 
                 Dictionary<string, RightObject> newCdo = new Dictionary<string, RightObject>();
 

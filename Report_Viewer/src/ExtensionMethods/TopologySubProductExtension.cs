@@ -68,8 +68,8 @@ namespace Report_Viewer.Calculation.ExtensionMethods
                 // Single-switch variants, named Single or Async, add only T1. Their double or Sync
                 // counterparts also add T2.
                 case Topology.AsyncBoostCurrent:
-                    var bootSingleTop = channelTopology as AsyncBoostCurrentTopologyDTO;
-                    AddSubProductIfChosen(bootSingleTop.T1, bootSingleTop.T1ChannelNumber, subProducts, SubProductType.T1);
+                    var boostSingleTop = channelTopology as AsyncBoostCurrentTopologyDTO;
+                    AddSubProductIfChosen(boostSingleTop.T1, boostSingleTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
                 case Topology.AsyncBoostVoltage:

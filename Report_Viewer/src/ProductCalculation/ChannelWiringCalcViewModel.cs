@@ -84,11 +84,11 @@ namespace Report_Viewer.Calculation.ProductCalculation
             // After OpenChannelManager returns, channels that follow a primary channel lose their
             // load-list item: it is removed from the list and its assignment data is cleared. The
             // remaining list is then pushed back.
-            var pcvms = channelDefinitions.Where(x => x.ChannelDefinition.ParallelPrimaryChannelNumber != null).ToList();
-            foreach (var cvm in pcvms)
+            var parallelChannels = channelDefinitions.Where(x => x.ChannelDefinition.ParallelPrimaryChannelNumber != null).ToList();
+            foreach (var channelDefinitionViewModel in parallelChannels)
             {
                 AssignedLoadListItemDTO assignedLoadListItem = AssignedLoadListItems.FirstOrDefault(x =>
-                    x.ChannelNumber == cvm.ChannelNumber);
+                    x.ChannelNumber == channelDefinitionViewModel.ChannelNumber);
 
                 if (assignedLoadListItem != null)
                 {

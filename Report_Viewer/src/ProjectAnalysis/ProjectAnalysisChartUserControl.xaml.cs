@@ -52,17 +52,17 @@ namespace Report_Viewer.Calculation.ProjectAnalysis
         /// </summary>
         private void ProjectAnalysisChartUserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            var alyysWorkspaceData = DataContext as WorkspaceAnalysisChartViewModel;
-            alyysWorkspaceData?.ChartSize();
+            var workspaceChartViewModel = DataContext as WorkspaceAnalysisChartViewModel;
+            workspaceChartViewModel?.ChartSize();
             var analysisData = DataContext as ProjectAnalysisChartViewModel;
             analysisData?.ChartSize();
         }
 
         private void ProjectAnalysisChartUserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            var alyysWorkspaceData = DataContext as WorkspaceAnalysisChartViewModel;
-            if (alyysWorkspaceData != null)
-                alyysWorkspaceData.ScaleChart += ReCreateAxis;
+            var workspaceChartViewModel = DataContext as WorkspaceAnalysisChartViewModel;
+            if (workspaceChartViewModel != null)
+                workspaceChartViewModel.ScaleChart += ReCreateAxis;
 
             var analysisData = DataContext as ProjectAnalysisChartViewModel;
             if (analysisData != null)

@@ -95,9 +95,9 @@ namespace Report_Viewer.Calculation.ProjectAnalysis
             // The empty string stands for "no filter" and is kept first by Distinct, which
             // preserves first-seen order.
             filterTokens.Add(string.Empty);
-            foreach (var projectAnalysisData1 in projectAnalysisData)
+            foreach (var analysisData in projectAnalysisData)
             {
-                foreach (var projectAnalysisBarChartSeriesData in projectAnalysisData1.SeriesData)
+                foreach (var projectAnalysisBarChartSeriesData in analysisData.SeriesData)
                 {
                     foreach (var projectAnalysisBarChartData in projectAnalysisBarChartSeriesData.Values)
                     {

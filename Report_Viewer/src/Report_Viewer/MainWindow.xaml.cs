@@ -19,10 +19,10 @@ namespace Report_Viewer
             // maximized state.
             SourceInitialized += (s, a) => WindowState = WindowState.Normal;
 
-            DockPanel.Drop += RtbInputFile_Drop;
+            DockPanel.Drop += DragInputFile_Drop;
             DockPanel.PreviewDragOver += DragInputFile_PreviewDragOver;
 
-            DockPanel1.Drop += RtbInputFile_Drop;
+            DockPanel1.Drop += DragInputFile_Drop;
             DockPanel1.PreviewDragOver += DragInputFile_PreviewDragOver;
 
             Loaded += MainWindow_Loaded;
@@ -44,7 +44,7 @@ namespace Report_Viewer
         /// <summary>
         /// Only the first dropped file is opened; others are ignored.
         /// </summary>
-        private void RtbInputFile_Drop(object sender, DragEventArgs e)
+        private void DragInputFile_Drop(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {

@@ -21,8 +21,8 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
             // RefreshCompleted is hooked here in code; the project control wires it from XAML
             // instead.
             InitializeComponent();
-            DataContextChanged += ProjectAnalysisChartUserControl_DataContextChanged;
-            Loaded += ProjectAnalysisChartUserControl_Loaded;
+            DataContextChanged += WorkspaceAnalysisChartUserControl_DataContextChanged;
+            Loaded += WorkspaceAnalysisChartUserControl_Loaded;
             DataChart.RefreshCompleted += BarChart_OnRefreshCompleted;
 
         }
@@ -31,19 +31,19 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
         /// Raises ScaleChart once the control is loaded, after DataContextChanged has subscribed
         /// ReCreateAxis.
         /// </summary>
-        private void ProjectAnalysisChartUserControl_Loaded(object sender, RoutedEventArgs e)
+        private void WorkspaceAnalysisChartUserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            var alyysWorkspaceData = DataContext as WorkspaceAnalysisChartViewModel;
-            alyysWorkspaceData?.ChartSize();
+            var workspaceChartViewModel = DataContext as WorkspaceAnalysisChartViewModel;
+            workspaceChartViewModel?.ChartSize();
         }
 
-        private void ProjectAnalysisChartUserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        private void WorkspaceAnalysisChartUserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             // Only a WorkspaceAnalysisChartViewModel context drives the axis here. Any other
             // context leaves the axis unchanged.
-            var alyysWorkspaceData = DataContext as WorkspaceAnalysisChartViewModel;
-            if (alyysWorkspaceData != null)
-                alyysWorkspaceData.ScaleChart += ReCreateAxis;
+            var workspaceChartViewModel = DataContext as WorkspaceAnalysisChartViewModel;
+            if (workspaceChartViewModel != null)
+                workspaceChartViewModel.ScaleChart += ReCreateAxis;
         }
 
         /// <summary>

@@ -56,22 +56,22 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
 	            {
 		            // Results that are not of type Result, such as textual results, contribute no
 		            // formula lines.
-		            var result1 = result as Result;
-		            if (result1 != null)
+		            var formulaResult = result as Result;
+		            if (formulaResult != null)
 		            {
-			            if (result1.HasFormula)
+			            if (formulaResult.HasFormula)
 			            {
-				            formulas.Add($"{result1.Name} = {result1.Formula}");
+				            formulas.Add($"{formulaResult.Name} = {formulaResult.Formula}");
 			            }
 
-			            if (result1.HasSubstitutedFormula)
+			            if (formulaResult.HasSubstitutedFormula)
 			            {
-				            formulas.Add($"{result1.Name} = {result1.SubstitutedFormula}");
+				            formulas.Add($"{formulaResult.Name} = {formulaResult.SubstitutedFormula}");
 			            }
 			            
-			            if (result1.HasFormula || result1.HasSubstitutedFormula)
+			            if (formulaResult.HasFormula || formulaResult.HasSubstitutedFormula)
 			            {
-				            formulas.Add($"{result1.Name} = {result1.PhysicalQuantity}");
+				            formulas.Add($"{formulaResult.Name} = {formulaResult.PhysicalQuantity}");
 			            }
 		            }
 	            }

@@ -34,16 +34,16 @@ namespace ReportViewerRTOs.RTOs.Results.Models
         /// </summary>
         public override string ToString()
         {
-            string test = string.Empty;
+            string descriptionText = string.Empty;
             foreach (var item in Description)
             {
-                test += item + "\n";
+                descriptionText += item + "\n";
             }
-            if (test.Length > 0)
+            if (descriptionText.Length > 0)
             {
-                test = test.Remove(test.Length - 1);
+                descriptionText = descriptionText.Remove(descriptionText.Length - 1);
             }
-            return Name + " =  " + test;
+            return Name + " =  " + descriptionText;
         }
     }
 }

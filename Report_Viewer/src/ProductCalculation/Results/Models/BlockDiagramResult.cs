@@ -28,18 +28,18 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
 
 		public override string ToString()
 		{
-			string temp = string.Empty;
+			string descriptionText = string.Empty;
 
 			foreach (var item in this.Description)
 			{
-				temp += item + "\n";
+				descriptionText += item + "\n";
 			}
 
 			// Only the trailing line break is trimmed, so an empty description yields just the
 			// name followed by " =  ".
-			temp = temp.TrimEnd('\n');
+			descriptionText = descriptionText.TrimEnd('\n');
 
-			return this.Name + " =  " + temp;
+			return this.Name + " =  " + descriptionText;
 		}
 	}
 }

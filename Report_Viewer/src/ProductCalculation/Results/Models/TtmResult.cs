@@ -95,9 +95,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
         {
             // Copies the list before adding, so a list obtained earlier from ItCurve is not
             // changed.
-            var temp = ItCurve.ToList();
-            temp.Add(itCurveValue);
-            ItCurve = temp;
+            var itCurve = ItCurve.ToList();
+            itCurve.Add(itCurveValue);
+            ItCurve = itCurve;
         }
         public void SetItCurve(IEnumerable<ItCurveValueDTO> itCurveValues, int parallelProducts, int parallelChannels)
         {
