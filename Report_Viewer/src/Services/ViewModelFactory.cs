@@ -210,8 +210,7 @@ namespace Report_Viewer.Calculation.Services
         {
             var channelConfigurationViewModelsFactory =
                 new ChannelConfigurationViewModelsFactory(_dialogUtility, _queryService, null, channelDefinition, null, _topologyImageDictionary, channelDefinitionLoadDefinition);
-            var channelConfigurationViewModel = new ChannelConfigurationViewModel(channelDefinition, channelConfigurationViewModelsFactory, _dialogUtility, this, true, channelDefinitionLoadDefinition);
-            return channelConfigurationViewModel;
+            return new ChannelConfigurationViewModel(channelDefinition, channelConfigurationViewModelsFactory, _dialogUtility, this, true, channelDefinitionLoadDefinition);
         }
 
 

@@ -194,8 +194,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results
             using(var tr = new StringReader(content))
             {
                 var serializer = new XmlSerializer(typeof(Rows));
-                var rows = (Rows)serializer.Deserialize(tr);
-                return rows;
+                return (Rows)serializer.Deserialize(tr);
             }
         }
         

@@ -65,8 +65,7 @@ namespace Report_Viewer.Calculation.ProductCalculation.Results.Models
         {
             get
             {
-                var messges = String.Join(Environment.NewLine, infoText);
-                return messges;
+                return String.Join(Environment.NewLine, infoText);
             }
         }
 
