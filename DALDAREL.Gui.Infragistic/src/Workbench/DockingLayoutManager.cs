@@ -448,16 +448,16 @@ namespace DALDAREL.Gui.Infragistic.Workbench
         {
             // Controllers are told Closed only after the tab is gone; ViewClosed subscribers then
             // get the same element.
-            ViewElement viewEement = e.Tab.Tag as ViewElement;
+            ViewElement viewElement = e.Tab.Tag as ViewElement;
 
             // A null Tag throws here, so every tab must be created through ShowView(viewElement,
             // key), which stores the ViewElement in Tag.
-            foreach (BaseController controller in viewEement.Component.Controllers)
+            foreach (BaseController controller in viewElement.Component.Controllers)
             {
                 controller.Closed();
             }
 
-            this.OnViewClosed(viewEement);
+            this.OnViewClosed(viewElement);
         }
 
         private void ultraTabbedMdiManager_TabActivated(object sender, Infragistics.Win.UltraWinTabbedMdi.MdiTabEventArgs e)
@@ -469,11 +469,11 @@ namespace DALDAREL.Gui.Infragistic.Workbench
         {
             // Closing is checked in a fixed order: controllers, then the open transaction, then
             // BeforeViewClosed subscribers; any one of them can cancel.
-            ViewElement viewEement = e.Tab.Tag as ViewElement;
+            ViewElement viewElement = e.Tab.Tag as ViewElement;
             
             // The first controller whose BeforeClosed returns true vetoes the close, and later
             // controllers and the transaction are not asked.
-            foreach (BaseController controller in viewEement.Component.Controllers)
+            foreach (BaseController controller in viewElement.Component.Controllers)
             {
                 if (controller.BeforeClosed())
                 {
@@ -483,7 +483,7 @@ namespace DALDAREL.Gui.Infragistic.Workbench
             }
 
             //--USE ContextProvider--BEGIN
-            TransactionProvider transactionProvider = viewEement.Component.TransactionContextProvider;
+            TransactionProvider transactionProvider = viewElement.Component.TransactionContextProvider;
             if (transactionProvider != null)
             {
                 // Finish is called even when a later BeforeViewClosed handler cancels the close,
@@ -495,7 +495,7 @@ namespace DALDAREL.Gui.Infragistic.Workbench
                 };
             }
             //--USE ContextProvider--END
-            e.Cancel = this.OnBeforeViewClosed(viewEement);
+            e.Cancel = this.OnBeforeViewClosed(viewElement);
         }
 
         protected void OnViewClosed(ViewElement closedViewElement)
@@ -506,13 +506,13 @@ namespace DALDAREL.Gui.Infragistic.Workbench
             }
         }
 
-        protected bool OnBeforeViewClosed(ViewElement toCcloseViewElement)
+        protected bool OnBeforeViewClosed(ViewElement toCloseViewElement)
         {
             if (BeforeViewClosed != null)
             {
                 // With several subscribers, only the return value of the last one invoked counts;
                 // true means keep the view open.
-                return BeforeViewClosed(toCcloseViewElement);
+                return BeforeViewClosed(toCloseViewElement);
             }
             else
             {

@@ -107,8 +107,8 @@ namespace DALRITRO.Services.Authorization
                 lock (_lockObject)
                 {
                     if (_activeRightObjectKeys != null) return _activeRightObjectKeys;
-                    var rigthsService = IocEnvironment.Container.ResolveNhibernateUsingService<IRightsQueryService>(_nHibernateFactory.GetService());
-                    _activeRightObjectKeys = rigthsService.GetRightsSystemKeys();
+                    var rightsService = IocEnvironment.Container.ResolveNhibernateUsingService<IRightsQueryService>(_nHibernateFactory.GetService());
+                    _activeRightObjectKeys = rightsService.GetRightsSystemKeys();
                 }
 
                 return _activeRightObjectKeys;

@@ -14,7 +14,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
 	{
 		#region IValueConverter Members
 
-		public object Convert(object value, Type targetType, object parmeter, CultureInfo culture)
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Anything that is not a bool, including null, returns UnsetValue, so the binding
 			// falls back instead of showing a value.

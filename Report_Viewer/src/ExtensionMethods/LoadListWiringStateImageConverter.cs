@@ -13,7 +13,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
     public class LoadListWiringStateImageConverter : IValueConverter
     {
         public object Convert(object value, Type targetType,
-            object parmeter, CultureInfo culture)
+            object parameter, CultureInfo culture)
         {
             if (!(value is LoadListItemWiringState))
                 return DependencyProperty.UnsetValue;

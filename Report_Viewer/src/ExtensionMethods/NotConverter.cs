@@ -12,7 +12,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
     public class NotConverter : IValueConverter
     {
         public object Convert(object value, Type targetType,
-            object parmeter, CultureInfo culture)
+            object parameter, CultureInfo culture)
         {
             if (value is bool) return (!(bool) value);
             if (value is Visibility)

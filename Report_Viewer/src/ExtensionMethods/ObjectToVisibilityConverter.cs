@@ -10,7 +10,7 @@ namespace Report_Viewer.Calculation.ExtensionMethods
     /// </summary>
     public class ObjectToVisibilityConverter : IValueConverter
     {
-        public object Convert(object value, Type targetType, object parmeter, CultureInfo culture)
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             return value == null ? Visibility.Collapsed : Visibility.Visible;
         }

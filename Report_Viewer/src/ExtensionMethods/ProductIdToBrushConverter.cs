@@ -17,12 +17,12 @@ namespace Report_Viewer.Calculation.ExtensionMethods
         /// </summary>
         /// <param name="value">Id of product</param>
         /// <param name="targetType">The type of the binding target property.</param>
-        /// <param name="parmeter">The converter parameter to use.</param>
+        /// <param name="parameter">The converter parameter to use.</param>
         /// <param name="culture">The culture to use in the converter.</param>
         /// <returns>
         /// A converted value.If the method returns null, the valid null value is used.
         /// </returns>
-        public object Convert(object value, Type targetType, object parmeter,
+        public object Convert(object value, Type targetType, object parameter,
             CultureInfo culture)
         {
             var id = value as string;

@@ -103,8 +103,8 @@ namespace Report_Viewer.Calculation.ExtensionMethods
 
                     return subProducts;
                 case Topology.AsyncBuckVoltage:
-                    var buckSingleVoltagTop = channelTopology as AsyncBuckVoltageTopologyDTO;
-                    AddSubProductIfChosen(buckSingleVoltagTop.T1, buckSingleVoltagTop.T1ChannelNumber, subProducts, SubProductType.T1);
+                    var buckSingleVoltageTop = channelTopology as AsyncBuckVoltageTopologyDTO;
+                    AddSubProductIfChosen(buckSingleVoltageTop.T1, buckSingleVoltageTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
                 case Topology.AsyncBuckCurrent:
@@ -113,8 +113,8 @@ namespace Report_Viewer.Calculation.ExtensionMethods
 
                     return subProducts;
                 case Topology.AsyncSepicVoltage:
-                    var sepicSingleVolatgeTop = channelTopology as AsyncSepicVoltageTopologyDTO;
-                    AddSubProductIfChosen(sepicSingleVolatgeTop.T1, sepicSingleVolatgeTop.T1ChannelNumber, subProducts, SubProductType.T1);
+                    var sepicSingleVoltageTop = channelTopology as AsyncSepicVoltageTopologyDTO;
+                    AddSubProductIfChosen(sepicSingleVoltageTop.T1, sepicSingleVoltageTop.T1ChannelNumber, subProducts, SubProductType.T1);
 
                     return subProducts;
                 case Topology.AsyncSepicCurrent:

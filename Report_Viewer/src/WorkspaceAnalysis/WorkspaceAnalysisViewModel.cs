@@ -85,8 +85,8 @@ namespace Report_Viewer.Calculation.WorkspaceAnalysis
             {
                 if (bundle.ProjectNamesWithoutAnalysisData.Any())
                 {
-                    var projectsWithouthAnalysisData = string.Join(", ", bundle.ProjectNamesWithoutAnalysisData);
-                    _dialogUtility.Show($"Project(s) [{projectsWithouthAnalysisData}] do not provide workspace analysis data.", "Data missing");
+                    var projectsWithoutAnalysisData = string.Join(", ", bundle.ProjectNamesWithoutAnalysisData);
+                    _dialogUtility.Show($"Project(s) [{projectsWithoutAnalysisData}] do not provide workspace analysis data.", "Data missing");
                 }
 
                 var workspaceAnalysis = bundle.WorkspaceAnalysisData;

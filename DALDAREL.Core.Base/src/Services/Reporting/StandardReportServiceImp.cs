@@ -13,7 +13,7 @@ namespace DALDAREL.Core.Base.Services.Reporting
 	{
 		readonly ArrayList _eventSinks = new ArrayList();
 
-		readonly ObjectCreationService _objCeationService = new ObjectCreationService();
+		readonly ObjectCreationService _objCreationService = new ObjectCreationService();
 		/// <summary>
 		/// Sinks from the config node are registered once here. A missing node or a wrong config
 		/// type leaves no sinks.
@@ -78,7 +78,7 @@ namespace DALDAREL.Core.Base.Services.Reporting
 			try
 			{
 				IReportSink eventSink;
-				if ((eventSink = _objCeationService.CreateObject(reportSinkConfig.ReportSinkClass) as IReportSink) != null)
+				if ((eventSink = _objCreationService.CreateObject(reportSinkConfig.ReportSinkClass) as IReportSink) != null)
 				{
 					eventSink.Initialize(reportSinkConfig);
 					EventSinks.Add(eventSink);

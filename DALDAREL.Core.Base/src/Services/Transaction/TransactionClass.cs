@@ -141,7 +141,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             // The handlers were already handed to the parent during CommitTransaction; clearing
             // here keeps this transaction from running them itself. Only the handlers of the
             // transaction Commit is called on are cleared, not those of its sub-transactions.
-            _rollBackHanlers.Clear();
+            _rollBackHandlers.Clear();
             _commitHandlers.Clear();
         }
 
@@ -180,7 +180,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             _state = TransactionState.Commited;
             CommitedEvent?.Invoke(ID, _transactionObjects);
             if (_parentTransaction != null)
-                _parentTransaction.SubTransactionCommited(this, _rollBackHanlers, _commitHandlers);
+                _parentTransaction.SubTransactionCommited(this, _rollBackHandlers, _commitHandlers);
         }
 
         /// <summary>
@@ -210,9 +210,9 @@ namespace DALDAREL.Core.Base.Services.Transaction
             {
                 // On a duplicate facade key the handler already registered here wins and the
                 // child's is dropped.
-                if (_rollBackHanlers.ContainsKey(rbH.Key))
+                if (_rollBackHandlers.ContainsKey(rbH.Key))
                     continue;
-                _rollBackHanlers[rbH.Key] = rbH.Value;
+                _rollBackHandlers[rbH.Key] = rbH.Value;
             }
 
             foreach (KeyValuePair<string, CommitEventHandler> cH in cHandlers)
@@ -330,16 +330,16 @@ namespace DALDAREL.Core.Base.Services.Transaction
             _state = TransactionState.None;
         }
 
-        private readonly Dictionary<string, RollBackEventHandler> _rollBackHanlers = new Dictionary<string, RollBackEventHandler>();
+        private readonly Dictionary<string, RollBackEventHandler> _rollBackHandlers = new Dictionary<string, RollBackEventHandler>();
         private readonly Dictionary<string, CommitEventHandler> _commitHandlers = new Dictionary<string, CommitEventHandler>();
 
         internal void RegisterOnTransaction(string facadeGuid, CommitEventHandler commitHandler, RollBackEventHandler rollbackHandler)
         {
             // A facade registers at most once per transaction. A second call with the same key
             // keeps the first pair of handlers.
-            if (_rollBackHanlers.ContainsKey(facadeGuid))
+            if (_rollBackHandlers.ContainsKey(facadeGuid))
                 return;
-            _rollBackHanlers[facadeGuid] = rollbackHandler;
+            _rollBackHandlers[facadeGuid] = rollbackHandler;
             _commitHandlers[facadeGuid] = commitHandler;
         }
 
@@ -369,7 +369,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             try
             {
                 UserContext.SetTransactionOfCurrentContext(this.ID);
-                foreach (KeyValuePair<string, RollBackEventHandler> pair in _rollBackHanlers)
+                foreach (KeyValuePair<string, RollBackEventHandler> pair in _rollBackHandlers)
                 {
                     pair.Value.Invoke(this);
                 }

@@ -31,7 +31,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// <summary>
         /// Holds the current shared TX objects
         /// </summary>
-        private readonly Dictionary<TXObject, List<string>> _aktualCorssTxObjectTransactions =
+        private readonly Dictionary<TXObject, List<string>> _aktualCrossTxObjectTransactions =
             new Dictionary<TXObject, List<string>>(new TXObject.TXOComparer());
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             var currentTransaction = GetCurrentTransaction();
 
             // get exclusive access on TC level
-            ReseveAffectedTransactions(currentTransaction);
+            ReserveAffectedTransactions(currentTransaction);
          
             // commit all transactions..
             CommitTransaction(currentTransaction);
@@ -555,7 +555,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             var currentTransaction = GetCurrentTransaction();
 
             // get exclusive access on TC level
-            ReseveAffectedTransactions(currentTransaction);
+            ReserveAffectedTransactions(currentTransaction);
 
             RollbackTransaction(currentTransaction);
 
@@ -570,13 +570,13 @@ namespace DALDAREL.Core.Base.Services.Transaction
         /// The check and the reservation run under one writer lock, so no other thread can change a
         /// transaction's state in between.
         /// </summary>
-        private void ReseveAffectedTransactions(TransactionClass tc)
+        private void ReserveAffectedTransactions(TransactionClass tc)
         {
             _rwLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
-                CanReseveAffectedTransactions(tc);
-                DoReseveAffectedTransactions(tc);
+                CanReserveAffectedTransactions(tc);
+                DoReserveAffectedTransactions(tc);
             }
             finally
             {
@@ -584,7 +584,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             }
         }
 
-        private void CanReseveAffectedTransactions(TransactionClass tc)
+        private void CanReserveAffectedTransactions(TransactionClass tc)
         {
             // Finished sub-transactions are skipped, and a transaction already in progress fails
             // the whole reservation.
@@ -595,16 +595,16 @@ namespace DALDAREL.Core.Base.Services.Transaction
 
             foreach( TransactionClass cTc in tc.SubTransactions)
             {
-                CanReseveAffectedTransactions(cTc);
+                CanReserveAffectedTransactions(cTc);
             }
         }
 
-        private void DoReseveAffectedTransactions(TransactionClass tc)
+        private void DoReserveAffectedTransactions(TransactionClass tc)
         {
             // Children are reserved before their parent: bottom-up, depth first.
             foreach (TransactionClass cTc in tc.SubTransactions)
             {
-                DoReseveAffectedTransactions(cTc);
+                DoReserveAffectedTransactions(cTc);
             }
 
             tc.Reserve();
@@ -705,12 +705,12 @@ namespace DALDAREL.Core.Base.Services.Transaction
             var sharedObj = new TXObject(txObj, TXObject.State.FOR_MATCH_FIND);
 
             // more than one shared tx use the object?
-            if (_aktualCorssTxObjectTransactions.ContainsKey(sharedObj))
+            if (_aktualCrossTxObjectTransactions.ContainsKey(sharedObj))
             {
                 var currentTransaction = GetCurrentTransaction();
 
                 // the objects in the same tx hierarchy ?
-                var sharedList = _aktualCorssTxObjectTransactions[sharedObj];
+                var sharedList = _aktualCrossTxObjectTransactions[sharedObj];
 
                 // Example: the object is shared by T1 and T5 and the hierarchy is T1, T2. T5 is
                 // outside it, so the result is true.
@@ -790,11 +790,11 @@ namespace DALDAREL.Core.Base.Services.Transaction
                     }
                     if (txO.TXState == TXObject.State.Shared)
                     {
-                        if (_aktualCorssTxObjectTransactions.ContainsKey(txO))
+                        if (_aktualCrossTxObjectTransactions.ContainsKey(txO))
                         {
-                            _aktualCorssTxObjectTransactions[txO].Remove(id);
-                            if (_aktualCorssTxObjectTransactions[txO].Count == 0)
-                                _aktualCorssTxObjectTransactions.Remove(txO);
+                            _aktualCrossTxObjectTransactions[txO].Remove(id);
+                            if (_aktualCrossTxObjectTransactions[txO].Count == 0)
+                                _aktualCrossTxObjectTransactions.Remove(txO);
                         }
                         else
                             throw new TransactionException(TransactionException.ExceptionType.TransactionListInvalid);
@@ -838,11 +838,11 @@ namespace DALDAREL.Core.Base.Services.Transaction
                 }
                 if (txObject.TXState == TXObject.State.Shared)
                 {
-                    if (!_aktualCorssTxObjectTransactions.ContainsKey(txObject))
-                        _aktualCorssTxObjectTransactions[txObject] = new List<string>();
+                    if (!_aktualCrossTxObjectTransactions.ContainsKey(txObject))
+                        _aktualCrossTxObjectTransactions[txObject] = new List<string>();
 
-                    if (!_aktualCorssTxObjectTransactions[txObject].Contains(id))
-                        _aktualCorssTxObjectTransactions[txObject].Add(id);
+                    if (!_aktualCrossTxObjectTransactions[txObject].Contains(id))
+                        _aktualCrossTxObjectTransactions[txObject].Add(id);
                 }
             }
             finally
@@ -876,11 +876,11 @@ namespace DALDAREL.Core.Base.Services.Transaction
                 }
                 if (txObject.TXState == TXObject.State.Shared)
                 {
-                    if (!_aktualCorssTxObjectTransactions.ContainsKey(txObject))
-                        _aktualCorssTxObjectTransactions[txObject] = new List<string>();
+                    if (!_aktualCrossTxObjectTransactions.ContainsKey(txObject))
+                        _aktualCrossTxObjectTransactions[txObject] = new List<string>();
 
-                    if (!_aktualCorssTxObjectTransactions[txObject].Contains(id))
-                        _aktualCorssTxObjectTransactions[txObject].Add(id);
+                    if (!_aktualCrossTxObjectTransactions[txObject].Contains(id))
+                        _aktualCrossTxObjectTransactions[txObject].Add(id);
                 }
             }
             finally
@@ -898,7 +898,7 @@ namespace DALDAREL.Core.Base.Services.Transaction
             // Counts are written with no separator after most labels, for example "CountTXs3".
             s += "CountGeneralTXObjects" + _aktualObjectTransactions.Count.ToString() + "\n";
             s += "CountExclusiveObjects" + _aktualObjectExclusiveTransactions.Count.ToString() + "\n";
-            s += "CountCrossTXObjects " + _aktualCorssTxObjectTransactions.Count.ToString() + "\n";
+            s += "CountCrossTXObjects " + _aktualCrossTxObjectTransactions.Count.ToString() + "\n";
             s += "CountTXs" + _transactions.Count.ToString() + "\n";
             s += "CountUsersTX" + _userTransactions.Count.ToString() + "\n";
             return s;
