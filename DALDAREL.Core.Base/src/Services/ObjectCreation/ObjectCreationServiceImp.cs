@@ -193,7 +193,7 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 			{
 				lock (_runtimeLibraryLock)
 				{
-					foreach (var assembly in new List<Assembly>(_runtimeLibraries.Values))
+					foreach (var assembly in GetRuntimeLibraries())
 					{
 						o = assembly.CreateInstance(className, false, BindingFlags.CreateInstance, null, args, null, null);
 						if (o != null)
@@ -228,7 +228,7 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 			{
 				lock (_runtimeLibraryLock)
 				{
-					foreach (var assembly in new List<Assembly>(_runtimeLibraries.Values))
+					foreach (var assembly in GetRuntimeLibraries())
 					{
 						o = assembly.CreateInstance(className);
 						if (o != null)
@@ -256,12 +256,7 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 
 			// Reads a copy of the dictionary taken under the lock and returns the first assembly
 			// that defines the name.
-			List<Assembly> assemblies;
-			lock (_runtimeLibraryLock)
-			{
-				assemblies = new List<Assembly>(_runtimeLibraries.Values);
-			}
-			foreach (var assembly in assemblies)
+			foreach (var assembly in GetRuntimeLibraries())
 			{
 				t = assembly.GetType(className);
 				if (t != null)
@@ -285,15 +280,22 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 		{
 			var type = GetTypeOf(className);
 			var typeList = new List<Type>();
-			List<Assembly> assemblies;
-			lock (_runtimeLibraryLock)
-			{
-				assemblies = new List<Assembly>(_runtimeLibraries.Values);
-			}
-			foreach (var assembly in assemblies)
+			foreach (var assembly in GetRuntimeLibraries())
 				GetSystemTypes(assembly, type, includeRequestedType, typeList);
 
 			return typeList;
+		}
+
+		/// <summary>
+		/// A copy of the registered assemblies taken under the lock, so an assembly that loads
+		/// while the caller enumerates cannot change the enumeration.
+		/// </summary>
+		private List<Assembly> GetRuntimeLibraries()
+		{
+			lock (_runtimeLibraryLock)
+			{
+				return new List<Assembly>(_runtimeLibraries.Values);
+			}
 		}
 
 		void GetSystemTypes(Assembly assembly, Type requestedType, bool includeRequestedType, List<Type> typeList)
