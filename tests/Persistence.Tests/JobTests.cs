@@ -83,7 +83,9 @@ namespace Persistence.Tests
             using (var tx = new Transaction())
             {
                 var group = new UserGroup { Name = name };
-                group.Users.Add(new User { Username = name });
+                var member = new User { Username = name };
+                group.Users.Add(member);
+                new CategoryObject { Object = member, Category = new Category { Name = name } };
                 var right = new Right { SystemKey = name };
                 group.Rights.Add(right);
                 right.OwningGroups.Add(group);
@@ -103,10 +105,11 @@ namespace Persistence.Tests
             // a link set from both ends is stored once, by the owning side
             Assert.Equal(1, Count("select count(*) from _SWC_A_HasRight where OwningGroups_fk = :id", loaded.Id));
             Assert.Equal(1, Count("select count(*) from _SWC_A_HasMember where Groups_fk = :id", loaded.Id));
-            // the user's side of the membership loads by activation too
-            var user = BOUtility.Instance.GetObjects<User, Data.User>(new ActivationFilter().Add("Groups"),
+            // the user's side of the membership loads by activation too, as do the categories linked to it
+            var user = BOUtility.Instance.GetObjects<User, Data.User>(new ActivationFilter().Add("Groups").Add("Categories"),
                 new QueryDefinition().Add(new PropertyExpression("Username", QueryOperatorEnum.Equal, name))).Single();
             Assert.Equal(loaded, user.Groups.Single());
+            Assert.Single(user.Categories);
         }
 
         [Fact]

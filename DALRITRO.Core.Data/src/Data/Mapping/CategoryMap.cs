@@ -50,9 +50,10 @@ namespace DALRITRO.Core.Data.Mapping
 			References(x => x.ParentCategory)
 				.Column("HasSubCategories_fk");
 
-			// N->N
+			// N->N: keyed by the id column of CategoryObject.Object, which can name a row of any
+			// table, so the column gets no foreign key.
 			HasMany(x => x.Categories)
-				.KeyColumn("CategoriesedByObject_fk")
+				.KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none")
 				 .BatchSize(50);
 		}
     }

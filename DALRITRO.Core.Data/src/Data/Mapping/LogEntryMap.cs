@@ -54,7 +54,7 @@ namespace DALRITRO.Core.Data.Mapping
 
 			// N->N
 			HasMany(x => x.Categories)
-				.KeyColumn("CategoriesedByObject_fk")
+				.KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none")
 				 .BatchSize(50);
 		}
     }

@@ -41,7 +41,7 @@ namespace DALRITRO.Core.Data.Mapping
 
 			// n:m
 			HasMany(x => x.Categories)
-				.KeyColumn("CategoriesedByObject_fk")
+				.KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none")
 				 .BatchSize(50);
 
 			// n:m

@@ -26,7 +26,7 @@ namespace DALRITRO.Documents.Data.Mapping
             Map(x => x.Size).Column("Size");
             Map(x => x.Description).Column("Description").Length(100000);
             Map(x => x.Name).Column("Name");
-            HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk").BatchSize(50);
+            HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none").BatchSize(50);
         }
     }
 }

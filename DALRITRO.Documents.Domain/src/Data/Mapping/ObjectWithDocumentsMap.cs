@@ -24,7 +24,7 @@ namespace DALRITRO.Documents.Data.Mapping
             Map(x => x.Description).Column("Description").Length(100000);
             Map(x => x.Name).Column("Name");
             References(x => x.DocumentGroup).Column("HasDocumentGroup_fk");
-            HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk").BatchSize(50);
+            HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none").BatchSize(50);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DALRITRO.Core.Rights.Data.Mapping
             // Length 100000 gives a large text column for long descriptions.
             Map(x => x.Description).Column("Description").Length(100000);
             Map(x => x.Name).Column("Name");
-			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk") .BatchSize(50);
+			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none") .BatchSize(50);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace DALRITRO.Core.Rights.Data.Mapping
 			// loading the collection.
 			HasMany(x => x.GrandedAccessRight).KeyColumn("HasGrandedAccessRight_fk")
 			     .BatchSize(50);
-			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk") .BatchSize(50);
+			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none") .BatchSize(50);
 			// Uses Rights_fk and OwningGroups_fk in _SWC_A_HasRight; the UserGroup side must use
 			// the same table and columns.
 			HasManyToMany(x => x.OwningGroups).Table("_SWC_A_HasRight").ParentKeyColumn("Rights_fk").ChildKeyColumn("OwningGroups_fk").Inverse() .BatchSize(50);

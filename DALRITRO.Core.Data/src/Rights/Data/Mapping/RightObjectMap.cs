@@ -31,7 +31,7 @@ namespace DALRITRO.Core.Rights.Data.Mapping
             Map(x => x.Name).Column("Name");
 			// Column shared with RightObjectTypeMap's HasMany; both must keep this name.
 			References(x => x.RightObjectType).Column("HasRightObjectType_fk");
-			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk") .BatchSize(50);
+			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none") .BatchSize(50);
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace DALRITRO.Core.Rights.Data.Mapping
 			// Loaded through the same HasRightObjectType_fk column that RightObjectMap references.
 			HasMany(x => x.RightObjects).KeyColumn("HasRightObjectType_fk")
 			     .BatchSize(50);
-			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk") .BatchSize(50);
+			HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none") .BatchSize(50);
 			// Link table keys the type by __NoNameTargetEnd___fk and the access right by
 			// AccessRights_fk.
 			HasManyToMany(x => x.AccessRights).Table("_SWC_A_HasAccessRight").ParentKeyColumn("__NoNameTargetEnd___fk").ChildKeyColumn("AccessRights_fk") .BatchSize(50);

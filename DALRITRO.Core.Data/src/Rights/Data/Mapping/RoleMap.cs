@@ -32,8 +32,8 @@ namespace DALRITRO.Core.Rights.Data.Mapping
             // The inverse side leaves the HasAssignedRole_fk column to the ProjectRole mapping, so
             // adding to this collection alone writes nothing.
             this.HasMany(x => x.ProjectRoles).KeyColumn("HasAssignedRole_fk").Inverse().BatchSize(50);
-            // Not inverse, so the role side itself sets CategoriesedByObject_fk when saving.
-            this.HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_fk").BatchSize(50);
+            // Not inverse, so the role side itself sets CategoriesedByObject_id when saving.
+            this.HasMany(x => x.Categories).KeyColumn("CategoriesedByObject_id").ForeignKeyConstraintName("none").BatchSize(50);
             // Rows in _SWC_A_HasRoleRights are owned and rewritten from this side.
             this.HasManyToMany(x => x.Rights).Table("_SWC_A_HasRoleRights").ParentKeyColumn("OwningRoles_fk").ChildKeyColumn("Rights_fk").BatchSize(50);
         }
