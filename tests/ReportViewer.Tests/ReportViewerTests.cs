@@ -17,7 +17,9 @@ using Report_Viewer.Calculation.Bom;
 using Report_Viewer.Calculation.Events;
 using Report_Viewer.Calculation.ExtensionMethods;
 using Report_Viewer.Calculation.LoadlistManager;
+using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs.Topologies;
 using Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.LoadDefinitions;
+using Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topologies;
 using Report_Viewer.Calculation.ProductCalculation.Charts;
 using Report_Viewer.Calculation.ProductCalculation.Results.Models;
 using Report_Viewer.Calculation.Services;
@@ -281,6 +283,17 @@ namespace ReportViewer.Tests
 
             Assert.Equal("13.5", preset.GlobalVariables.GetString("Vbat"));
             Assert.NotNull(preset.OperatingRanges);
+        }
+
+        [Fact]
+        public void GateDriverEditors_GiveBackTheirOwnTopology()
+        {
+            var products = new List<ProductDataDTO>();
+
+            Assert.Equal(Topology.CfgGateDriverBackToBackCommonDrain, new CfgGateDriverBackToBackCommonDrainEditorViewModel(new Dialogs(), null,
+                new CfgGateDriverBackToBackCommonDrainTopologyDTO(), new TopologyTypeDTO(), products).GetTopology().Topology);
+            Assert.Equal(Topology.CfgGateDriverDoubleHighSide, new CfgGateDriverDoubleHighSideEditorViewModel(new Dialogs(), null,
+                new CfgGateDriverDoubleHighSideTopologyDTO(), new TopologyTypeDTO(), products).GetTopology().Topology);
         }
     }
 }

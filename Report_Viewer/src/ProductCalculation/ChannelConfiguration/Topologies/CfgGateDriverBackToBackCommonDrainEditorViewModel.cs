@@ -220,12 +220,12 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
 
 
         /// <summary>
-        /// Builds a new GateDriverBackToBackCommonSourceTopologyDTO from the current field values;
+        /// Builds a new CfgGateDriverBackToBackCommonDrainTopologyDTO from the current field values;
         /// Id is taken from the DTO last passed to SetData.
         /// </summary>
-        public GateDriverBackToBackCommonSourceTopologyDTO GetTopology()
+        public CfgGateDriverBackToBackCommonDrainTopologyDTO GetTopology()
         {
-            var dto = new GateDriverBackToBackCommonSourceTopologyDTO
+            var dto = new CfgGateDriverBackToBackCommonDrainTopologyDTO
             {
                 Id = _topologyDTO.Id,
                 BNtc = _bntc,

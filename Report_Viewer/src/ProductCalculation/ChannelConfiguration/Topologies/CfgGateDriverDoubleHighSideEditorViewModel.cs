@@ -214,9 +214,9 @@ namespace Report_Viewer.Calculation.ProductCalculation.ChannelConfiguration.Topo
         /// <summary>
         /// Id comes from the last DTO loaded; every other value comes from the current edits.
         /// </summary>
-        public GateDriverBackToBackCommonSourceTopologyDTO GetTopology()
+        public CfgGateDriverDoubleHighSideTopologyDTO GetTopology()
         {
-            var dto = new GateDriverBackToBackCommonSourceTopologyDTO
+            var dto = new CfgGateDriverDoubleHighSideTopologyDTO
             {
                 Id = _topologyDTO.Id,
                 BNtc = _bntc,
