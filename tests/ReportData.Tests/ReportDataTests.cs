@@ -13,6 +13,8 @@ using DALRITRO.BRIRARA.EasyAPE.Common.Services;
 using DALRITRO.BRIRARA.EasyAPE.Common.Structs;
 using DALRITRO.BRIRARA.EasyAPE.QueryServices.DTOs;
 using ReportViewerRTOs.RTOs;
+using ReportViewerRTOs.RTOs.Results.Models;
+using ReportViewerRTOs.RTOs.Topologies;
 using ReportViewerRTOs.Services;
 using ReportViewerRTOs.Structs;
 using Xunit;
@@ -119,6 +121,23 @@ public class ReportDataTests : IDisposable
         {
             Thread.CurrentThread.CurrentCulture = culture;
         }
+    }
+
+    [Fact]
+    public void Topology_keeps_the_channel_of_its_switch_through_protobuf()
+    {
+        var read = ProtoBuf.Serializer.DeepClone<TopologyRTO>(new AsyncFlybackCurrentTopologyRTO { T1ChannelNumber = 2 });
+
+        Assert.Equal(2, Assert.IsType<AsyncFlybackCurrentTopologyRTO>(read).T1ChannelNumber);
+    }
+
+    [Fact]
+    public void Result_group_finds_its_results_with_a_search_parameter()
+    {
+        var searched = new ResultRTO("Tj") { SearchKey = "Tj", SearchOperator = "<", MinTypMax = "Max" };
+        var group = new ResultGroupRTO("G", ReportViewerRTOs.Enums.ResultGroupLevel.Channel) { Results = { searched, new ResultRTO("Ta") } };
+
+        Assert.Equal(new AbstractResultRTO[] { searched }, group.GetResultsWithSearchCriterion());
     }
 
     [Fact]

@@ -34,14 +34,11 @@ namespace ReportViewerRTOs.RTOs.Topologies
         [ProtoMember(8)]
         public ProductInfoRTO T1 { get; set; }
         /// <summary>
-        /// This property has no ProtoMember attribute, so protobuf-net does not write or read it,
-        /// and it keeps its default of zero after a protobuf round trip.
+        /// Numbered after the last field (15), so data written before it had a number reads back as
+        /// channel zero.
         /// </summary>
+        [ProtoMember(16)]
         public int T1ChannelNumber { get; set; }
-        /// <summary>
-        /// Number 9 follows directly after T1's number 8, because the channel number above carries
-        /// no number of its own.
-        /// </summary>
         [ProtoMember(9)]
         public PhysicalQuantityRTO RthjaT1 { get; set; } = new PhysicalQuantityRTO(0.0, "K/W");
         [ProtoMember(10)]

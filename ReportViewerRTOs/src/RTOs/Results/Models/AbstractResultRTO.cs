@@ -33,10 +33,9 @@ namespace ReportViewerRTOs.RTOs.Results.Models
         public string Name { get; set; }
 
         /// <summary>
-        /// Get-only auto-property without a setter, so it is always false here; subclasses hide it
-        /// with new, so the value seen depends on the static type.
+        /// False here; a result that carries a search parameter overrides it.
         /// </summary>
-        public bool HasSearchParameter { get; }
+        public virtual bool HasSearchParameter => false;
 
         [ProtoMember(2)]
         public ResultStatus ResultStatus { get; set; }

@@ -105,7 +105,7 @@ namespace ReportViewerRTOs.RTOs.Results.Models
         /// <summary>
         /// returns true if SearchKey and Operator are set otherwise false
         /// </summary>
-        public bool HasSearchParameter
+        public override bool HasSearchParameter
         {
             // All three values must be non-empty. The constructor leaves MinTypMax unset, so a new
             // result reports false until MinTypMax is assigned.
