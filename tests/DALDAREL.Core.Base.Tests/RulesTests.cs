@@ -30,6 +30,22 @@ namespace DALDAREL.Core.Base.Tests
             Assert.Equal("c,a,b;tool;True", result);
         }
 
+        [Fact]
+        public void RenamedNodeIsReKeyedAndASiblingsIdIsRefused()
+        {
+            var menu = new ConfigTreeNode("Menu");
+            ConfigTreeNode a = new ConfigTreeNode("a"), b = new ConfigTreeNode("b");
+            menu.AddChildNode(a);
+            menu.AddChildNode(b);
+
+            a.ID = "c";
+            Assert.Throws<ArgumentException>(() => a.ID = "b");
+
+            Assert.Equal("c", a.ID);
+            Assert.Same(a, menu.ChildNodeIndex["c"]);
+            Assert.Same(b, menu.ChildNodeIndex["b"]);
+        }
+
         [Theory]
         [InlineData("/Menu/x", "TreePathNotFound")]
         [InlineData("", "TreePathIncorrect")]

@@ -226,9 +226,18 @@ namespace DALDAREL.Core.Base.Configuration
 			if ( childNodeIndex.ContainsKey( args.OldId ) )
 			{
 				childNodeIndex.Remove( args.OldId );
-				// Written through the indexer, so an existing entry with the new ID is
-				// overwritten.
-				childNodeIndex[ child.ID ] = child;
+				// An ID that a sibling already holds throws, as in AddChildNode; the child
+				// keeps its old ID and entry.
+				try
+				{
+					childNodeIndex.Add( child.ID, child );
+				}
+				catch ( ArgumentException )
+				{
+					child.id = args.OldId;
+					childNodeIndex.Add( args.OldId, child );
+					throw;
+				}
 			}
         }
         #endregion
