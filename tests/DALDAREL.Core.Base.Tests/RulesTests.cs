@@ -7,6 +7,7 @@ using DALDAREL.Core.Base.Security;
 using DALDAREL.Core.Base.ServiceApi;
 using DALDAREL.Core.Base.Services.CommandExecution;
 using DALDAREL.Core.Base.Services.Configuration;
+using DALDAREL.Core.Base.Services.ObjectCreation;
 using DALDAREL.Core.Base.Utilities;
 using Xunit;
 
@@ -44,6 +45,20 @@ namespace DALDAREL.Core.Base.Tests
             Assert.Equal("c", a.ID);
             Assert.Same(a, menu.ChildNodeIndex["c"]);
             Assert.Same(b, menu.ChildNodeIndex["b"]);
+        }
+
+        [Fact]
+        public void TypesOfAClassAreItsSubclassesAndItselfOnlyWhenAskedFor()
+        {
+            var result = Env.Run(Env.Create(), () =>
+            {
+                ServiceManager.Instance.Initialize();
+                var service = new ObjectCreationService();
+                string Names(bool includeRequestedType) =>
+                    string.Join(",", service.GetTypesOf(typeof(ServiceApiException).FullName, includeRequestedType).Select(t => t.Name).OrderBy(n => n));
+                Env.Put(Names(true) + ";" + Names(false));
+            });
+            Assert.Equal("ServiceApiException,ServiceNotFoundException;ServiceNotFoundException", result);
         }
 
         [Theory]

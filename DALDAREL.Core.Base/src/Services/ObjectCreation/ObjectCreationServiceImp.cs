@@ -315,9 +315,9 @@ namespace DALDAREL.Core.Base.Services.ObjectCreation
 			{
 				if (t != null && !t.IsAbstract && !t.IsInterface)
 				{
-					// Interfaces match by full name in every case. The requested class and its
-					// subclasses match only with includeRequestedType.
-					if ((includeRequestedType && (t == requestedType || t.IsSubclassOf(requestedType))) || t.GetInterface(requestedType.FullName) != null)
+					// Interfaces match by full name and subclasses in every case; the requested class
+					// itself matches only with includeRequestedType.
+					if ((includeRequestedType && t == requestedType) || t.IsSubclassOf(requestedType) || t.GetInterface(requestedType.FullName) != null)
 					{
 						typeList.Add(t);
 					}
