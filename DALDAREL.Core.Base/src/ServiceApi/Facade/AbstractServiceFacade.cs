@@ -60,6 +60,7 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
         protected object ExecuteGetProperty(string propertyName) {
             object result = null;
             bool disposeRetry = false;
+            bool retried = false;
 
             do {
                 disposeRetry = false;
@@ -78,10 +79,11 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
                     if (e.InnerException is FrameworkException)
                         throw e.InnerException;
 
-                    if (e is System.Runtime.Remoting.RemotingException ||
-                        e.InnerException is System.Runtime.Remoting.RemotingException) {
+                    // A lost service is looked up once more; a second remoting failure fails the call.
+                    if (!retried && (e is System.Runtime.Remoting.RemotingException ||
+                        e.InnerException is System.Runtime.Remoting.RemotingException)) {
                         _service = null;
-                        disposeRetry = true;
+                        disposeRetry = retried = true;
                     }
                     else {
                         Dictionary<string, string> properties = new Dictionary<string, string> { { "call", "GetProperty: " + propertyName } };
@@ -98,6 +100,7 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
 
         protected void ExecuteSetProperty(string propertyName, object value) {
             bool disposeRetry = false;
+            bool retried = false;
             do {
                 disposeRetry = false;
                 try {
@@ -115,10 +118,11 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
                     if (e.InnerException is FrameworkException)
                         throw e.InnerException;
 
-                    if (e is System.Runtime.Remoting.RemotingException ||
-                        e.InnerException is System.Runtime.Remoting.RemotingException) {
+                    // A lost service is looked up once more; a second remoting failure fails the call.
+                    if (!retried && (e is System.Runtime.Remoting.RemotingException ||
+                        e.InnerException is System.Runtime.Remoting.RemotingException)) {
                         _service = null;
-                        disposeRetry = true;
+                        disposeRetry = retried = true;
                     }
                     else {
                         Dictionary<string, string> properties = new Dictionary<string, string> { { "call", "SetProperty: " + propertyName } };
@@ -133,6 +137,7 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
         protected object ExecuteMethod(string method, params Argument[] args) {
             object result = null;
             bool disposeRetry = false;
+            bool retried = false;
             do {
                 disposeRetry = false;
                 try {
@@ -159,10 +164,11 @@ namespace DALDAREL.Core.Base.ServiceApi.Facade {
                         }
                     }
 
-                    if (e is System.Runtime.Remoting.RemotingException ||
-                        e.InnerException is System.Runtime.Remoting.RemotingException) {
+                    // A lost service is looked up once more; a second remoting failure fails the call.
+                    if (!retried && (e is System.Runtime.Remoting.RemotingException ||
+                        e.InnerException is System.Runtime.Remoting.RemotingException)) {
                         _service = null;
-                        disposeRetry = true;
+                        disposeRetry = retried = true;
                     }
                     else {
                         Dictionary<string, string> properties = new Dictionary<string, string> { { "call", "Method: " + method } };
